@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Amazon.MobileAnalytics;
-using Amazon.CognitoIdentity;
 using Amazon;
 using Amazon.MobileAnalytics.MobileAnalyticsManager;
 public partial class AnalyticsManager : MonoBehaviour {

@@ -5,9 +5,7 @@ using System;
 using System.Security.Cryptography;
 using Facebook.Unity;
 using System.Security.Cryptography.X509Certificates;
-using Amazon.CognitoIdentity;
 using Amazon;
-using Amazon.Runtime;
 using Amazon.MobileAnalytics;
 
 public partial class AnalyticsManager : MonoBehaviour

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class AnalyticsManager : MonoBehaviour {
+public partial class AnalyticsManager : MonoBehaviour {
 	public enum AnalyticsEventName {
 		currency_sunk,
 		currency_sourced,
@@ -155,6 +155,14 @@ public class AnalyticsManager : MonoBehaviour {
 		ow_engagement_1,
 		ow_engagement_2,
 		ow_engagement_3,
+
+		// Events of AnalyticsManager.3.cs
+		Seg_A3_1, Seg_A4_1, Seg_A4_2, Seg_A4_3,
+		A_1_1, A_2_1, A_3_1, B_1_1, B_2_1, B_3_1, B_4_1,
+		C_1_1, C_2_1, C_3_1, C_4_1, C_5_1, C_6_1, C_7_1, C_8_1,
+		D_1_1, D_2_1, D_3_1, D_3_2, D_3_3, D_4_1, D_5_1, D_5_2, D_7_1, D_8_1, D_9_1,
+		E_1_1, E_2_1, E_3_1, E_4_1, E_5_1, E_6_1, E_7_1, E_8_1, F_1_1, F_2_1,
+		acquisition_source, experiment_bucket, pitch_result, ANDROID_P0_9G_MP, ANDROID_P1_9G_MP,
 	}
 	
 	//Implementations

@@ -1,7 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using Amazon.CognitoIdentity;
-using Amazon.CognitoIdentity.Model;
 using Amazon.MobileAnalytics.MobileAnalyticsManager;
 using Amazon;
 using Facebook.Unity;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
-using BayatGames.SaveGamePro;
-using Kakera;
 using UnityEngine.UI;
-using Prime31.ZestKit;
 
 public partial class BBQKitchenManager : MonoBehaviour {
     /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
 using System;
 using Random = UnityEngine.Random;
 using UnityEngine.UI;

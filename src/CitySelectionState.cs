@@ -1,6 +1,5 @@
 using System.Collections;
 using System;
-using AsianStreetFood;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

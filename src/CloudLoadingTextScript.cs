@@ -13,7 +13,7 @@ public class CloudLoadingTextScript : MonoBehaviour
 		public string[] Tips;
 	}
 
-	public LoadingTextData loadingTextData;
+	public LoadingText loadingTextData;
 	public Text tipText;
 	public Text loadingText;
 	private int tipNo;

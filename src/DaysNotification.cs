@@ -1,13 +1,10 @@
 using System;
-using Amazon.CognitoIdentity;
 using Amazon.MobileAnalytics;
 using Facebook.Unity;
 using Firebase;
 using Firebase.Analytics;
 using Firebase.Messaging;
-using Holoville.HOTween;
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// Holds one scheduled local notification entry for a given day.

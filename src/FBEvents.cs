@@ -156,6 +156,7 @@ public class Param1
     /// getter of the same class runs, or the name belongs to a different parameter.
     /// </summary>
     public static string parameterPassed = "udid";
+    public const string udid = "udid";
     /// <summary>
     /// One shared buffer of 20 slots. Every call overwrites all of them, so the joined result
     /// always has 19 pipes.
@@ -205,6 +206,7 @@ public class Param2
     /// Holds "session_count" only until any getter here runs.
     /// </summary>
     public static string parameterPassed = "session_count";
+    public const string fbid = "fbid";
     //session count            
     public static string returnStatus = string.Empty;
     public static string achievementIdentifier;
@@ -387,6 +389,7 @@ public class Param3
     /// Holds "lifetime_session_time" only until any getter here runs.
     /// </summary>
     public static string parameterPassed = "lifetime_session_time";
+    public const string content_city_number = "content_city_number";
     public static string sKUGCValue, sKUPCValue, nextAction;
     public static string notificationType;
     public static string SKUGCValue
@@ -631,6 +634,7 @@ public class Param4
     /// Holds "current_session_time" only until any getter here runs.
     /// </summary>
     public static string parameterPassed = "current_session_time";
+    public const string content_level_number = "content_level_number";
     public static string nextAction;
     public static string FinalRewardPC
     {

@@ -39,16 +39,6 @@ public enum ComboType
     Default
 }
 
-public enum CustomerMoods
-{
-    NULL,
-    NORMAL,
-    NOEXPRESSION,
-    DISAPPOINTED,
-    ANGRY,
-    FURIOUS
-}
-
 public enum DropType
 {
     EASYDROP,

@@ -72,7 +72,7 @@ public class GameManager : MonoBehaviour
 	{
 		get
 		{
-			return 100000000;
+			return Global.GetSecureInt("TC", 0);
 		}
 		set
 		{
@@ -84,7 +84,7 @@ public class GameManager : MonoBehaviour
 	{
 		get
 		{
-			return 100000000;
+			return Global.GetSecureInt("TG", 0);
 		}
 		set
 		{

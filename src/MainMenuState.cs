@@ -53,7 +53,7 @@ public class MainMenuState : MenuState {
 
 	//play time's tip text
 	public Text tiptxt;
-	public LoadingTextData loadingTextData;
+	public CloudLoadingTextScript.LoadingText loadingTextData;
 
 	//inGame HUD PLAYERXP BAR STUFF
 	public Image inGameHudPlayerXpProgressBar;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// Moves one reward coin or XP icon to its HUD counter. When the icon arrives, the first icon
@@ -34,7 +33,7 @@ public class MoveCollectable : MonoBehaviour
     private bool enableCoroutine;
     private Rigidbody2D rigidbody;
     private float turn = 2.5f;
-    public ParticleAnimatorUnscaleTime[] particleAnimatorUnscaleTime;
+    public UnscaledTimeParticle[] particleAnimatorUnscaleTime;
 
     void Awake()
     {

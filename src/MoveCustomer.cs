@@ -14,7 +14,7 @@ public enum CustomerMoods
 }
 
 // MoveCustomer holds all the data associated with the customer on the scene.
-public class MoveCustomer : MonoBehaviour
+public partial class MoveCustomer : MonoBehaviour
 {
     public Vector3 itemBGScale;
     public Animator customerAnimator;

@@ -460,7 +460,7 @@ public class PitchSystem : MonoBehaviour
                         {
                             if (MainMenuState.instance.textPopUp.activeSelf)
                             {
-                                MainMenuState.instance.DisplayTextPopUp(false, string.Empty);
+                                MainMenuState.instance.DisplayTextPopUp(false, string.Empty, false, 0);
                             }
                             IsOfferAvailable = true;
                             citySelectionOfferButton.SetActive(true);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.solnevo.pizza;
 
 public partial class PizzaKitchenManager : MonoBehaviour
 {

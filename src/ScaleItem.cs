@@ -4,7 +4,7 @@ using UnityEngine;
 /// Grows the parent plate when a matching cooked ingredient enters this trigger and restores its
 /// size when something leaves. Only the New York case acts; other cities do nothing.
 /// </summary>
-public class ScaleItem : MonoBehaviour
+public partial class ScaleItem : MonoBehaviour
 {
     float OrignalScaleX;
     float OrignalScaleY;

@@ -4,20 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// Declaration order matches the columns of the drop tables and the order of the range checks in
-/// SetComboType.
-/// </summary>
-public enum ComboType {
-	NoCombo,
-	SingleCoinChain,
-	DoubleCoinChain,
-	TripleCoinChain,
-	SingleGemChain,
-	DoubleGemChain,
-	TripleGemChain
-}
-
 public class SlotMachine: MonoBehaviour {
 
 	public GameObject cellItemPrefab;

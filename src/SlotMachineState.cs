@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CielaSpike;
-using Core.Service;
-using Core.Resource;
 
 public class SlotMachineState : MenuState
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Tray for the first special item in New York, showing sprites for that dish's upgrade level.
 /// </summary>
-public class SpecialItem1 : MonoBehaviour
+public partial class SpecialItem1 : MonoBehaviour
 {
     public static SpecialItem1 instance;
     public Transform selectedPeace;

@@ -21,7 +21,7 @@ public class SpecialItem2Upgrade
 /// Tray for each city's second special dish: shows level sprites, fills slots with servable items
 /// and updates counts and shadows after a correct delivery.
 /// </summary>
-public class SpecialItem2 : MonoBehaviour
+public partial class SpecialItem2 : MonoBehaviour
 {
 
     public static SpecialItem2 instance;

@@ -1,6 +1,3 @@
-using com.ootii.Messages;
-using ZENRILIO;
-using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Holoville.HOTween;
-using SDataManagement;
 
 public partial class UpgradeMenuState : MenuState
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
-using DeliciousCafe;
 
-namespace DeliciousCafe {
 	public partial class PizzaKitchenManager : MonoBehaviour {
 
 		/// <summary>
@@ -757,4 +755,3 @@ namespace DeliciousCafe {
 			isOliveOnboarding = false;
 		}
 	}
-}

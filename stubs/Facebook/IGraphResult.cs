@@ -1,0 +1,7 @@
+// Stands in for the Facebook SDK's IGraphResult (Facebook.Unity).
+namespace Facebook.Unity
+{
+	public interface IGraphResult : IResult
+	{
+	}
+}

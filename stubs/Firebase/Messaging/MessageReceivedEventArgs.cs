@@ -1,0 +1,15 @@
+// Stands in for Firebase Cloud Messaging's MessageReceivedEventArgs (namespace Firebase.Messaging).
+using System;
+
+namespace Firebase.Messaging
+{
+	public sealed class MessageReceivedEventArgs : EventArgs
+	{
+		internal MessageReceivedEventArgs(FirebaseMessage message)
+		{
+			Message = message;
+		}
+
+		public FirebaseMessage Message { get; private set; }
+	}
+}

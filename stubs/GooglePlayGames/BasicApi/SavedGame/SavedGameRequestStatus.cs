@@ -1,0 +1,9 @@
+// Stands in for Google Play Games' SavedGameRequestStatus (namespace GooglePlayGames.BasicApi.SavedGame).
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+	public enum SavedGameRequestStatus
+	{
+		Success = 1,
+		AuthenticationError = -3
+	}
+}

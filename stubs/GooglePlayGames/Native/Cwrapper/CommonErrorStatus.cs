@@ -1,0 +1,13 @@
+// Stands in for Google Play Games' internal CommonErrorStatus (namespace
+// GooglePlayGames.Native.Cwrapper).
+namespace GooglePlayGames.Native.Cwrapper
+{
+	internal static class CommonErrorStatus
+	{
+		internal enum ResponseStatus
+		{
+			VALID = 1,
+			ERROR_NOT_AUTHORIZED = -3
+		}
+	}
+}

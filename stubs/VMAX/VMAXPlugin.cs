@@ -1,0 +1,4 @@
+// Stands in for the VMAX ads plugin's VMAXPlugin: the type name only, as no ad is ever shown.
+public class VMAXPlugin
+{
+}
