@@ -11,7 +11,7 @@ public class ButtonAnimator : MonoBehaviour {
 	public float enableDisableTime;
 
 	void Start(){
-		if (animationType == AnimationType.ScaleDown) 
+		if (animationType == AnimationType.ScaleSize) 
 		{
 			StartCoroutine (ScaleDownObject ());
 		} else {

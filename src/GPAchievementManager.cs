@@ -17,10 +17,14 @@ public class GPAchievementManager : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
+		// One manager serves every scene.
+		if (instance != null && instance != this)
 		{
-			instance = this;
+			Destroy(gameObject);
+			return;
 		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void CheckGPAchievement(GPAchievementID id)

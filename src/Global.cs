@@ -401,7 +401,7 @@ public static class Global
 	public static int noOfDaysPlayerPlayed;
 	public static int noOfLevelCompletedInADay;
 
-	// Analytics snapshots (reset by ResetFlurryData)
+	// Analytics values (ResetFlurryData clears the totals)
 	public static bool[] seg_container = new bool[25];
 	public static bool[] seg_temp_container = new bool[25];
 	public static bool[] ftue_temp_container = { true, false, false, false };
@@ -420,6 +420,8 @@ public static class Global
 	public static int missionCompletedCount;
 	public static int FBFriendsCount;
 	public static string[] UserFBAgeRange = { "null", "null" };
+
+	// Event details, server answers and other text (not saved)
 	public static string bucketID = "";
 	public static string ctaSource = "";
 	public static string dismissType = "";
@@ -462,7 +464,7 @@ public static class Global
 	public static int latestCityUnlocked = 1;
 	public static int LatestUnlockedCityID;
 	public static List<string> orderedItemsList = new List<string>();
-	public static bool canShowPitchingSystem = true;
+	public static bool canShowPitchingSystem;
 	public static bool allLevelComplete;
 	public static bool isCustomerLost;
 	public static bool isCustomerWentSad;
@@ -487,6 +489,8 @@ public static class Global
 	public static bool loadLevelResetScreen;
 	public static bool loadLevelSelectionScreen;
 	public static bool tappedInside;
+
+	// Per-level and timed counters (not saved)
 	public static int customersComingOrederInAsianStreat;
 	public static int discardDishesIntoDustbinInALevel;
 	public static int itemCurrentUpgradeLevel;

@@ -202,20 +202,20 @@ public enum Mission8Ids
 /// </summary>
 public enum Mission9Ids
 {
-    defaultID
+    PurchaseAnUpgradeEachTypeOfAppliance
 }
 
 public enum Mission10Ids
 {
-    defaultID
+    PurchaseYourFirstAppliance
 }
 
 public enum Mission11Ids
 {
-    defaultID
+    DressYourAvatarFrom5CitiesInAllGreenTheme
 }
 
 public enum Mission12Ids
 {
-    defaultID
+    DressYourAvatarFrom12CitiesInAllTheDifferentGreenThemesAvilable
 }

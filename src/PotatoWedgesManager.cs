@@ -59,6 +59,10 @@ public class PotatoWedgesManager : MonoBehaviour
 	/// </summary>
 	public void ResetAfterRightDelivery()
 	{
+		if (isFrying)
+		{
+			return;
+		}
 		portionsLeft--;
 		if (portionsLeft > 0)
 		{

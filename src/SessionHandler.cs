@@ -13,6 +13,8 @@ public class SessionHandler: MonoBehaviour {
 	public SessionData previousWeekEndSessionData= new SessionData();
 	public  DateTime optimalTime;
 	private string serverResponse = string.Empty;
+	// The time server; the start points it at a local stand-in.
+	public static string timeServerURL = "http://203.0.113.10/services/index.php";
 	public static bool isServerTimeFetched = false;
 	public  DateTime serverDate;
 	public  DateTime currentTimeFromServer;
@@ -148,7 +150,7 @@ public class SessionHandler: MonoBehaviour {
 				{
 					using (WebClient wb = new WebClient())
 					{
-						serverResponse = wb.DownloadString("http://203.0.113.10/services/index.php");
+						serverResponse = wb.DownloadString(timeServerURL);
 
 						Dictionary<string, object> dict = Json.Deserialize(serverResponse) as Dictionary<string, object>;
 
@@ -203,7 +205,7 @@ public class SessionHandler: MonoBehaviour {
 				{
 					using (WebClient wb = new WebClient())
 					{
-						serverResponse = wb.DownloadString("http://203.0.113.10/services/index.php");
+						serverResponse = wb.DownloadString(timeServerURL);
 
 						Dictionary<string, object> dict = Json.Deserialize(serverResponse) as Dictionary<string, object>;
 

@@ -85,14 +85,20 @@ public class UpgradeManager : MonoBehaviour
 
 	void Start()
 	{
-		// Upgrades bought in an earlier session continue, or finish if their time has passed.
+		if (instance == this)
+			ResumeTimers();
+	}
+
+	// Upgrades bought in an earlier session continue, or finish if their time has passed.
+	void ResumeTimers()
+	{
 		if (exteriorUpgradePerCity == null)
 			return;
 		for (int c = 0; c < exteriorUpgradePerCity.Length; c++)
 		{
 			for (int i = 0; i < exteriorUpgradePerCity[c].interiorUpgrade.Length; i++)
 			{
-				if (exteriorUpgradePerCity[c].interiorUpgrade[i].isUpgradeStarted)
+				if (exteriorUpgradePerCity[c].interiorUpgrade[i].isUpgradeStarted && !installTimers.ContainsKey(c * 100 + i))
 					StartTimer(c, i);
 			}
 		}
@@ -258,6 +264,8 @@ public class UpgradeManager : MonoBehaviour
 		UpdateUpgradeLevelIngredients();
 		UpdateUpgradeLevelProduct();
 		UpdateUpgradeLevelAppliance();
+		if (instance != null)
+			instance.ResumeTimers();
 		Debug.Log("UpgradeManager: upgrade data parsed for " + cities.Count + " cities");
 	}
 
@@ -587,6 +595,8 @@ public class UpgradeManager : MonoBehaviour
 			}
 			yield return null;
 		}
+		// Stopped from outside, as by a reset of the game.
+		installTimers.Remove(cityID * 100 + itemSelected);
 	}
 
 	/// <summary>
