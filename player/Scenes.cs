@@ -3,6 +3,7 @@
 // scene holds. Every other unassigned reference is left to EngineHost.FillPlaceholders (missing art).
 // Templates that the code instantiates (prefabs) are active objects under one inactive holder.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,11 +17,28 @@ public static class Scenes
 		if (registered)
 			return;
 		registered = true;
-		EngineHost.RegisterScene ("Splash", Splash);
-		EngineHost.RegisterScene ("MainMenu", () => Menu (-1));
+		EngineHost.RegisterScene ("Splash", () => Build (Splash, true));
+		EngineHost.RegisterScene ("MainMenu", () => Build (() => Menu (-1), false));
 		for (int i = 0; i < 8; i++) {
 			int city = i;
-			EngineHost.RegisterScene ("City" + (i + 1), () => City (city));
+			EngineHost.RegisterScene ("City" + (i + 1), () => Build (() => City (city), false));
+		}
+	}
+
+	// Runs a builder, fills the missing references, then puts each blank inside a blank frame of its
+	// own, since the code reaches a widget's frame (x.transform.parent). Splash's blanks belong to
+	// objects that live through every scene, and live as long.
+	static void Build (Action build, bool persistent)
+	{
+		int first = EngineHost.objects.Count;
+		build ();
+		foreach (GameObject root in EngineHost.objects.Skip (first).Where (go => go.transform.parent == null).ToList ())
+			EngineHost.FillPlaceholders (root);
+		foreach (GameObject blank in EngineHost.objects.Skip (first).Where (go => go.isPlaceholder && go.transform.parent == null).ToList ()) {
+			GameObject frame = Blank (blank.name + " Frame", null);
+			blank.transform.SetParent (frame.transform, false);
+			if (persistent)
+				UnityEngine.Object.DontDestroyOnLoad (frame);
 		}
 	}
 
@@ -36,10 +54,13 @@ public static class Scenes
 		return go;
 	}
 
-	// An object standing for missing art: it answers for engine components and children it lacks.
-	static GameObject Blank (string name, Transform parent, bool active = true)
+	// An object standing for missing art: it answers for engine components and children it lacks
+	// (a UI one with RectTransforms, so a child it makes up is already laid out as UI).
+	static GameObject Blank (string name, Transform parent, bool active = true, bool ui = false)
 	{
 		GameObject go = Make (name, parent, active);
+		if (ui)
+			Add<RectTransform> (go);
 		go.isPlaceholder = true;
 		return go;
 	}
@@ -134,6 +155,14 @@ public static class Scenes
 		InAppPurchaseScript purchase = Add<InAppPurchaseScript> (root);
 		NotificationManager notifications = Add<NotificationManager> (root);
 
+		// One onboarding prompt per InGameBoardingIDs value, shown when its step comes; the drag
+		// hand sits in a frame that Awake hides.
+		OnBoarding onBoarding = root.GetComponent<OnBoarding> ();
+		Transform prompts = Make ("OnBoarding", t).transform;
+		onBoarding.inGameOnBoardingObjs = Many (Enum.GetValues (typeof (InGameBoardingIDs)).Length,
+			i => Blank (((InGameBoardingIDs)i).ToString (), prompts, false, true));
+		onBoarding.dragAnimator = Add<Animator> (Blank ("DragHand", Make ("DragHandFrame", prompts).transform));
+
 		facebook.storeMenu = store;
 		citySelection.notificationManager = notifications;
 		root.GetComponent<SettingScript> ().notificationManager = notifications;
@@ -151,6 +180,10 @@ public static class Scenes
 		// Shop: the pack labels sit on the shop screen, which the offer pitch and billing share.
 		IAPMenuUIElements shop = Make<IAPMenuUIElements> ("IAPScreen", t, false);
 		store.iapScreen = shop.gameObject;
+		// The free packs (0 Facebook login ... 5 Google Play sign-in) and their rewards.
+		store.freePacks = Many (6, i => new FreePacks ());
+		store.freePackCoinValues = new[] { 200, 200, 200, 200, 200, 200 };
+		store.freePackGemValues = new[] { 2, 2, 2, 2, 2, 2 };
 		purchase.iAPMenuUIElements = shop;
 		root.GetComponent<PitchSystem> ().iAPMenuUIElements = shop;
 
@@ -245,6 +278,9 @@ public static class Scenes
 		CustomerHandler handler = Make<CustomerHandler> ("CustomerHandler", play, false);
 		handler.Customers = customers;
 		inGame.customerHandler = handler.gameObject;
+		OnBoarding onBoarding = menu.GetComponent<OnBoarding> ();
+		onBoarding.gameManager = manager.gameObject;
+		onBoarding.customerHandler = handler.gameObject;
 
 		GameObject kitchen = Make ("Kitchen", play);
 		switch (city) {

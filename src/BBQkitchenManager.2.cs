@@ -39,7 +39,8 @@ public partial class BBQKitchenManager : MonoBehaviour
 	public MacNCheeseManager cornDogFryer;
 	/// <summary>
 	/// Plates 0 to 3 (tap one to set it out), trays 4 and 5, and the mac and cheese plates 6 to 8;
-	/// each has PlateDetails and a child "Item" holding the ProductManager of the dish on it.
+	/// each has PlateDetails and a child ("Item", "MacNCheesePlate") holding the ProductManager of
+	/// the dish on it. The corn dog plates 9 to 11 belong to the fryer.
 	/// </summary>
 	public Transform[] slab;
 	public Transform[] tray;
@@ -57,6 +58,9 @@ public partial class BBQKitchenManager : MonoBehaviour
 	/// </summary>
 	public float scaleOffset = 10f;
 	public float offsetY = 0f;
+	/// <summary>
+	/// Set by ProductManager when a mac and cheese or corn dog plate is cleared.
+	/// </summary>
 	public bool dontCheckForAppetizer;
 
 	#region Sprite tables
@@ -149,15 +153,19 @@ public partial class BBQKitchenManager : MonoBehaviour
 
 	void OnMouseDownCustom ()
 	{
+		Global.isTapped = true;
 		if (selectedObject != null || MenuSystem.instance.CurrentStateID != StateID.InGameState || !GameManager.canGoInside || inputType != InputType.SelectAndPut) {
 			return;
 		}
 		isPressed = true;
-		Global.isTapped = true;
 		moved = false;
+		itemSelected = null;
+		isItemSelected = false;
+		canMatchWithCustomers = false;
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
+		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;
-		if (!Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
+		if (Time.timeScale == 0f || resultScreen.activeSelf || !Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
 			return;
 		}
 		GameObject obj = hit.collider.gameObject;
@@ -175,14 +183,14 @@ public partial class BBQKitchenManager : MonoBehaviour
 				SpecialItem2.instance.selectedPeace = piece;
 				PickUp (piece.gameObject, true);
 			}
-		} else if (obj.GetComponent<PlateDetails> ()) {
-			Transform item = obj.transform.FindChild ("Item");
-			ProductManager dish = item.GetComponent<ProductManager> ();
-			if (item.gameObject.activeSelf && dish.ingredientIDs != null && dish.ingredientIDs.Count > 0) {
-				PickUp (item.gameObject, true);
-			} else if (!item.gameObject.activeSelf && obj.GetComponent<PlateDetails> ().ID <= 3) {
+		} else if (obj.GetComponent<PlateDetails> () || obj.GetComponent<ProductManager> ()) {
+			ProductManager dish = MacNCheeseManager.DishOn (obj.transform);
+			GameObject item = dish.gameObject;
+			if (item.activeSelf && dish.ingredientIDs != null && dish.ingredientIDs.Count > 0) {
+				PickUp (item, true);
+			} else if (!item.activeSelf && item.transform.parent.GetComponent<PlateDetails> ().ID <= 3) {
 				// An empty plate is set out by a tap; the grilled food goes on it after.
-				item.gameObject.SetActive (true);
+				item.SetActive (true);
 				SoundManager.instance.PlaySFX (SoundState.SFX_PLATE_ON_WOOD);
 				NextOnBoardingStep (InGameBoardingIDs.tapOnPlate, InGameBoardingIDs.dragPorkChopOnPlate);
 			}
@@ -192,7 +200,9 @@ public partial class BBQKitchenManager : MonoBehaviour
 				NextOnBoardingStep (InGameBoardingIDs.tapOnRootBeer, InGameBoardingIDs.rootBeerOnThePlate);
 			}
 		} else if (obj.GetComponent<ProductDetails> ()) {
-			PickUp (obj, true);
+			if (obj.GetComponent<ProductDetails> ().isPreparedItem) {
+				PickUp (obj, true);
+			}
 		} else if (obj.GetComponent<IngredientDetails> ()) {
 			if (parent != null && parent.GetComponent<FryingPanDetails> ()) {
 				if (obj.name.Equals ("PorkChops_Cooked") || obj.name.Contains ("Burnt")) {
@@ -303,7 +313,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 					CheckProduct (target.transform, itemSelected.transform);
 				}
 				shouldMove = !matched;
-			} else if (target.GetComponent<PlateDetails> () && !isItemSelected) {
+			} else if ((target.GetComponent<PlateDetails> () || target.GetComponent<ProductManager> ()) && !isItemSelected) {
 				PutSelectedToTarget (target.transform);
 			} else {
 				shouldMove = true;
@@ -330,7 +340,6 @@ public partial class BBQKitchenManager : MonoBehaviour
 		moved = false;
 		shouldPlaySFX = false;
 		wrongDelivery = true;
-		dontCheckForAppetizer = false;
 		isRefillButtonPressed = false;
 		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.playFor1HourStraight);
 		if (shouldMove) {
@@ -376,18 +385,18 @@ public partial class BBQKitchenManager : MonoBehaviour
 
 	/// <summary>
 	/// An ingredient dropped on a plate or tray goes on the dish when the plate's rules take it
-	/// (ProductManager.SetPlateItemsForBBQStreet); refused, it slides back.
+	/// (ProductManager.SetPlateItemsForBBQStreet); refused, it slides back. A root beer cup carries
+	/// IngredientDetails 45 beside its ProductDetails, so it can be poured on mac and cheese.
 	/// </summary>
 	void PutSelectedToTarget (Transform target)
 	{
 		IngredientDetails ingredient = selectedObject.GetComponent<IngredientDetails> ();
-		Transform item = target.FindChild ("Item");
-		if (ingredient != null && item != null && !selectedObject.name.Contains ("Burnt")) {
-			ProductManager dish = item.GetComponent<ProductManager> ();
+		ProductManager dish = MacNCheeseManager.DishOn (target);
+		if (ingredient != null && dish != null && !selectedObject.name.Contains ("Burnt")) {
 			int before = dish.ingredientIDs.Count;
 			dish.SetPlateItemsForBBQStreet (ingredient.ID);
 			if (dish.ingredientIDs.Count != before) {
-				target.GetComponent<PlateDetails> ().isEmpty = false;
+				dish.transform.parent.GetComponent<PlateDetails> ().isEmpty = false;
 				UseUpSelected ();
 				return;
 			}
@@ -467,8 +476,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 	void HandleDustBin ()
 	{
 		if (isItemSelected && itemSelected.GetComponent<ProductManager> ()) {
-			itemSelected.transform.parent.GetComponent<PlateDetails> ().ResetPlate ();
-			itemSelected.GetComponent<ProductManager> ().Reset ();
+			ClearDish (itemSelected.transform);
 			Global.discardDishesIntoDustbinInALevel++;
 		} else if (isItemSelected) {
 			shouldMove = true;
@@ -486,7 +494,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 		ApplianceUpgrade grillUpgrade = UpgradeManager.applianceUpgradePerCity [Global.cityID].applianceUpgrade [0];
 		for (int i = 0; i < grill.Length && i < grillUpgrade.capacity [grillUpgrade.upgradeLevel]; i++) {
 			FryingPanDetails place = grill [i].GetComponent<FryingPanDetails> ();
-			if (grill [i].gameObject.activeInHierarchy && !place.isPanOccupied) {
+			if (place != null && grill [i].gameObject.activeInHierarchy && !place.isPanOccupied) {
 				place.isPanOccupied = true;
 				if (place.GetComponent<BoxCollider> ()) {
 					place.GetComponent<BoxCollider> ().enabled = false;
@@ -513,11 +521,13 @@ public partial class BBQKitchenManager : MonoBehaviour
 		SoundManager.instance.PlaySFX (SoundState.SFX_ITEM_PREPARED);
 		NextOnBoardingStep (InGameBoardingIDs.porkChopCooking, InGameBoardingIDs.tapOnPlate);
 		yield return new WaitForSeconds (Global.dishBurnTime);
-		if (selectedObject != chop) {
-			chop.name = "PorkChops_Burnt";
-			chop.GetComponent<SpriteRenderer> ().sprite = porkChopsBurntSprite;
-			SoundManager.instance.PlaySFX (SoundState.SFX_BURNT);
+		// A chop in hand burns only once it is back on the grill.
+		while (selectedObject == chop) {
+			yield return null;
 		}
+		chop.name = "PorkChops_Burnt";
+		chop.GetComponent<SpriteRenderer> ().sprite = porkChopsBurntSprite;
+		SoundManager.instance.PlaySFX (SoundState.SFX_BURNT);
 	}
 
 	/// <summary>
@@ -559,8 +569,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 					continue;
 				}
 				Serve (customer, order, dish.productPrice, dish.XP);
-				item.parent.GetComponent<PlateDetails> ().ResetPlate ();
-				dish.Reset ();
+				ClearDish (item);
 			} else if (details != null && details.ID == order.ID) {
 				if (item.GetComponent<SpecialItem2> () || (item.parent != null && item.parent.GetComponent<SpecialItem2> ())) {
 					// The pie is billed on top of the order and never counts as one of its items.
@@ -583,6 +592,10 @@ public partial class BBQKitchenManager : MonoBehaviour
 				} else {
 					Serve (customer, order, details.price, details.XP);
 					EnableItem ();
+					// A side product from a station's tray takes one portion off it.
+					if (item.parent != null && item.parent.parent != null && item.parent.parent.GetComponent<PotatoWedgesManager> ()) {
+						item.parent.parent.GetComponent<PotatoWedgesManager> ().ResetAfterRightDelivery ();
+					}
 				}
 			} else {
 				continue;
@@ -590,6 +603,19 @@ public partial class BBQKitchenManager : MonoBehaviour
 			matched = true;
 			wrongDelivery = false;
 			UseUpSelected ();
+		}
+	}
+
+	/// <summary>
+	/// Empties the plate under a served or discarded dish. ProductManager.Reset leaves a tray's food
+	/// showing, so it is hidden here; the tray shows the next dish when its first ingredient lands.
+	/// </summary>
+	void ClearDish (Transform item)
+	{
+		item.parent.GetComponent<PlateDetails> ().ResetPlate ();
+		item.GetComponent<ProductManager> ().Reset ();
+		for (int i = 0; i < item.childCount; i++) {
+			item.GetChild (i).gameObject.SetActive (false);
 		}
 	}
 
@@ -666,8 +692,8 @@ public partial class BBQKitchenManager : MonoBehaviour
 	void FinishOnBoarding ()
 	{
 		OnBoarding onBoarding = OnBoarding.instance;
-		InGameBoardingIDs step = onBoarding.currentBoardingID;
-		if (!onBoarding.onBoardingPlaying || (step != InGameBoardingIDs.serveMashPotatoToCustomer && step != InGameBoardingIDs.servePorkChopToCustomer
+		InGameBoardingIDs step = onBoarding != null ? onBoarding.currentBoardingID : InGameBoardingIDs.defaultID;
+		if (onBoarding == null || !onBoarding.onBoardingPlaying || (step != InGameBoardingIDs.serveMashPotatoToCustomer && step != InGameBoardingIDs.servePorkChopToCustomer
 			&& step != InGameBoardingIDs.serveRootBeerToCustomer && step != InGameBoardingIDs.serveCornDogToCustomer)) {
 			return;
 		}
@@ -692,7 +718,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 
 	static void NextOnBoardingStep (InGameBoardingIDs from, InGameBoardingIDs to)
 	{
-		if (OnBoarding.instance.onBoardingPlaying && OnBoarding.instance.currentBoardingID == from) {
+		if (OnBoarding.instance != null && OnBoarding.instance.onBoardingPlaying && OnBoarding.instance.currentBoardingID == from) {
 			OnBoarding.instance.HideInGameOnBoarding (from);
 			OnBoarding.instance.DisplayInGameOnBoarding (to);
 		}
@@ -773,7 +799,9 @@ public partial class BBQKitchenManager : MonoBehaviour
 		CancelInvoke ();
 		StopAllCoroutines ();
 		for (int i = 0; grill != null && i < grill.Length; i++) {
-			grill [i].GetComponent<FryingPanDetails> ().ResetAfterPuttingInRightPlace ();
+			if (grill [i].GetComponent<FryingPanDetails> ()) {
+				grill [i].GetComponent<FryingPanDetails> ().ResetAfterPuttingInRightPlace ();
+			}
 		}
 		isTraversing = false;
 		isPressed = false;

@@ -211,15 +211,16 @@ public partial class BakeryKitchenManager : MonoBehaviour
 
 	void OnMouseDownCustom ()
 	{
+		Global.isTapped = true;
 		if (selectedObject != null || MenuSystem.instance.CurrentStateID != StateID.InGameState || !GameManager.canGoInside) {
 			return;
 		}
 		isPressed = true;
-		Global.isTapped = true;
 		moved = false;
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
+		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;
-		if (!Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
+		if (Time.timeScale == 0f || !Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
 			return;
 		}
 		GameObject obj = hit.collider.gameObject;
@@ -257,7 +258,7 @@ public partial class BakeryKitchenManager : MonoBehaviour
 	{
 		itemSelected = source;
 		isItemSelected = product;
-		canMatchWithCustomers = true;
+		canMatchWithCustomers = product;
 		destinationPos = source.transform.position;
 		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
 		selectedObject.name = source.name;

@@ -11,8 +11,8 @@ using System.Collections;
 public class MacNCheeseManager : MonoBehaviour
 {
 	/// <summary>
-	/// The plates this station serves onto, each with PlateDetails and a child "Item" holding its
-	/// ProductManager.
+	/// The plates this station serves onto, each with PlateDetails and a child holding the
+	/// ProductManager of the dish on it.
 	/// </summary>
 	public Transform[] plates;
 	public int ingredientID = 47;
@@ -55,7 +55,7 @@ public class MacNCheeseManager : MonoBehaviour
 		yield return new WaitForSeconds (station.preprationTime [station.upgradeLevel]);
 		Transform plate = FreePlate ();
 		if (plate != null) {
-			plate.FindChild ("Item").GetComponent<ProductManager> ().SetPlateItemsForBBQStreet (ingredientID);
+			DishOn (plate).SetPlateItemsForBBQStreet (ingredientID);
 			plate.GetComponent<PlateDetails> ().isEmpty = false;
 			SoundManager.instance.PlaySFX (SoundState.SFX_ITEM_PREPARED);
 		}
@@ -70,10 +70,26 @@ public class MacNCheeseManager : MonoBehaviour
 	Transform FreePlate ()
 	{
 		for (int i = 0; plates != null && i < plates.Length; i++) {
-			Transform item = plates [i].FindChild ("Item");
-			ProductManager portion = item != null ? item.GetComponent<ProductManager> () : null;
+			ProductManager portion = DishOn (plates [i]);
 			if (plates [i].gameObject.activeInHierarchy && portion != null && (portion.ingredientIDs == null || portion.ingredientIDs.Count == 0)) {
 				return plates [i];
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// The ProductManager of the dish on a BBQ plate: the plate's own, or its child's ("Item" on the
+	/// plates and trays, "MacNCheesePlate" or "CornDogPlate" on the others).
+	/// </summary>
+	public static ProductManager DishOn (Transform plate)
+	{
+		if (plate.GetComponent<ProductManager> ()) {
+			return plate.GetComponent<ProductManager> ();
+		}
+		for (int i = 0; i < plate.childCount; i++) {
+			if (plate.GetChild (i).GetComponent<ProductManager> ()) {
+				return plate.GetChild (i).GetComponent<ProductManager> ();
 			}
 		}
 		return null;

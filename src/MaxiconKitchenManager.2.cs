@@ -102,13 +102,16 @@ public partial class MaxiconKitchenManager : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		if (!Input.GetMouseButtonDown (0) || MenuSystem.instance.CurrentStateID != StateID.InGameState || !GameManager.canGoInside) {
-			return;
-		}
-		Global.isTapped = true;
-		RaycastHit hit;
-		if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.GetComponent<CoinValue> ()) {
-			CollectCoin (hit.collider.GetComponent<CoinValue> ());
+		if (Input.GetMouseButtonDown (0)) {
+			Global.isTapped = true;
+			// A prompt that pauses the game only takes the tap.
+			RaycastHit hit;
+			if (MenuSystem.instance.CurrentStateID == StateID.InGameState && GameManager.canGoInside && Time.timeScale != 0f
+			    && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.GetComponent<CoinValue> ()) {
+				CollectCoin (hit.collider.GetComponent<CoinValue> ());
+			}
+		} else if (Input.GetMouseButtonUp (0)) {
+			Global.isTapped = false;
 		}
 	}
 
