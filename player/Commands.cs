@@ -1,6 +1,7 @@
 // The player's commands, one a line: `tap Type.Method [args]` calls a public method of the scene's
 // component (or a static one), as a button or an animation event wired in a scene would;
-// `wait SECONDS` runs frames; `show Type.member` prints a value; lines starting with # are skipped.
+// `wait SECONDS` runs frames; `show Type.member` prints a value; `pause true|false` sends the app to
+// the background or back (OnApplicationPause); lines starting with # are skipped.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -28,6 +29,9 @@ public static class Commands
 			break;
 		case "show":
 			Console.WriteLine (words[1] + " = " + Show (words[1]));
+			break;
+		case "pause":
+			EngineHost.ApplicationPause (bool.Parse (words[1]));
 			break;
 		default:
 			Console.WriteLine ("unknown command: " + words[0]);

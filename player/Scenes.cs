@@ -25,6 +25,9 @@ public static class Scenes
 		}
 	}
 
+	// Blanks (named after their field) that the code reads by their last children (childCount - n).
+	static readonly string[] withParts = { "itemInfo", "indicators", "claimIndicators", "unlockLevelText" };
+
 	// Runs a builder, fills the missing references, then puts each blank inside a blank frame of its
 	// own, since the code reaches a widget's frame (x.transform.parent). Splash's blanks belong to
 	// objects that live through every scene, and live as long.
@@ -39,6 +42,8 @@ public static class Scenes
 			blank.transform.SetParent (frame.transform, false);
 			if (persistent)
 				UnityEngine.Object.DontDestroyOnLoad (frame);
+			if (withParts.Contains (blank.name))
+				blank.transform.GetChild (1);
 		}
 	}
 
@@ -115,6 +120,7 @@ public static class Scenes
 		Make<SoundManager> ("SoundManager");
 		Make<InitPlugins> ("InitPlugins");
 		Make<UpgradeManager> ("UpgradeManager");
+		Make<GPAchievementManager> ("GPAchievementManager");
 		Make<ServerDataHandler> ("ServerDataHandler");
 	}
 
@@ -144,7 +150,6 @@ public static class Scenes
 		Add<OnBoarding> (root);
 		Add<MissionSystemManager> (root);
 		Add<CustomAchievementsManager> (root);
-		Add<GPAchievementManager> (root);
 		Add<GenerateCollectableCoins> (root);
 		Add<PitchSystem> (root);
 		Add<DailyRewardSystem> (root);
@@ -187,6 +192,7 @@ public static class Scenes
 		purchase.iAPMenuUIElements = shop;
 		root.GetComponent<PitchSystem> ().iAPMenuUIElements = shop;
 
+		UpgradeLists (upgrade, city < 0 ? Global.cityID : city);
 		mainMenu.enableCityBanner = Make<EnableCityBanner> ("CityBanner", t);
 		mainMenu.nextRewardText = Label ("NextRewardText", t);
 
@@ -233,6 +239,25 @@ public static class Scenes
 		collectables.coinObjFortuneWheel = Collectable ("CoinFortuneWheel", prefabs);
 		collectables.goldObjFortuneWheel = Collectable ("GemFortuneWheel", prefabs);
 		return menu;
+	}
+
+	// The kitchen upgrade screen: one entry per appliance, ingredient and product of the city, in the
+	// configuration's order, with a text key per upgrade level.
+	static void UpgradeLists (UpgradeMenuState upgrade, int city)
+	{
+		if (UpgradeManager.applianceUpgradePerCity == null)
+			return;
+		Func<int, string[]> levels = max => Many (Math.Max (4, max + 1), i => "");
+		ApplianceUpgrade[] appliances = UpgradeManager.applianceUpgradePerCity[city].applianceUpgrade;
+		IngredientUpgrade[] ingredients = UpgradeManager.ingredientUpgardePerCity[city].ingredientUpgrade;
+		ProductUpgrade[] products = UpgradeManager.productUpgradePerCity[city].productUpgrade;
+		upgrade.kitchenUpgradeDetails = new[] { new KitchenUpgradeDetails { upgradeDetailsForKitchen = Many (appliances.Length, i => new UpgradeDetailsForKitchen {
+			id = i, priority = i, name = appliances[i].applianceName,
+			itemInfoString = levels (appliances[i].maxUpgradeLevel), itemDescription = levels (appliances[i].maxUpgradeLevel) }) } };
+		upgrade.ingredientUpgradeDetails = new[] { new IngredientUpgradeDetails { upgradeDetailsForIngredients = Many (ingredients.Length, i => new UpgradeDetailsForIngredients {
+			id = i, priority = i, name = ingredients[i].ingredientName, itemInfoString = levels (ingredients[i].maxUpgradeLevel) }) } };
+		upgrade.productUpgradeDetails = new[] { new ProductUpgradeDetails { upgradeDetailsForProduct = Many (products.Length, i => new UpgradeDetailsForProduct {
+			id = i, priority = i, name = products[i].productName, itemInfoString = levels (products[i].maxUpgradeLevel) }) } };
 	}
 
 	static GameObject Collectable (string name, Transform holder)

@@ -50,7 +50,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 	/// and the pork chop cooking there as child 0 (IngredientDetails 41).
 	/// </summary>
 	public Transform[] grill;
-	public ScaleCustomer[] scaleCustomers;
+	public ScaleCustomer[] scaleCustomers = new ScaleCustomer[0];
 	public float platesOrignalScale = 1f;
 	/// <summary>
 	/// The camera distance given to ScreenToWorldPoint, and how many pixels above the pointer the
@@ -118,8 +118,18 @@ public partial class BBQKitchenManager : MonoBehaviour
 
 	void Start ()
 	{
-		// Without entries from the scene, every customer is enlarged from its own scale.
-		if (scaleCustomers == null || scaleCustomers.Length == 0 || scaleCustomers [0].customerobj == null) {
+		if (KeyLimePieTray != null) {
+			KeyLimePieTray.enabled = Global.BBQKeyLimePieCount > 0;
+		}
+	}
+
+	/// <summary>
+	/// Without customer entries from the scene, every customer is enlarged from its own scale.
+	/// </summary>
+	void KeepCustomerScales ()
+	{
+		bool fromScene = scaleCustomers != null && scaleCustomers.Length > 0 && scaleCustomers [0].customerobj != null && scaleCustomers [0].customerobj.GetComponent<MoveCustomer> ();
+		if (!fromScene && CustomerHandler.instance != null) {
 			Transform[] customers = CustomerHandler.instance.Customers;
 			scaleCustomers = new ScaleCustomer[customers.Length];
 			for (int i = 0; i < customers.Length; i++) {
@@ -128,9 +138,6 @@ public partial class BBQKitchenManager : MonoBehaviour
 				scaleCustomers [i].originalScaleX = customers [i].localScale.x;
 				scaleCustomers [i].originalScaleY = customers [i].localScale.y;
 			}
-		}
-		if (KeyLimePieTray != null) {
-			KeyLimePieTray.enabled = Global.BBQKeyLimePieCount > 0;
 		}
 	}
 
@@ -162,6 +169,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 		itemSelected = null;
 		isItemSelected = false;
 		canMatchWithCustomers = false;
+		KeepCustomerScales ();
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
 		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;

@@ -38,7 +38,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 	public GameObject[] sausageForCheckMission;
 	public GameObject[] smoothiesForCheckMission = new GameObject[0];
 	public GameObject[] cornForCheckMission = new GameObject[0];
-	public ScaleCustomer[] scaleCustomers;
+	public ScaleCustomer[] scaleCustomers = new ScaleCustomer[0];
 	public float platesOrignalScale = 1f;
 	/// <summary>
 	/// The camera distance given to ScreenToWorldPoint, and how many pixels above the pointer the
@@ -98,8 +98,22 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 
 	void Start ()
 	{
-		// Without entries from the scene, every customer is enlarged from its own scale.
-		if (scaleCustomers == null || scaleCustomers.Length == 0 || scaleCustomers [0].customerobj == null) {
+		// The sausages watched for the food warmer mission are the stored items.
+		if (sausageForCheckMission == null || sausageForCheckMission.Length == 0 || !sausageForCheckMission [0].GetComponent<IngredientDetails> ()) {
+			sausageForCheckMission = new GameObject[storage.Length];
+			for (int i = 0; i < storage.Length; i++) {
+				sausageForCheckMission [i] = storage [i].GetChild (0).gameObject;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Without customer entries from the scene, every customer is enlarged from its own scale.
+	/// </summary>
+	void KeepCustomerScales ()
+	{
+		bool fromScene = scaleCustomers != null && scaleCustomers.Length > 0 && scaleCustomers [0].customerobj != null && scaleCustomers [0].customerobj.GetComponent<MoveCustomer> ();
+		if (!fromScene && CustomerHandler.instance != null) {
 			Transform[] customers = CustomerHandler.instance.Customers;
 			scaleCustomers = new ScaleCustomer[customers.Length];
 			for (int i = 0; i < customers.Length; i++) {
@@ -107,13 +121,6 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 				scaleCustomers [i].customerobj = customers [i];
 				scaleCustomers [i].originalScaleX = customers [i].localScale.x;
 				scaleCustomers [i].originalScaleY = customers [i].localScale.y;
-			}
-		}
-		// The sausages watched for the food warmer mission are the stored items.
-		if (sausageForCheckMission == null || sausageForCheckMission.Length == 0 || !sausageForCheckMission [0].GetComponent<IngredientDetails> ()) {
-			sausageForCheckMission = new GameObject[storage.Length];
-			for (int i = 0; i < storage.Length; i++) {
-				sausageForCheckMission [i] = storage [i].GetChild (0).gameObject;
 			}
 		}
 	}
@@ -146,6 +153,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		itemSelected = null;
 		isItemSelected = false;
 		canMatchWithCustomers = false;
+		KeepCustomerScales ();
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
 		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;

@@ -104,7 +104,7 @@ public class SessionHandler: MonoBehaviour {
 
 		for(int i=0; i < weekEnd.GetDateTimeFormats().Length; i++)
 		{
-			if(weekEnd.GetDateTimeFormats()[i].Contains("AM") || weekEnd.GetDateTimeFormats()[i].Contains("PM"))
+			if((weekEnd.GetDateTimeFormats()[i].Contains("AM") || weekEnd.GetDateTimeFormats()[i].Contains("PM")) && weekEnd.GetDateTimeFormats()[i].Split(' ').Length == 3)
 			{
 				indexOfAMPM = i;
 				break;

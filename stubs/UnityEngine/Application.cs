@@ -22,8 +22,9 @@ namespace UnityEngine {
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static bool runInBackground { get; set; }
 
+		// Printed even when the game turns its log off: the page or mail app it opens is what the user sees.
 		public static void OpenURL(string url) {
-			Debug.Log("Application.OpenURL: " + url);
+			System.Console.Out.WriteLine("Application.OpenURL: " + url);
 		}
 	}
 }
