@@ -171,6 +171,16 @@ public static class Scenes
 		facebook.storeMenu = store;
 		citySelection.notificationManager = notifications;
 		root.GetComponent<SettingScript> ().notificationManager = notifications;
+		root.GetComponent<SettingScript> ().mailSubject = "Support request";
+		// The reminders' schedule (their texts stay blank): the daily reward a day on, the nudges on
+		// days 1, 3, 7, 15, 30 and 50, the unfinished tutorial after 30 minutes.
+		int[] nudgeDays = { 1, 3, 7, 15, 30, 50 };
+		notifications.dailyRewardNotification = new[] { new DailyRewardNotification { day = 1 } };
+		notifications.nudgeOnboardingNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeGemsNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeLocationNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeLevelNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.incompleteOnboardingNotification = new[] { new IncompleteOnboardingNotification { minutes = 30, notificationDescription = new[] { "" } } };
 
 		// The cloud curtain whose animation events move between screens and scenes.
 		GameObject clouds = Make ("Clouds", t);
@@ -179,21 +189,36 @@ public static class Scenes
 		menu.cloudAnimator = Add<Animator> (clouds);
 		CloudLoadingTextScript loading = Make<CloudLoadingTextScript> ("Loading", t, false);
 		loading.loadingTextData = new CloudLoadingTextScript.LoadingText { Tips = Tips () };
+		loading.parentPos = new Vector3[11];
 		menu.loadingObj = loading.gameObject;
 		mainMenu.loadingTextData = new CloudLoadingTextScript.LoadingText { Tips = Tips () };
 
 		// Shop: the pack labels sit on the shop screen, which the offer pitch and billing share.
 		IAPMenuUIElements shop = Make<IAPMenuUIElements> ("IAPScreen", t, false);
+		Add<Animator> (shop.gameObject);
 		store.iapScreen = shop.gameObject;
 		// The free packs (0 Facebook login ... 5 Google Play sign-in) and their rewards.
 		store.freePacks = Many (6, i => new FreePacks ());
 		store.freePackCoinValues = new[] { 200, 200, 200, 200, 200, 200 };
 		store.freePackGemValues = new[] { 2, 2, 2, 2, 2, 2 };
 		purchase.iAPMenuUIElements = shop;
-		root.GetComponent<PitchSystem> ().iAPMenuUIElements = shop;
+		PitchSystem pitch = root.GetComponent<PitchSystem> ();
+		pitch.iAPMenuUIElements = shop;
+		// The offer popups and the map's offer button are hidden until an offer is pitched.
+		pitch.starterPack = Blank ("StarterPack", t, false);
+		pitch.offerPopup = Blank ("OfferPopup", t, false);
+		pitch.citySelectionOfferButton = Blank ("OfferButton", t, false);
 
 		UpgradeLists (upgrade, city < 0 ? Global.cityID : city);
+		exterior.alphaValue = new[] { 0.5f, 0.4f, 0f }; // an item not bought yet, a level-1 shadow, a hidden shadow
+		if (UpgradeManager.exteriorUpgradePerCity != null) // a card per exterior item of the street
+			exterior.exteriorUpgradeDetails = new[] { new ExteriorUpgradeDetails { exteriorUpgradeItems = Many (
+				UpgradeManager.exteriorUpgradePerCity[city < 0 ? Global.cityID : city].interiorUpgrade.Length, i => new ExteriorUpgradeItemsUI ()) } };
 		mainMenu.enableCityBanner = Make<EnableCityBanner> ("CityBanner", t);
+		// The level-up and daily reward popups are hidden until their moment.
+		mainMenu.playerLevelUpScreen = Blank ("PlayerLevelUpScreen", t, false);
+		mainMenu.newCityUnlockLevelUpScreen = Blank ("NewCityUnlockLevelUpScreen", t, false);
+		root.GetComponent<DailyRewardSystem> ().dailyRewardPopUp = Blank ("DailyRewardPopUp", t, false);
 		mainMenu.nextRewardText = Label ("NextRewardText", t);
 
 		// City map: one card per street (Global.citiesUnlocked's length).
@@ -203,11 +228,31 @@ public static class Scenes
 			unlockedCityName = Label ("UnlockedCityName" + i, map), unlockedStreetName = Label ("UnlockedStreetName" + i, map)
 		});
 		citySelection.discountTagOffText = Label ("DiscountTagOffText", map);
+		// The locked-street popup's download note per street (a text key for the downloaded ones).
+		citySelection.cityUnlockInfoObjects = new CityUnlockInfoObjects { downloadingTextString = Many (8, i => i >= 2 && i <= 5 ? "downloadableContent" : "") };
+		// The carnival: each street's cook-off button, entry popup and badge, the announcement, the
+		// stat screen's challenge panel and the "carnival over" popup stay hidden until it shows them.
+		foreach (Cities c in citySelection.cities) {
+			c.challangeButton = Blank ("CookOffButton", map, false);
+			c.challangeModepopup = Blank ("CookOffPopup", map, false);
+			c.challangeModepopupProducts = Blank ("CookOffProducts", map, false);
+			c.challangeImage = Blank ("CarnivalBadge", map, false);
+		}
+		citySelection.carnivalAnouncementTimerButton = Blank ("CarnivalAnnouncementButton", map, false);
+		citySelection.carnivalAnouncementTimerPopup = Blank ("CarnivalAnnouncementPopup", map, false);
+		citySelection.ChallangeModeFineshPopup = Blank ("CarnivalOverPopup", map, false);
+		citySelection.stats = new Stat { challangestatScreen = Blank ("ChallengeStatScreen", map, false) };
 
 		// Level map: a button per level, found by tag, each under a "Level_n" parent.
 		Transform levels = Make ("LevelMap", t).transform;
 		levelSelection.levelDetails = Many (40, i => new LevelDetails ());
 		levelSelection.challengeLevelDetails = Many (40, i => new LevelDetails ());
+		// Callouts for the items a level unlocks (up to 11, in the BBQ street).
+		levelSelection.itemUnlockDetails = new ItemUnlockDetails {
+			itemUnlockParent = Many (11, i => Blank ("ItemUnlock" + i, levels, false, true).transform),
+			itemUnlockImage = Many (11, i => Add<Image> (Blank ("ItemUnlockImage" + i, levels, true, true))),
+			itemSprites = new Sprite[11]
+		};
 		for (int i = 1; i <= 40; i++) {
 			GameObject button = Make ("Button", Make ("Level_" + i, levels).transform);
 			button.tag = "Level Button City 1";
@@ -228,6 +273,26 @@ public static class Scenes
 		Add<SpriteRenderer> (cell);
 		Add<Tile> (cell);
 		slots.cellItemPrefab = cell;
+		// Hidden until a short bet or a win shows them.
+		slotState.textPopUp = Blank ("NotEnoughCoinsPopUp", t, false);
+		slots.rewardAnimation = Blank ("RewardAnimation", slots.transform, false);
+
+		levelSelection.challengeRewardPopup = Blank ("ChallengeRewardPopup", levels, false);
+
+		// The achievements and missions book: a row per achievement and per mission of the street,
+		// each with the spots its reward icons fly from.
+		if (CustomAchievementsManager.customAchievements != null) {
+			int street = city < 0 ? Global.cityID : city;
+			int missions = ((Array)typeof (MissionSystemManager).GetField ("missionSet" + (street + 1)).GetValue (null)).Length;
+			achievements.achievementUI = Many (CustomAchievementsManager.noOfAchievements, i => new AchievementUI ());
+			achievements.missionUI = new[] { new MissionsUI { missionUIItems = Many (missions, i => new MissionsUIItems ()) } };
+			root.GetComponent<CustomAchievementsManager> ().startAchievementPosition = Many (CustomAchievementsManager.noOfAchievements, i => new StartPosition ());
+			root.GetComponent<MissionSystemManager> ().startMissionPosition = Many (missions, i => new StartMissionPosition ());
+		}
+		// Each grid sits in a scroll view (grid, viewport, ScrollRect).
+		Func<string, RectTransform> grid = name => Blank (name + "Grid", Blank ("Viewport", Blank (name + "Scroll", t, true, true).transform, true, true).transform, true, true).GetComponent<RectTransform> ();
+		achievements.achievementGrid = grid ("Achievement");
+		achievements.missionGrid = grid ("Mission");
 
 		// Flying coins, gems and XP.
 		GenerateCollectableCoins collectables = root.GetComponent<GenerateCollectableCoins> ();
@@ -302,34 +367,149 @@ public static class Scenes
 
 		CustomerHandler handler = Make<CustomerHandler> ("CustomerHandler", play, false);
 		handler.Customers = customers;
+		// Order bubbles: GetOrder takes item[id - offset] for the street's product ids.
+		Transform bubbles = Make ("OrderPrefabs", play, false).transform;
+		int offset = new[] { 0, 0, 39, 66, 0, 189, 0, 245 }[city];
+		// The pasta street's dishes by their sorted ingredients, as a plate matches them (0 red, 4 white pasta).
+		int[][] pastas = { new[] { 0, 1 }, new[] { 0, 1, 2 }, new[] { 0, 1, 3 }, new[] { 0, 1, 2, 3 }, null, new[] { 4, 5 }, new[] { 4, 5, 6 } };
+		handler.item = Many (250, k => {
+			GameObject bubble = Blank ("Order" + (k + offset), bubbles);
+			Add<ProductDetails> (bubble).ID = k + offset;
+			if (city == 0 && k < pastas.Length && pastas[k] != null)
+				bubble.GetComponent<ProductDetails> ().ingredientsContains = pastas[k];
+			if (city == 1 || city == 3)
+				Add<IngredientDetails> (bubble).ID = city == 1 ? 7 : 20; // a round pizza base, a square cake
+			return bubble;
+		});
 		inGame.customerHandler = handler.gameObject;
 		OnBoarding onBoarding = menu.GetComponent<OnBoarding> ();
 		onBoarding.gameManager = manager.gameObject;
 		onBoarding.customerHandler = handler.gameObject;
 
+		// The street's kitchen, with the stations its manager and InGameState reach.
 		GameObject kitchen = Make ("Kitchen", play);
+		Transform k = kitchen.transform;
+		MonoBehaviour cook = null;
 		switch (city) {
-		case 0: Add<KitchenManager> (kitchen); break;
-		case 1: Add<PizzaKitchenManager> (kitchen); Add<PizzaOven> (Make ("Oven", kitchen.transform)); break;
-		case 2: Add<MaxiconKitchenManager> (kitchen); break;
-		case 3: Add<BakeryKitchenManager> (kitchen); Add<PizzaOven> (Make ("Oven", kitchen.transform)); break;
-		case 4: Add<SandwichKitchenManager> (kitchen); break;
-		case 5: Add<AsianKitchenManager> (kitchen); break;
-		case 6: Add<BBQKitchenManager> (kitchen); break;
-		default: Add<BreakfastKitchenManager> (kitchen); break;
+		case 0: cook = Add<KitchenManager> (kitchen); break;
+		case 1: cook = Add<PizzaKitchenManager> (kitchen); ((PizzaKitchenManager)cook).pizzaOven = Ovens (k); break;
+		case 2: cook = Add<MaxiconKitchenManager> (kitchen); break;
+		case 3: cook = Add<BakeryKitchenManager> (kitchen); ((BakeryKitchenManager)cook).pizzaOven = Ovens (k); break;
+		case 4: cook = Add<SandwichKitchenManager> (kitchen); break;
+		case 5: cook = Add<AsianKitchenManager> (kitchen); break;
+		case 6: cook = Add<BBQKitchenManager> (kitchen); break;
+		default: cook = Add<BreakfastKitchenManager> (kitchen); break;
 		}
-		Add<SpecialItem1> (Make ("SpecialItem1", play));
-		Add<SpecialItem2> (Make ("SpecialItem2", play));
+		Layout (cook);
+		if (city == 6) {
+			BBQKitchenManager bbq = (BBQKitchenManager)cook;
+			bbq.MacNCheeseManager = Make<MacNCheeseManager> ("MacNCheeseOven", k);
+			bbq.cornDogFryer = Make<MacNCheeseManager> ("CornDogFryer", k);
+			bbq.cornDogFryer.ingredientID = 50;
+			bbq.cornDogFryer.applianceID = 5;
+			Layout (bbq.MacNCheeseManager);
+			Layout (bbq.cornDogFryer);
+		}
+
+		// The drink dispenser (appliance 0 and product 0 of every street): cups carrying the drink's
+		// order id.
+		int drink = new[] { 4, 23, 63, 130, 186, 213, 220, 248 }[city];
+		BeverageManager beverage = Make<BeverageManager> ("BeverageManager", k);
+		beverage.applianceID = 0;
+		beverage.colaDispencer = Many (4, i => {
+			GameObject cup = Blank ("Cup" + (i + 1), beverage.transform);
+			Add<ProductDetails> (cup).ID = drink;
+			Add<BeverageDispenser> (cup);
+			return cup;
+		});
+		// The side-dish station (product 1) where the street fries it, and the auto cooker's pans.
+		int side = new[] { 7, 24, 64, 131, -1, 214, -1, 249 }[city];
+		if (side >= 0) {
+			PotatoWedgesManager wedges = Make<PotatoWedgesManager> ("PotatoWedgesManager", k);
+			wedges.applianceID = new[] { 3, 1, 5, 1, 0, 2, 0, 4 }[city];
+			wedges.item = Blank ("Item", wedges.transform);
+			Add<ProductDetails> (wedges.item).ID = side;
+		}
+		if (city == 0 || city == 2 || city == 5 || city == 7) {
+			AutoCookerManager cooker = Make<AutoCookerManager> ("AutoCooker", k);
+			if (city == 7)
+				cooker.applianceID = new[] { 0, 2, 3 };
+			cooker.pans = Many (cooker.applianceID.Length, i => Holder ("Pan" + (i + 1), cooker.transform, false));
+		}
+		Add<SpecialItem1> (Make ("SpecialItem1", k));
+		Add<SpecialItem2> (Make ("SpecialItem2", k));
+	}
+
+	// Pizza ovens (pizzas in the pizza street, cakes in the bakery).
+	static PizzaOven[] Ovens (Transform kitchen)
+	{
+		return Many (2, i => Add<PizzaOven> (Blank ("Oven" + (i + 1), kitchen)));
+	}
+
+	// The kitchen parts a manager lists by field name, where the scene has not set them: plates
+	// (PlateDetails, the dish's ProductManager on the child "Item"), stores and pans holding an
+	// ingredient as first child, and the served items the mission checks watch.
+	static readonly string[] plates = { "slab", "tray", "macCheesePlate", "plates" };
+	static readonly string[] pans = { "fryingPan", "baconPan", "sausagePan", "grill" };
+
+	static void Layout (MonoBehaviour owner)
+	{
+		foreach (System.Reflection.FieldInfo f in owner.GetType ().GetFields ()) {
+			bool isTransform = f.FieldType == typeof (Transform[]);
+			if (!isTransform && f.FieldType != typeof (GameObject[]))
+				continue;
+			Func<int, GameObject> part = null;
+			string name = f.Name;
+			if (plates.Contains (name))
+				part = i => Plate (name + (i + 1), owner.transform, i);
+			else if (pans.Contains (name) || name == "storage")
+				part = i => Holder (name + (i + 1), owner.transform, name != "storage").gameObject;
+			else if (name.EndsWith ("ForCheckMission"))
+				part = i => Watched (name + (i + 1), owner.transform);
+			Array old = (Array)f.GetValue (owner);
+			if (part == null || (old != null && old.Length == 0))
+				continue;
+			GameObject[] parts = Many (old == null ? 4 : old.Length, part);
+			f.SetValue (owner, isTransform ? (object)Array.ConvertAll (parts, p => p.transform) : parts);
+		}
+	}
+
+	static GameObject Plate (string name, Transform parent, int id)
+	{
+		GameObject plate = Blank (name, parent);
+		PlateDetails details = Add<PlateDetails> (plate);
+		details.ID = id;
+		details.isEmpty = details.isUnlocked = true;
+		Add<ProductManager> (Blank ("Item", plate.transform));
+		return plate;
+	}
+
+	static Transform Holder (string name, Transform parent, bool pan)
+	{
+		GameObject holder = Blank (name, parent);
+		if (pan)
+			Add<FryingPanDetails> (holder);
+		Add<IngredientDetails> (Blank ("Item", holder.transform));
+		return holder.transform;
+	}
+
+	static GameObject Watched (string name, Transform parent)
+	{
+		GameObject item = Blank (name, parent);
+		Add<IngredientDetails> (item);
+		Add<ProductDetails> (item);
+		return item;
 	}
 
 	static Transform Customer (string name, Transform parent, bool extraChild)
 	{
 		GameObject go = Make (name, parent, false);
-		go.tag = "Customer";
 		Add<BoxCollider> (go);
 		Add<CustomerID> (go);
 		Add<CustomerCharacterstics> (go);
 		MoveCustomer move = Add<MoveCustomer> (go);
+		move.enabled = false; // CustomerHandler enables it when the customer is sent in
+		move.color = new[] { new Color (0f, 1f, 0f), new Color (1f, 1f, 0f), new Color (1f, 0f, 0f) };
 		foreach (string child in new[] { "ItemPlace", "WaitingBar", "SpecialItemWaitingBar", "Item Pos", "Special Item Pos", "Body", "Shadow" })
 			Blank (child, go.transform);
 		if (extraChild)

@@ -2480,7 +2480,7 @@ public class CitySelectionState : MenuState
                 }
                 // The challenge ends when the time runs out or when all 15 challenge levels hold
                 // stars.
-                if ((hour <= 0 && min <= 0 && sec <= 0) || challengeStarsAchieved >= 15)
+                if ((days <= 0 && hour <= 0 && min <= 0 && sec <= 0) || challengeStarsAchieved >= 15)
                 {
                     isChallengeTimerEnd = true;
                     Global.IsChallengeTimerStarted = false;
@@ -3845,7 +3845,7 @@ public class CitySelectionState : MenuState
             carnivalAnouncementTimerTextForPopup.text = timeRemaining;
             // At zero the challenge is unlocked only when online. Offline the countdown stops
             // without unlocking, and CheckChallengeTrigger can unlock it later from server time.
-            if (hour <= 0 && min <= 0 && sec <= 0)
+            if (day <= 0 && hour <= 0 && min <= 0 && sec <= 0)
             {
                 canShowAnnouncementTimer = false;
                 isAnnouncingFirstTimeForTheMonth = true;

@@ -444,11 +444,13 @@ public class CustomAchievementsManager : MonoBehaviour
 		claimAchievementClicked = true;
 		customAchievements[achievementID].isClaimed = true;
 		SaveCustomAchievements(achievementID);
-		if (!Global.isAchievementOnBoardingDone)
+		// The guided first claim ends its onboarding step, which turns the other claim buttons back on.
+		if (OnBoarding.instance.currentBoardingID == InGameBoardingIDs.achievementClaimBtn)
 		{
-			Global.isAchievementOnBoardingDone = true;
-			AnalyticsManager.instance.SendAnalyticsEvent(AnalyticsManager.AnalyticsEventName.ftue_l1_achievement_reward_claimed);
+			OnBoarding.instance.HideInGameOnBoarding(InGameBoardingIDs.achievementClaimBtn);
+			OnBoarding.instance.onBoardingPlaying = false;
 		}
+		Global.isAchievementOnBoardingDone = true;
 		if (startAchievementPosition != null && achievementID < startAchievementPosition.Length && coinTargetPos != null && xpTargetPos != null)
 		{
 			GenerateCollectableCoins.instance.GenerateCoinsForAchievement(10, startAchievementPosition[achievementID].coin.position, coinTargetPos.position, achievementID);

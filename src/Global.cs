@@ -372,7 +372,7 @@ public static class Global
 	public static string[] dailyBonusTimer = { "", "", "", "", "", "", "", "" };
 
 	// Challenge streets (SaveChallengeCityDetails, SaveChallangeTimer and the other Challange… pairs)
-	public static int cityIDForEnableChallenge = -1;
+	public static int cityIDForEnableChallenge { get { return GetI(-1); } set { SetI(value); } }
 	public static int preCityIDForEnableChallenge = -1;
 	public static bool[] isChallangeUnlocked = new bool[8];
 	public static bool[] isChallengeEnabled = new bool[8];

@@ -202,6 +202,7 @@ public class GoogleCloudSave : MonoBehaviour
 			else
 			{
 				isOldDataFound = false;
+				GooglePlayServices.instance.CancelGoogleCloudTimer();
 				ServerDataHandler.instance.LoadNextScene();
 			}
 		}
@@ -1508,6 +1509,7 @@ public class GoogleCloudSave : MonoBehaviour
 	{
 		PlayerPrefs.DeleteAll();
 		GooglePlayServices.userClickNoSave = false;
+		GooglePlayServices.isLoadCalled = true;
 		try
 		{
 			GameManager.TC = gameData.allGameData.coins;

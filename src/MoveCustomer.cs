@@ -156,7 +156,7 @@ public partial class MoveCustomer : MonoBehaviour
                 {
                     // While walking out, the mood follows whatever bar height was left when the
                     // guest was served. A guest whose time ran out always walks out angry.
-                    if (!CustomerHandler.instance.customerDetails [customerNumber].IsWaitingTimeOver)
+                    if (!CustomerHandler.instance.customerDetails [customerID].IsWaitingTimeOver)
                     {
                         if (waitingBar.localScale.y < 0.07f)
                         {

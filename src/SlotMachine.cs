@@ -393,6 +393,7 @@ public class SlotMachine: MonoBehaviour {
 
 	public void DoRoll()
 	{
+		noOfSpins += 1;
 		// Cancels the delayed calls left from the previous spin, so they cannot pay out or reset
 		// the title while this spin is running.
 		CancelInvoke ();

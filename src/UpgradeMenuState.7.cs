@@ -197,9 +197,9 @@ public partial class UpgradeMenuState : MenuState
 		{
 			SpecialItem2.instance.Fill();
 		}
-		if (!refilledOnceChurros)
+		if (!refilledOnceDonuts)
 		{
-			refilledOnceChurros = true;
+			refilledOnceDonuts = true;
 		}
 		GameManager.TG -= UpgradeManager.refillCostDonuts[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];
 		Global.totalGemsSpent += UpgradeManager.refillCostDonuts[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel];

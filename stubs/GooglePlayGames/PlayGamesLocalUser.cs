@@ -1,4 +1,5 @@
-// Stands in for Google Play Games' local user (namespace GooglePlayGames): never authenticated.
+// Stands in for Google Play Games' local user (namespace GooglePlayGames): never authenticated,
+// unless a test lets the account sign in through PlayGamesPlatform.TestSignIn.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -6,19 +7,23 @@ namespace GooglePlayGames
 {
 	internal class PlayGamesLocalUser : ILocalUser
 	{
+		internal bool allowed;
+		internal bool signedIn;
+
 		public bool authenticated
 		{
-			get { return false; }
+			get { return signedIn; }
 		}
 
 		public string id
 		{
-			get { return string.Empty; }
+			get { return signedIn ? "test-player" : string.Empty; }
 		}
 
 		public void Authenticate(Action<bool> callback)
 		{
-			callback(false);
+			signedIn = allowed;
+			callback(signedIn);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stands in for Google Play Games' PlayGamesPlatform (namespace GooglePlayGames), the Social
 // platform on Android. The player is never signed in: the local user stays unauthenticated,
-// Authenticate calls back false and the saved-game client answers AuthenticationError.
+// Authenticate calls back false and the saved-game client answers AuthenticationError. Only a
+// test may let the account sign in, through TestSignIn (no game or player code calls it).
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
@@ -13,7 +14,8 @@ namespace GooglePlayGames
 		static PlayGamesPlatform instance;
 
 		readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
-		readonly ISavedGameClient savedGameClient = new SignedOutSavedGameClient();
+		readonly ISavedGameClient signedOutClient = new SignedOutSavedGameClient();
+		ISavedGameClient cloud;
 
 		public static bool DebugLogEnabled { get; set; }
 
@@ -50,16 +52,26 @@ namespace GooglePlayGames
 
 		public ISavedGameClient SavedGame
 		{
-			get { return savedGameClient; }
+			get { return user.signedIn && cloud != null ? cloud : signedOutClient; }
 		}
 
 		public bool IsAuthenticated()
 		{
-			return false;
+			return user.signedIn;
 		}
 
 		public void SignOut()
 		{
+			user.signedIn = false;
+		}
+
+		// Test-only: with true, Authenticate signs the account in and its saved games are kept in
+		// memory (a new, empty store); with false, signed out and never again, as by default.
+		public static void TestSignIn(bool allowed)
+		{
+			Instance.user.allowed = allowed;
+			Instance.user.signedIn = false;
+			Instance.cloud = allowed ? new MemorySavedGameClient() : null;
 		}
 	}
 }

@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+public class AchievementTests
+{
+	const string enterStreet = "tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\ntap AnimationEvents.DisableCloudObject\nwait 3\n";
+
+	// Level 1 of the pasta street, its kitchen tutorial counted as done.
+	static void EnterLevelOne ()
+	{
+		Global.isPastaOnBoardingDone = Global.isCoffeeOnBoardingDone = true;
+		Game.Run (enterStreet + "tap LevelSelection.SelectLevel 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
+	}
+
+	// Back on the level map after a level, then the achievements and missions book.
+	static void OpenBook ()
+	{
+		Game.Run ("tap LevelResultState.ExitInGame\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4\n" + enterStreet + "tap LevelSelection.OnClickLevelSelectionEvents 4\nwait 1");
+	}
+
+	// Job 9: a level's customers and pastas unlock an achievement and a mission; the book claims both, the
+	// coins and XP fly in, and the claims are saved.
+	[Fact]
+	public void PlayUnlocksAchievementAndMissionThatTheBookPaysOut ()
+	{
+		string folder = Game.Start ();
+		EnterLevelOne ();
+		Global.totalNoOfCustomersServed += 1;
+		Global.totalNoOfRedPastaServed += MissionSystemManager.missionSet1[0].targetProgress;
+		Game.Run ("wait " + (LevelData.levelTimer + 6));
+		Assert.Equal (StateID.LevelResultState, MenuSystem.instance.CurrentStateID);
+		Assert.True (CustomAchievementsManager.customAchievements[0].isUnlocked);
+		Assert.True (MissionSystemManager.missionSet1[0].isUnlocked);
+		int coins = GameManager.TC;
+		OpenBook ();
+		Assert.Equal (StateID.AchievementState, MenuSystem.instance.CurrentStateID);
+		Assert.Equal (InGameBoardingIDs.achievementClaimBtn, OnBoarding.instance.currentBoardingID);
+		Game.Run ("tap CustomAchievementsManager.ClaimAchievementReward 0\nwait 1\ntap AchievementsState.OnClickAchievementCategoryType 1\ntap MissionSystemManager.ClaimMissionReward 0\nwait 1\ntap AchievementsState.OnClickCloseButton");
+		coins += CustomAchievementsManager.customAchievements[0].coins + MissionSystemManager.missionSet1[0].coins;
+		int xp = CustomAchievementsManager.customAchievements[0].xp + MissionSystemManager.missionSet1[0].xp;
+		Assert.Equal (StateID.LevelSelectionState, MenuSystem.instance.CurrentStateID);
+		Assert.Equal (coins, GameManager.TC);
+		Assert.Equal (xp, PlayerExperience.PX);
+		Game.Start (folder);
+		Assert.True (CustomAchievementsManager.customAchievements[0].isClaimed);
+		Assert.True (MissionSystemManager.missionSet1[0].isClaimed);
+		Assert.True (Global.isAchievementOnBoardingDone);
+		Assert.Equal (coins, GameManager.TC);
+		Assert.Empty (EngineHost.exceptions);
+	}
+
+	// Job 9 rules: the book shows progress; what is not reached pays nothing; a claimed entry pays once and
+	// loses its claim button.
+	[Fact]
+	public void OnlyReachedEntriesPayAndOnlyOnce ()
+	{
+		Game.Start ();
+		EnterLevelOne ();
+		Global.totalNoOfCustomersServed += 1;
+		Global.totalNoOfWhitePastaServed += 7;
+		Game.Run ("wait " + (LevelData.levelTimer + 6));
+		OpenBook ();
+		AchievementsState book = MenuSystem.instance.GetComponent<AchievementsState> ();
+		Game.Run ("tap CustomAchievementsManager.ClaimAchievementReward 0\nwait 1\ntap CustomAchievementsManager.ClaimAchievementReward 0\ntap CustomAchievementsManager.ClaimAchievementReward 1\nwait 1");
+		Assert.Equal (CustomAchievementsManager.customAchievements[0].coins, GameManager.TC);
+		Assert.False (CustomAchievementsManager.customAchievements[1].isClaimed);
+		Assert.False (book.achievementUI[0].claimButtonObject.activeSelf);
+		Game.Run ("tap AchievementsState.OnClickAchievementCategoryType 1\ntap MissionSystemManager.ClaimMissionReward 1\nwait 1");
+		Assert.Equal ("7/" + MissionSystemManager.missionSet1[1].targetProgress, book.missionUI[0].missionUIItems[1].currentProgressText.text);
+		Assert.False (book.missionUI[0].missionUIItems[1].claimButtonObject.activeSelf);
+		Assert.False (MissionSystemManager.missionSet1[1].isClaimed);
+		Assert.Equal (CustomAchievementsManager.customAchievements[0].coins, GameManager.TC);
+	}
+}
