@@ -3,19 +3,20 @@ using Xunit;
 
 public class AchievementTests
 {
-	const string enterStreet = "tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\ntap AnimationEvents.DisableCloudObject\nwait 3\n";
-
 	// Level 1 of the pasta street, its kitchen tutorial counted as done.
 	static void EnterLevelOne ()
 	{
 		Global.isPastaOnBoardingDone = Global.isCoffeeOnBoardingDone = true;
-		Game.Run (enterStreet + "tap LevelSelection.SelectLevel 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
+		Game.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\ntap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
 	}
 
-	// Back on the level map after a level, then the achievements and missions book.
+	// From the result screen home to the map, back to the street's level map, then the achievements and
+	// missions book.
 	static void OpenBook ()
 	{
-		Game.Run ("tap LevelResultState.ExitInGame\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4\n" + enterStreet + "tap LevelSelection.OnClickLevelSelectionEvents 4\nwait 1");
+		Game.Run ("tap AnimationEvents.LevelResultAnimationEnd\ntap LevelResultState.OnClickCitySelectionButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\ntap AnimationEvents.DisableCloudObject\n" +
+			"tap CitySelectionState.SetStatScreen 0\nwait 2\ntap CitySelectionState.OnClickStatPlayButton\ntap AnimationEvents.StartStateTransition\nwait 4\n" +
+			"tap AnimationEvents.DisableCloudObject\ntap LevelSelection.OnClickLevelSelectionEvents 4\nwait 2");
 	}
 
 	// Job 9: a level's customers and pastas unlock an achievement and a mission; the book claims both, the
