@@ -241,7 +241,8 @@ public static class Scenes
 		citySelection.carnivalAnouncementTimerButton = Blank ("CarnivalAnnouncementButton", map, false);
 		citySelection.carnivalAnouncementTimerPopup = Blank ("CarnivalAnnouncementPopup", map, false);
 		citySelection.ChallangeModeFineshPopup = Blank ("CarnivalOverPopup", map, false);
-		citySelection.stats = new Stat { challangestatScreen = Blank ("ChallengeStatScreen", map, false) };
+		citySelection.stats = new Stat { challangestatScreen = Blank ("ChallengeStatScreen", map, false),
+			challangeStatRoadImg = Many (15, i => Add<Image> (Blank ("ChallengeRoad" + (i + 1), map))) };
 
 		// Level map: a button per level, found by tag, each under a "Level_n" parent.
 		Transform levels = Make ("LevelMap", t).transform;
@@ -277,7 +278,7 @@ public static class Scenes
 		slotState.textPopUp = Blank ("NotEnoughCoinsPopUp", t, false);
 		slots.rewardAnimation = Blank ("RewardAnimation", slots.transform, false);
 
-		levelSelection.challengeRewardPopup = Blank ("ChallengeRewardPopup", levels, false);
+		levelSelection.challengeRewardPopup = Blank ("ChallengeRewardPopup", levels, false); // until the carnival is won
 
 		// The achievements and missions book: a row per achievement and per mission of the street,
 		// each with the spots its reward icons fly from.

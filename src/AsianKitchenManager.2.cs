@@ -76,30 +76,20 @@ public partial class AsianKitchenManager : MonoBehaviour
 	public FryingPanCombination[] fryingPanSteakCombination = Combinations ("FryingPanSteak");
 
 	public static string shadowName = "AsianShadow";
-	public static string[] fryingPanSpritesName = Names ("FryingPan", 4);
-	public static string[] dumplingDelivarySpriteName = Names ("DumplingDelivery", 4);
-	public static string[] greenTeaDeliverySpriteName = Names ("GreenTeaDelivery", 4);
-	public static string[] puddingDeliverySpriteName = Names ("PuddingDelivery", 4);
+	public static string[] fryingPanSpritesName = KitchenCommon.SpriteNames ("FryingPan", 4);
+	public static string[] dumplingDelivarySpriteName = KitchenCommon.SpriteNames ("DumplingDelivery", 4);
+	public static string[] greenTeaDeliverySpriteName = KitchenCommon.SpriteNames ("GreenTeaDelivery", 4);
+	public static string[] puddingDeliverySpriteName = KitchenCommon.SpriteNames ("PuddingDelivery", 4);
 	// The pudding tray's look, by pudding level.
-	public static string[] puddingSpriteName = Names ("Pudding", 4);
-	public static string[] plateSpritesName = Names ("AsianPlate", 4);
-	public static string[] teaPotSpritesName = Names ("TeaPot", 4);
-	public static string[] tofuSpritesName = Names ("Tofu", 4);
-	public static string[] fishSpritesName = Names ("Fish", 4);
-	public static string[] steakSpritesName = Names ("Steak", 4);
-	public static string[] bokchoySpritesName = Names ("Bokchoy", 4);
-	public static string[] soygravySpritesName = Names ("SoyGravy", 4);
-	public static string[] noodlesSpritesName = Names ("Noodles", 4);
-
-	// "Stem_0" .. "Stem_<count-1>", one name per upgrade level.
-	static string[] Names (string stem, int count)
-	{
-		string[] names = new string[count];
-		for (int i = 0; i < count; i++) {
-			names [i] = stem + "_" + i;
-		}
-		return names;
-	}
+	public static string[] puddingSpriteName = KitchenCommon.SpriteNames ("Pudding", 4);
+	public static string[] plateSpritesName = KitchenCommon.SpriteNames ("AsianPlate", 4);
+	public static string[] teaPotSpritesName = KitchenCommon.SpriteNames ("TeaPot", 4);
+	public static string[] tofuSpritesName = KitchenCommon.SpriteNames ("Tofu", 4);
+	public static string[] fishSpritesName = KitchenCommon.SpriteNames ("Fish", 4);
+	public static string[] steakSpritesName = KitchenCommon.SpriteNames ("Steak", 4);
+	public static string[] bokchoySpritesName = KitchenCommon.SpriteNames ("Bokchoy", 4);
+	public static string[] soygravySpritesName = KitchenCommon.SpriteNames ("SoyGravy", 4);
+	public static string[] noodlesSpritesName = KitchenCommon.SpriteNames ("Noodles", 4);
 
 	// One entry per pan level (4), each with the frying, cooked and burnt stage.
 	static FryingPanCombination[] Combinations (string stem)
@@ -107,7 +97,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 		FryingPanCombination[] combinations = new FryingPanCombination[4];
 		for (int i = 0; i < combinations.Length; i++) {
 			combinations [i] = new FryingPanCombination ();
-			combinations [i].spriteName = Names (stem + i, 3);
+			combinations [i].spriteName = KitchenCommon.SpriteNames (stem + i, 3);
 			combinations [i].sprite = new Sprite[3];
 		}
 		return combinations;
@@ -146,24 +136,6 @@ public partial class AsianKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Without customer entries from the scene, every customer is enlarged from its own scale.
-	/// </summary>
-	void KeepCustomerScales ()
-	{
-		bool fromScene = scaleCustomers != null && scaleCustomers.Length > 0 && scaleCustomers [0].customerobj != null && scaleCustomers [0].customerobj.GetComponent<MoveCustomer> ();
-		if (!fromScene && CustomerHandler.instance != null) {
-			Transform[] customers = CustomerHandler.instance.Customers;
-			scaleCustomers = new ScaleCustomer[customers.Length];
-			for (int i = 0; i < customers.Length; i++) {
-				scaleCustomers [i] = new ScaleCustomer ();
-				scaleCustomers [i].customerobj = customers [i];
-				scaleCustomers [i].originalScaleX = customers [i].localScale.x;
-				scaleCustomers [i].originalScaleY = customers [i].localScale.y;
-			}
-		}
-	}
-
-	/// <summary>
 	/// The input join: press picks up, holding drags, release goes to OnMouseUpCustom.
 	/// </summary>
 	void Update ()
@@ -188,7 +160,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 		isPressed = true;
 		Global.isTapped = true;
 		moved = false;
-		KeepCustomerScales ();
+		scaleCustomers = ScaleCustomer.Keep (scaleCustomers);
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
 		RaycastHit hit;
 		if (!Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
@@ -198,13 +170,10 @@ public partial class AsianKitchenManager : MonoBehaviour
 		Transform parent = obj.transform.parent;
 		isRefillButtonPressed = IsRefillButton (obj.transform);
 		if (obj.GetComponent<CoinValue> ()) {
-			CollectCoin (obj.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front pudding of the tray is the one taken, whichever pudding was touched.
-			Transform puddings = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.AsianPuddingCount > 0 && Global.AsianPuddingCount <= puddings.childCount) {
-				Transform piece = puddings.GetChild (puddings.childCount - Global.AsianPuddingCount);
-				SpecialItem2.instance.selectedPeace = piece;
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.AsianPuddingCount);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 			}
 		} else if (obj.GetComponent<PlateDetails> ()) {
@@ -243,14 +212,8 @@ public partial class AsianKitchenManager : MonoBehaviour
 		isItemSelected = product;
 		canMatchWithCustomers = product;
 		destinationPos = source.transform.position;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
+		selectedObject = KitchenCommon.DragCopy (source);
 		selectedObject.name = source.name;
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
 		KeepScale ();
 		if (product) {
 			ShowItem (false);
@@ -293,14 +256,8 @@ public partial class AsianKitchenManager : MonoBehaviour
 		if (inputType != InputType.SelectAndPut || !GameManager.canGoInside) {
 			return;
 		}
-		Vector3 pointer = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
-		if (pointer != mousePositionPressed) {
+		if (KitchenCommon.FollowPointer (selectedObject, mousePositionPressed, scaleOffset, offsetY, true)) {
 			moved = true;
-			Vector3 world = Camera.main.ScreenToWorldPoint (new Vector3 (pointer.x, pointer.y + offsetY, scaleOffset));
-			selectedObject.transform.position = new Vector3 (world.x, world.y, selectedObject.transform.position.z);
-			if (selectedObject.GetComponent<SpriteRenderer> ()) {
-				selectedObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			}
 		}
 		ResetHints ();
 		bool overBin = false;
@@ -311,7 +268,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 			if (target.GetComponent<PlateDetails> () && !isItemSelected) {
 				target.localScale = new Vector3 (platesOrignalScale + 0.125f, platesOrignalScale + 0.125f, target.localScale.z);
 			} else if (target.GetComponent<MoveCustomer> () && canMatchWithCustomers) {
-				scaledObj = CheckProductDelivery (target, selectedObject.transform);
+				scaledObj = ScaledObject.EnlargeOrder (target, selectedObject.transform);
 				for (int i = 0; scaledObj != null && i < scaleCustomers.Length; i++) {
 					if (scaleCustomers [i].customerobj == target) {
 						target.localScale = new Vector3 (scaleCustomers [i].originalScaleX + 0.035f, scaleCustomers [i].originalScaleY + 0.035f, 1f);
@@ -446,27 +403,6 @@ public partial class AsianKitchenManager : MonoBehaviour
 		InGameState.instance.refillSpecialItem2.SetActive (false);
 		DisableDustBinCollider ();
 		SoundManager.instance.PlaySFX (SoundState.SFX_BUTTON_TAP);
-	}
-
-	/// <summary>
-	/// The order bubble of customer that asks for the carried item, enlarged, with the scale it goes
-	/// back to; null when none does.
-	/// </summary>
-	ScaledObject CheckProductDelivery (Transform customer, Transform item)
-	{
-		int id = item.GetComponent<ProductManager> () ? item.GetComponent<ProductManager> ().productID : (item.GetComponent<ProductDetails> () ? item.GetComponent<ProductDetails> ().ID : -1);
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				ScaledObject scaled = new ScaledObject ();
-				scaled.objTransform = order;
-				scaled.originalScale = order.localScale.x;
-				scaled.isScaleCustomer = true;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return scaled;
-			}
-		}
-		return null;
 	}
 
 	/// <summary>
@@ -739,53 +675,9 @@ public partial class AsianKitchenManager : MonoBehaviour
 		return tables [id - 35] [UpgradeManager.ingredientUpgardePerCity [Global.cityID].ingredientUpgrade [id - 35].upgradeLevel];
 	}
 
-	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
 	void CheckAllCoinsCollected ()
 	{
-		if (!Global.isCollectAllCoinsOnBoardingDone) {
-			int floatCoinActive = 0;
-			for (int i = 0; i < CustomerSpawnHandler.instance.coinObj.Length; i++) {
-				if (CustomerSpawnHandler.instance.coinObj [i].GetComponent<CoinValue> ().placeID != -1 && CustomerSpawnHandler.instance.coinObj [i].activeSelf) {
-					floatCoinActive++;
-				}
-			}
-			// Three piles waiting pause the game for the collect-coins hint.
-			if (floatCoinActive == 3) {
-				Time.timeScale = 0f;
-				StartCoroutine (OnBoarding.instance.DisplayOnBoardingAfterDelay (InGameBoardingIDs.collectAllCoins, 1f));
-				OnBoarding.instance.onBoardingPlaying = true;
-				OnBoarding.instance.disableTimer = true;
-				OnBoarding.instance.timeBeforeOnBoarding = Time.time;
-			}
-		}
+		CustomerSpawnHandler.instance.CheckAllCoinsCollected (this);
 	}
 
 	// Ends of the serving windows CheckProduct opens with Invoke.
@@ -809,9 +701,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 		scaledObj = null;
 	}
 
@@ -830,11 +720,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

@@ -124,24 +124,6 @@ public partial class BBQKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Without customer entries from the scene, every customer is enlarged from its own scale.
-	/// </summary>
-	void KeepCustomerScales ()
-	{
-		bool fromScene = scaleCustomers != null && scaleCustomers.Length > 0 && scaleCustomers [0].customerobj != null && scaleCustomers [0].customerobj.GetComponent<MoveCustomer> ();
-		if (!fromScene && CustomerHandler.instance != null) {
-			Transform[] customers = CustomerHandler.instance.Customers;
-			scaleCustomers = new ScaleCustomer[customers.Length];
-			for (int i = 0; i < customers.Length; i++) {
-				scaleCustomers [i] = new ScaleCustomer ();
-				scaleCustomers [i].customerobj = customers [i];
-				scaleCustomers [i].originalScaleX = customers [i].localScale.x;
-				scaleCustomers [i].originalScaleY = customers [i].localScale.y;
-			}
-		}
-	}
-
-	/// <summary>
 	/// The input join: press picks up, holding drags, release goes to OnMouseUpCustom.
 	/// </summary>
 	void Update ()
@@ -169,7 +151,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 		itemSelected = null;
 		isItemSelected = false;
 		canMatchWithCustomers = false;
-		KeepCustomerScales ();
+		scaleCustomers = ScaleCustomer.Keep (scaleCustomers);
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
 		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;
@@ -180,15 +162,12 @@ public partial class BBQKitchenManager : MonoBehaviour
 		Transform parent = obj.transform.parent;
 		isRefillButtonPressed = obj.name.Equals ("KeyLimePieRefillButton");
 		if (obj.GetComponent<CoinValue> ()) {
-			CollectCoin (obj.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<MacNCheeseManager> ()) {
 			obj.GetComponent<MacNCheeseManager> ().StartCooking ();
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front pie of the tray is the one taken, whichever pie was touched.
-			Transform pies = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.BBQKeyLimePieCount > 0 && Global.BBQKeyLimePieCount <= pies.childCount) {
-				Transform piece = pies.GetChild (pies.childCount - Global.BBQKeyLimePieCount);
-				SpecialItem2.instance.selectedPeace = piece;
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.BBQKeyLimePieCount);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 			}
 		} else if (obj.GetComponent<PlateDetails> () || obj.GetComponent<ProductManager> ()) {
@@ -240,13 +219,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 		isItemSelected = product;
 		canMatchWithCustomers = product;
 		destinationPos = source.transform.position;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
+		selectedObject = KitchenCommon.DragCopy (source);
 		if (product) {
 			ShowItem (false);
 		}
@@ -544,19 +517,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 	/// </summary>
 	ScaledObject CheckProductDelivery (Transform customer, Transform item)
 	{
-		int id = item.GetComponent<ProductManager> () ? item.GetComponent<ProductManager> ().productID : (item.GetComponent<ProductDetails> () ? item.GetComponent<ProductDetails> ().ID : -1);
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				ScaledObject scaled = new ScaledObject ();
-				scaled.objTransform = order;
-				scaled.originalScale = order.localScale.x;
-				scaled.isScaleCustomer = true;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return scaled;
-			}
-		}
-		return null;
+		return ScaledObject.EnlargeOrder (customer, item);
 	}
 
 	/// <summary>
@@ -581,17 +542,9 @@ public partial class BBQKitchenManager : MonoBehaviour
 			} else if (details != null && details.ID == order.ID) {
 				if (item.GetComponent<SpecialItem2> () || (item.parent != null && item.parent.GetComponent<SpecialItem2> ())) {
 					// The pie is billed on top of the order and never counts as one of its items.
-					MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
-					List<SpecialItemDetail> special = moveCustomer.customerOrderedSpecialItem;
-					if (special == null || !special [0].IsOrdered || special [0].IsTimeOver) {
+					if (!KitchenCommon.ServeSpecialItem (customer, details)) {
 						continue;
 					}
-					special [0].IsServed = true;
-					CustomerHandler.instance.customerDetails [moveCustomer.customerID].IsServedSpecialItem = true;
-					CustomerHandler.instance.customerDetailsForTotal [moveCustomer.customerID].IsServedSpecialItem = true;
-					AddBill (customer.GetComponent<CustomerID> ().ID, details.price, details.XP);
-					SoundManager.instance.PlaySFX (SoundState.SFX_SELECT_APPETIZER);
-					moveCustomer.DestroySpecialItem ();
 					EnableItem ();
 					SpecialItem2.instance.ResetAfterRightDelivery ();
 					if (Global.BBQKeyLimePieCount <= 0 && KeyLimePieTray != null) {
@@ -627,14 +580,6 @@ public partial class BBQKitchenManager : MonoBehaviour
 		}
 	}
 
-	void AddBill (int customerID, int price, int XP)
-	{
-		CustomerHandler.instance.customerDetails [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetails [customerID].XP += XP;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].XP += XP;
-	}
-
 	/// <summary>
 	/// Bills one ordered item and removes its bubble. Each item still to come buys the customer
 	/// increaseWaitingTime, capped at the full patience; the last one settles the customer: a tip
@@ -642,53 +587,22 @@ public partial class BBQKitchenManager : MonoBehaviour
 	/// </summary>
 	void Serve (Transform customer, ProductDetails order, int price, int XP)
 	{
-		int customerID = customer.GetComponent<CustomerID> ().ID;
-		CustomerDetail detail = CustomerHandler.instance.customerDetails [customerID];
-		CustomerDetail total = CustomerHandler.instance.customerDetailsForTotal [customerID];
 		MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
-		AddBill (customerID, price, XP);
+		KitchenCommon.AddBill (customer.GetComponent<CustomerID> ().ID, price, XP);
 		SoundManager.instance.PlaySFX (SoundState.SFX_FOOD_DELIVERY);
 		ResetCustomerOrderScale ();
 		Destroy (order.gameObject);
 		FinishOnBoarding ();
-		if (detail.NumberOfItemOrdered <= 0) {
+		if (KitchenCommon.SettleItem (customer, order.ID, increaseWaitingTime) < 0) {
 			return;
 		}
-		detail.ItemID.Remove (order.ID);
-		int itemsLeft = detail.NumberOfItemOrdered - 1;
-		detail.NumberOfItemOrdered = itemsLeft;
-		if (itemsLeft != 0) {
-			float bonus = increaseWaitingTime [Mathf.Min (itemsLeft, increaseWaitingTime.Length - 1)];
-			detail.WaitingTime = Mathf.Min (detail.WaitingTime + bonus, total.WaitingTime);
-			moveCustomer.increaseBy = bonus * moveCustomer.decreamentAmount;
-			return;
-		}
-		int tip = (total.WaitingTime / 2 < detail.WaitingTime) ? 4 : 0;
-		detail.IsServed = true;
-		total.IsServed = true;
-		detail.TipAmount = tip;
-		total.TipAmount = tip;
-		Global.totalNoOfCustomersServed++;
-		Global.noOfCustomersServedInCurrentLevel++;
-		Global.tipEarnedInCurrentLevel += tip;
-		Global.totalTipsEarned += tip;
-		Global.totalTipRecievedInALevel += tip;
-		if (tip > 0) {
-			Global.noOfCustomerWhoPayedTipInALevel++;
-		}
-		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.serveACustomers);
 		if (moveCustomer.customerOrderedSpecialItem != null) {
 			SpecialItemDetail special = moveCustomer.customerOrderedSpecialItem [0];
 			if (!special.IsOrdered && !(special.IsTimeOver && special.IsServed)) {
 				moveCustomer.InstantiateKeyLimePie ();
 			}
 		} else {
-			moveCustomer.isGoing = true;
-			SpriteRenderer[] sprites = GameManager.instance.customerSpriteHandler [moveCustomer.customerNumber].sprites;
-			for (int z = 0; z < sprites.Length; z++) {
-				sprites [z].sortingLayerName = Global.defaultCharacterLayer [moveCustomer.customerNumber];
-			}
-			moveCustomer.target = moveCustomer.customerGoingTarget [Random.Range (0, 2)];
+			KitchenCommon.SendAway (moveCustomer);
 		}
 	}
 
@@ -733,42 +647,11 @@ public partial class BBQKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
-	/// <summary>
 	/// Puts back the order bubble enlarged while an item hovers over its customer.
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 	}
 
 	/// <summary>
@@ -787,11 +670,7 @@ public partial class BBQKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

@@ -93,46 +93,36 @@ public partial class BakeryKitchenManager : MonoBehaviour
 	public static string mSquareCakeBasePlateSpriteName = "SquareCakeBasePlate_M";
 	public static string roundCakeBasePlateSpriteName = "RoundCakeBasePlate";
 	public static string mRoundCakeBasePlateSpriteName = "RoundCakeBasePlate_M";
-	public static string[] donutDeliverySpriteName = Names ("DonutDelivery", 3);
-	public static string[] hotChocolateDeliverySpriteName = Names ("HotChocolateDelivery", 4);
-	public static string[] waffleDeliverySpriteName = Names ("WaffleDelivery", 4);
-	public static string[] squareCakeBaseSpriteName = Names ("SquareCakeBase", 4);
-	public static string[] mSquareCakeBaseSpriteName = Names ("SquareCakeBase_M", 4);
-	public static string[] roundCakeBaseSpriteName = Names ("RoundCakeBase", 4);
-	public static string[] mRoundCakeBaseSpriteName = Names ("RoundCakeBase_M", 4);
-	public static string[] squareCakeBaseCookedSpriteName = Names ("SquareCakeBaseCooked", 4);
-	public static string[] mSquareCakeBaseCookedSpriteName = Names ("SquareCakeBaseCooked_M", 4);
-	public static string[] roundCakeBaseCookedSpriteName = Names ("RoundCakeBaseCooked", 4);
-	public static string[] mRoundCakeBaseCookedSpriteName = Names ("RoundCakeBaseCooked_M", 4);
-	public static string[] butterCreamSquareSpriteName = Names ("ButterCreamSquare", 4);
-	public static string[] mButterCreamSquareSpriteName = Names ("ButterCreamSquare_M", 4);
-	public static string[] butterCreamRoundSpriteName = Names ("ButterCreamRound", 4);
-	public static string[] mButterCreamRoundSpriteName = Names ("ButterCreamRound_M", 4);
-	public static string[] glazeSquareSpriteName = Names ("GlazeSquare", 4);
-	public static string[] glazeSquareCookedSpriteName = Names ("GlazeSquareCooked", 4);
-	public static string[] mGlazeSquareSpriteName = Names ("GlazeSquare_M", 4);
-	public static string[] mGlazeSquareCookedSpriteName = Names ("GlazeSquareCooked_M", 4);
-	public static string[] glazeRoundSpriteName = Names ("GlazeRound", 4);
-	public static string[] glazeRoundCookedSpriteName = Names ("GlazeRoundCooked", 4);
-	public static string[] mGlazeRoundSpriteName = Names ("GlazeRound_M", 4);
-	public static string[] mGlazeRoundCookedSpriteName = Names ("GlazeRoundCooked_M", 4);
-	public static string[] strawberrySquareSpriteName = Names ("StrawberrySquare", 4);
-	public static string[] strawberryRoundSpriteName = Names ("StrawberryRound", 4);
-	public static string[] pineappleSpriteName = Names ("Pineapple", 4);
-	public static string[] roundPineappleSpriteName = Names ("PineappleRound", 4);
-	public static string[] cherrySpriteName = Names ("Cherry", 4);
-	public static string[] kiwiSpriteName = Names ("Kiwi", 4);
-	public static string[] roundKiwiSpriteName = Names ("KiwiRound", 4);
-
-	// "Stem_0" .. "Stem_<count-1>", one name per upgrade level.
-	static string[] Names (string stem, int count)
-	{
-		string[] names = new string[count];
-		for (int i = 0; i < count; i++) {
-			names [i] = stem + "_" + i;
-		}
-		return names;
-	}
+	public static string[] donutDeliverySpriteName = KitchenCommon.SpriteNames ("DonutDelivery", 3);
+	public static string[] hotChocolateDeliverySpriteName = KitchenCommon.SpriteNames ("HotChocolateDelivery", 4);
+	public static string[] waffleDeliverySpriteName = KitchenCommon.SpriteNames ("WaffleDelivery", 4);
+	public static string[] squareCakeBaseSpriteName = KitchenCommon.SpriteNames ("SquareCakeBase", 4);
+	public static string[] mSquareCakeBaseSpriteName = KitchenCommon.SpriteNames ("SquareCakeBase_M", 4);
+	public static string[] roundCakeBaseSpriteName = KitchenCommon.SpriteNames ("RoundCakeBase", 4);
+	public static string[] mRoundCakeBaseSpriteName = KitchenCommon.SpriteNames ("RoundCakeBase_M", 4);
+	public static string[] squareCakeBaseCookedSpriteName = KitchenCommon.SpriteNames ("SquareCakeBaseCooked", 4);
+	public static string[] mSquareCakeBaseCookedSpriteName = KitchenCommon.SpriteNames ("SquareCakeBaseCooked_M", 4);
+	public static string[] roundCakeBaseCookedSpriteName = KitchenCommon.SpriteNames ("RoundCakeBaseCooked", 4);
+	public static string[] mRoundCakeBaseCookedSpriteName = KitchenCommon.SpriteNames ("RoundCakeBaseCooked_M", 4);
+	public static string[] butterCreamSquareSpriteName = KitchenCommon.SpriteNames ("ButterCreamSquare", 4);
+	public static string[] mButterCreamSquareSpriteName = KitchenCommon.SpriteNames ("ButterCreamSquare_M", 4);
+	public static string[] butterCreamRoundSpriteName = KitchenCommon.SpriteNames ("ButterCreamRound", 4);
+	public static string[] mButterCreamRoundSpriteName = KitchenCommon.SpriteNames ("ButterCreamRound_M", 4);
+	public static string[] glazeSquareSpriteName = KitchenCommon.SpriteNames ("GlazeSquare", 4);
+	public static string[] glazeSquareCookedSpriteName = KitchenCommon.SpriteNames ("GlazeSquareCooked", 4);
+	public static string[] mGlazeSquareSpriteName = KitchenCommon.SpriteNames ("GlazeSquare_M", 4);
+	public static string[] mGlazeSquareCookedSpriteName = KitchenCommon.SpriteNames ("GlazeSquareCooked_M", 4);
+	public static string[] glazeRoundSpriteName = KitchenCommon.SpriteNames ("GlazeRound", 4);
+	public static string[] glazeRoundCookedSpriteName = KitchenCommon.SpriteNames ("GlazeRoundCooked", 4);
+	public static string[] mGlazeRoundSpriteName = KitchenCommon.SpriteNames ("GlazeRound_M", 4);
+	public static string[] mGlazeRoundCookedSpriteName = KitchenCommon.SpriteNames ("GlazeRoundCooked_M", 4);
+	public static string[] strawberrySquareSpriteName = KitchenCommon.SpriteNames ("StrawberrySquare", 4);
+	public static string[] strawberryRoundSpriteName = KitchenCommon.SpriteNames ("StrawberryRound", 4);
+	public static string[] pineappleSpriteName = KitchenCommon.SpriteNames ("Pineapple", 4);
+	public static string[] roundPineappleSpriteName = KitchenCommon.SpriteNames ("PineappleRound", 4);
+	public static string[] cherrySpriteName = KitchenCommon.SpriteNames ("Cherry", 4);
+	public static string[] kiwiSpriteName = KitchenCommon.SpriteNames ("Kiwi", 4);
+	public static string[] roundKiwiSpriteName = KitchenCommon.SpriteNames ("KiwiRound", 4);
 	#endregion
 
 	#region Selection state
@@ -227,13 +217,10 @@ public partial class BakeryKitchenManager : MonoBehaviour
 		Transform parent = obj.transform.parent;
 		isRefillButtonPressed = obj.name.Equals ("RefillDonutButton");
 		if (obj.GetComponent<CoinValue> ()) {
-			CollectCoin (obj.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front donut of the tray is the one taken, whichever donut was touched.
-			Transform tray = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.DonutCount > 0 && Global.DonutCount <= tray.childCount) {
-				Transform piece = tray.GetChild (tray.childCount - Global.DonutCount);
-				SpecialItem2.instance.selectedPeace = piece;
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.DonutCount);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 				selectedObject.name = "SpecialItem2";
 			}
@@ -260,14 +247,8 @@ public partial class BakeryKitchenManager : MonoBehaviour
 		isItemSelected = product;
 		canMatchWithCustomers = product;
 		destinationPos = source.transform.position;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
+		selectedObject = KitchenCommon.DragCopy (source);
 		selectedObject.name = source.name;
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
 		scaleX = selectedObject.transform.localScale.x;
 		scaleY = selectedObject.transform.localScale.y;
 		doScale = false;
@@ -279,14 +260,8 @@ public partial class BakeryKitchenManager : MonoBehaviour
 
 	void OnMouseDragCustom ()
 	{
-		Vector3 pointer = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
-		if (pointer != mousePositionPressed) {
+		if (KitchenCommon.FollowPointer (selectedObject, mousePositionPressed, scaleOffset, offsetY, true)) {
 			moved = true;
-			Vector3 world = Camera.main.ScreenToWorldPoint (new Vector3 (pointer.x, pointer.y + offsetY, scaleOffset));
-			selectedObject.transform.position = new Vector3 (world.x, world.y, selectedObject.transform.position.z);
-			if (selectedObject.GetComponent<SpriteRenderer> ()) {
-				selectedObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			}
 		}
 		// Hover hints under the item: the bin lid, the plate and the matching order bubble.
 		ResetCustomerOrderScale ();
@@ -302,31 +277,11 @@ public partial class BakeryKitchenManager : MonoBehaviour
 			if (target.GetComponent<PlateDetails> ()) {
 				target.localScale = new Vector3 (platesOrignalScale + 0.125f, platesOrignalScale + 0.125f, target.localScale.z);
 			} else if (target.name.Contains ("Customer")) {
-				ScaleMatchingOrder (target);
+				scaledObj = ScaledObject.EnlargeOrder (target, selectedObject.transform);
 			}
 		}
 		dustbin.transform.FindChild ("open").gameObject.SetActive (overBin);
 		dustbin.transform.FindChild ("close").gameObject.SetActive (!overBin);
-	}
-
-	void ScaleMatchingOrder (Transform customer)
-	{
-		int id = -1;
-		if (selectedObject.GetComponent<ProductManager> ()) {
-			id = selectedObject.GetComponent<ProductManager> ().productID;
-		} else if (selectedObject.GetComponent<ProductDetails> ()) {
-			id = selectedObject.GetComponent<ProductDetails> ().ID;
-		}
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				scaledObj = new ScaledObject ();
-				scaledObj.objTransform = order;
-				scaledObj.originalScale = order.localScale.x;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return;
-			}
-		}
 	}
 
 	/// <summary>
@@ -536,17 +491,9 @@ public partial class BakeryKitchenManager : MonoBehaviour
 			} else if (details != null && details.ID == order.ID) {
 				if (order.ID == 132) {
 					// The donut is billed on top of the order and never counts as one of its items.
-					MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
-					List<SpecialItemDetail> special = moveCustomer.customerOrderedSpecialItem;
-					if (special == null || !special [0].IsOrdered || special [0].IsTimeOver) {
+					if (!KitchenCommon.ServeSpecialItem (customer, details)) {
 						continue;
 					}
-					special [0].IsServed = true;
-					CustomerHandler.instance.customerDetails [moveCustomer.customerID].IsServedSpecialItem = true;
-					CustomerHandler.instance.customerDetailsForTotal [moveCustomer.customerID].IsServedSpecialItem = true;
-					AddBill (customer.GetComponent<CustomerID> ().ID, details.price, details.XP);
-					SoundManager.instance.PlaySFX (SoundState.SFX_SELECT_APPETIZER);
-					moveCustomer.DestroySpecialItem ();
 				} else {
 					Serve (customer, order, details.price, details.XP);
 				}
@@ -581,14 +528,6 @@ public partial class BakeryKitchenManager : MonoBehaviour
 		}
 	}
 
-	void AddBill (int customerID, int price, int XP)
-	{
-		CustomerHandler.instance.customerDetails [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetails [customerID].XP += XP;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].XP += XP;
-	}
-
 	/// <summary>
 	/// Bills one ordered item and removes its bubble. Each item still to come buys the customer
 	/// increaseWaitingTime, capped at the full patience; the last one settles the customer: a tip
@@ -596,54 +535,23 @@ public partial class BakeryKitchenManager : MonoBehaviour
 	/// </summary>
 	void Serve (Transform customer, ProductDetails order, int price, int XP)
 	{
-		int customerID = customer.GetComponent<CustomerID> ().ID;
-		CustomerDetail detail = CustomerHandler.instance.customerDetails [customerID];
-		CustomerDetail total = CustomerHandler.instance.customerDetailsForTotal [customerID];
 		MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
-		AddBill (customerID, price, XP);
+		KitchenCommon.AddBill (customer.GetComponent<CustomerID> ().ID, price, XP);
 		SoundManager.instance.PlaySFX (SoundState.SFX_FOOD_DELIVERY);
 		ResetCustomerOrderScale ();
 		Destroy (order.gameObject);
-		if (detail.NumberOfItemOrdered <= 0) {
+		if (KitchenCommon.SettleItem (customer, order.ID, increaseWaitingTime) < 0) {
 			return;
 		}
-		detail.ItemID.Remove (order.ID);
-		int itemsLeft = detail.NumberOfItemOrdered - 1;
-		detail.NumberOfItemOrdered = itemsLeft;
-		if (itemsLeft != 0) {
-			float bonus = increaseWaitingTime [Mathf.Min (itemsLeft, increaseWaitingTime.Length - 1)];
-			detail.WaitingTime = Mathf.Min (detail.WaitingTime + bonus, total.WaitingTime);
-			moveCustomer.increaseBy = bonus * moveCustomer.decreamentAmount;
-			return;
-		}
-		int tip = (total.WaitingTime / 2 < detail.WaitingTime) ? 4 : 0;
-		detail.IsServed = true;
-		total.IsServed = true;
-		detail.TipAmount = tip;
-		total.TipAmount = tip;
-		Global.totalNoOfCustomersServed++;
-		Global.noOfCustomersServedInCurrentLevel++;
-		Global.tipEarnedInCurrentLevel += tip;
-		Global.totalTipsEarned += tip;
-		Global.totalTipRecievedInALevel += tip;
-		if (tip > 0) {
-			Global.noOfCustomerWhoPayedTipInALevel++;
-		}
-		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.serveACustomers);
 		if (moveCustomer.customerOrderedSpecialItem != null) {
 			SpecialItemDetail special = moveCustomer.customerOrderedSpecialItem [0];
 			if (!special.IsOrdered && !(special.IsTimeOver && special.IsServed)) {
 				moveCustomer.InstantiateDonut ();
 			}
 		} else {
-			moveCustomer.isGoing = true;
-			SpriteRenderer[] sprites = GameManager.instance.customerSpriteHandler [moveCustomer.customerNumber].sprites;
-			for (int z = 0; z < sprites.Length; z++) {
-				sprites [z].sortingLayerName = Global.defaultCharacterLayer [moveCustomer.customerNumber];
-			}
-			moveCustomer.target = moveCustomer.customerGoingTarget [Random.Range (0, 2)];
+			KitchenCommon.SendAway (moveCustomer);
 		}
-		CheckAllCoinsCollected ();
+		CustomerSpawnHandler.instance.CheckAllCoinsCollected (this);
 	}
 
 	void Serve2CakesIn5Seconds ()
@@ -662,62 +570,11 @@ public partial class BakeryKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
-	void CheckAllCoinsCollected ()
-	{
-		if (!Global.isCollectAllCoinsOnBoardingDone) {
-			int floatCoinActive = 0;
-			for (int i = 0; i < CustomerSpawnHandler.instance.coinObj.Length; i++) {
-				if (CustomerSpawnHandler.instance.coinObj [i].GetComponent<CoinValue> ().placeID != -1 && CustomerSpawnHandler.instance.coinObj [i].activeSelf) {
-					floatCoinActive++;
-				}
-			}
-			// Three piles waiting pause the game for the collect-coins hint.
-			if (floatCoinActive == 3) {
-				Time.timeScale = 0f;
-				StartCoroutine (OnBoarding.instance.DisplayOnBoardingAfterDelay (InGameBoardingIDs.collectAllCoins, 1f));
-				OnBoarding.instance.onBoardingPlaying = true;
-				OnBoarding.instance.disableTimer = true;
-				OnBoarding.instance.timeBeforeOnBoarding = Time.time;
-			}
-		}
-	}
-
-	/// <summary>
 	/// Puts back the order bubble enlarged while an item hovered over its customer.
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 		scaledObj = null;
 	}
 
@@ -818,11 +675,7 @@ public partial class BakeryKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

@@ -108,24 +108,6 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Without customer entries from the scene, every customer is enlarged from its own scale.
-	/// </summary>
-	void KeepCustomerScales ()
-	{
-		bool fromScene = scaleCustomers != null && scaleCustomers.Length > 0 && scaleCustomers [0].customerobj != null && scaleCustomers [0].customerobj.GetComponent<MoveCustomer> ();
-		if (!fromScene && CustomerHandler.instance != null) {
-			Transform[] customers = CustomerHandler.instance.Customers;
-			scaleCustomers = new ScaleCustomer[customers.Length];
-			for (int i = 0; i < customers.Length; i++) {
-				scaleCustomers [i] = new ScaleCustomer ();
-				scaleCustomers [i].customerobj = customers [i];
-				scaleCustomers [i].originalScaleX = customers [i].localScale.x;
-				scaleCustomers [i].originalScaleY = customers [i].localScale.y;
-			}
-		}
-	}
-
-	/// <summary>
 	/// The input join: press picks up, holding drags, release goes to OnMouseUpCustom.
 	/// </summary>
 	void Update ()
@@ -153,7 +135,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		itemSelected = null;
 		isItemSelected = false;
 		canMatchWithCustomers = false;
-		KeepCustomerScales ();
+		scaleCustomers = ScaleCustomer.Keep (scaleCustomers);
 		mousePositionPressed = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
 		// A prompt that pauses the game only takes the tap.
 		RaycastHit hit;
@@ -164,14 +146,11 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		Transform parent = obj.transform.parent;
 		isRefillButtonPressed = obj.name.Equals ("DanishPastryRefillButton");
 		if (obj.GetComponent<CoinValue> ()) {
-			CollectCoin (obj.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front pastry of the tray is the one taken, whichever pastry was touched. The
-			// pastries are named "SpecialItem2..." as the release handlers expect.
-			Transform pastries = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.BreakfastDanishPastryCount > 0 && Global.BreakfastDanishPastryCount <= pastries.childCount) {
-				Transform piece = pastries.GetChild (pastries.childCount - Global.BreakfastDanishPastryCount);
-				SpecialItem2.instance.selectedPeace = piece;
+			// The pastries are named "SpecialItem2..." as the release handlers expect.
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.BreakfastDanishPastryCount);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 			}
 		} else if (obj.GetComponent<PlateDetails> () || (parent != null && parent.GetComponent<PlateDetails> ())) {
@@ -212,13 +191,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		canMatchWithCustomers = product;
 		playPlatePutDownSound = source.GetComponent<ProductManager> () != null;
 		destinationPos = source.transform.position;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
+		selectedObject = KitchenCommon.DragCopy (source);
 		KeepScale ();
 		if (product) {
 			ShowItem (false);
@@ -261,15 +234,9 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		if (resultScreen.activeSelf || !GameManager.canGoInside || inputType != InputType.SelectAndPut) {
 			return;
 		}
-		Vector3 pointer = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
-		if (pointer != mousePositionPressed) {
+		if (KitchenCommon.FollowPointer (selectedObject, mousePositionPressed, scaleOffset, offsetY, true)) {
 			moved = true;
 			shouldPlaySFX = true;
-			Vector3 world = Camera.main.ScreenToWorldPoint (new Vector3 (pointer.x, pointer.y + offsetY, scaleOffset));
-			selectedObject.transform.position = new Vector3 (world.x, world.y, selectedObject.transform.position.z);
-			if (selectedObject.GetComponent<SpriteRenderer> ()) {
-				selectedObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			}
 		}
 		ResetCustomerOrderScale ();
 		scaledObj = null;
@@ -288,7 +255,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 			if (target.GetComponent<PlateDetails> () && !isItemSelected) {
 				target.localScale = new Vector3 (platesOrignalScale + 0.125f, platesOrignalScale + 0.125f, target.localScale.z);
 			} else if (target.name.Contains ("Customer") && canMatchWithCustomers) {
-				scaledObj = CheckProductDelivery (target, selectedObject.transform);
+				scaledObj = ScaledObject.EnlargeOrder (target, selectedObject.transform);
 				for (int i = 0; scaledObj != null && i < scaleCustomers.Length; i++) {
 					if (scaleCustomers [i].customerobj == target) {
 						target.localScale = new Vector3 (scaleCustomers [i].originalScaleX + 0.035f, scaleCustomers [i].originalScaleY + 0.035f, 1f);
@@ -318,27 +285,6 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 		if (!lands && selectedObject != null) {
 			StartCoroutine (TraverseBack ());
 		}
-	}
-
-	/// <summary>
-	/// The order bubble of customer that asks for the carried item, enlarged, with the scale it goes
-	/// back to; null when none does.
-	/// </summary>
-	ScaledObject CheckProductDelivery (Transform customer, Transform item)
-	{
-		int id = item.GetComponent<ProductManager> () ? item.GetComponent<ProductManager> ().productID : (item.GetComponent<ProductDetails> () ? item.GetComponent<ProductDetails> ().ID : -1);
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				ScaledObject scaled = new ScaledObject ();
-				scaled.objTransform = order;
-				scaled.originalScale = order.localScale.x;
-				scaled.isScaleCustomer = true;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return scaled;
-			}
-		}
-		return null;
 	}
 
 	/// <summary>
@@ -582,42 +528,11 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
-	/// <summary>
 	/// Puts back the order bubble enlarged while an item hovers over its customer.
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 	}
 
 	/// <summary>
@@ -637,11 +552,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 		Global.isBreakfastEggPanEmptyFor6Sec = false;
 		counterForEmptyGrill = 0;
 		StartCoroutine (CheckEmptyEggPan ());

@@ -97,4 +97,56 @@ public class CustomerSpawnHandler : MonoBehaviour
 		}
 		return -1;
 	}
+
+	/// <summary>
+	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
+	/// collected (so it is not laid again) and the seat is free.
+	/// </summary>
+	public void CollectCoin (CoinValue coin)
+	{
+		GameManager.coinsCollected += coin.amount;
+		PlayerExperience.PX += coin.XP;
+		Global.totalXPEarned += coin.XP;
+		if (coin.placeID >= 0 && coin.placeID < placeDetails.Length) {
+			PlaceDetails place = placeDetails [coin.placeID];
+			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
+				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
+					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
+					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
+				}
+			}
+			place.IsBusy = false;
+			if (coin.placeID < tipObj.Length) {
+				tipObj [coin.placeID].SetActive (false);
+			}
+		}
+		coin.amount = 0;
+		coin.XP = 0;
+		coin.placeID = -1;
+		coin.gameObject.SetActive (false);
+		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
+	}
+
+	/// <summary>
+	/// Until the collect-coins tutorial is done, three piles waiting pause the game for its hint,
+	/// shown by a coroutine on kitchen (so the kitchen's StopAllCoroutines ends it).
+	/// </summary>
+	public void CheckAllCoinsCollected (MonoBehaviour kitchen)
+	{
+		if (!Global.isCollectAllCoinsOnBoardingDone) {
+			int floatCoinActive = 0;
+			for (int i = 0; i < coinObj.Length; i++) {
+				if (coinObj [i].GetComponent<CoinValue> ().placeID != -1 && coinObj [i].activeSelf) {
+					floatCoinActive++;
+				}
+			}
+			if (floatCoinActive == 3) {
+				Time.timeScale = 0f;
+				kitchen.StartCoroutine (OnBoarding.instance.DisplayOnBoardingAfterDelay (InGameBoardingIDs.collectAllCoins, 1f));
+				OnBoarding.instance.onBoardingPlaying = true;
+				OnBoarding.instance.disableTimer = true;
+				OnBoarding.instance.timeBeforeOnBoarding = Time.time;
+			}
+		}
+	}
 }

@@ -128,11 +128,8 @@ public partial class KitchenManager : MonoBehaviour
 		if (obj.GetComponent<CoinValue> ()) {
 			CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front cheesecake slice is the one taken, whichever slice was touched.
-			Transform tray = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.SI_2_Count > 0 && Global.SI_2_Count <= tray.childCount) {
-				Transform piece = tray.GetChild (tray.childCount - Global.SI_2_Count);
-				SpecialItem2.instance.selectedPeace = piece;
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.SI_2_Count);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 				selectedObject.name = "SpecialItem2";
 			}
@@ -172,14 +169,8 @@ public partial class KitchenManager : MonoBehaviour
 		isItemSelected = product;
 		canMatchWithCustomers = product;
 		selectedIsCopy = true;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
+		selectedObject = KitchenCommon.DragCopy (source);
 		selectedObject.name = source.name;
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
 		Grab ();
 		if (product) {
 			BeverageDispenser cup = source.GetComponent<BeverageDispenser> ();
@@ -242,14 +233,8 @@ public partial class KitchenManager : MonoBehaviour
 
 	void OnMouseDragCustom ()
 	{
-		Vector3 pointer = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
-		if (pointer != mousePositionPressed) {
+		if (KitchenCommon.FollowPointer (selectedObject, mousePositionPressed, scaleOffset, offsetY, selectedIsCopy)) {
 			moved = true;
-			Vector3 world = Camera.main.ScreenToWorldPoint (new Vector3 (pointer.x, pointer.y + offsetY, scaleOffset));
-			selectedObject.transform.position = new Vector3 (world.x, world.y, selectedObject.transform.position.z);
-			if (selectedIsCopy && selectedObject.GetComponent<SpriteRenderer> ()) {
-				selectedObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			}
 		}
 		// Hover hints under the item, undone by the release: the plate and the matching order bubble.
 		ResetCustomerOrderScale ();
@@ -263,27 +248,7 @@ public partial class KitchenManager : MonoBehaviour
 			if (target.GetComponent<PlateDetails> () && !isItemSelected) {
 				target.localScale = new Vector3 (platesOrignalScale + 0.125f, platesOrignalScale + 0.125f, target.localScale.z);
 			} else if (target.name.Contains ("Customer") && isItemSelected) {
-				ScaleMatchingOrder (target);
-			}
-		}
-	}
-
-	void ScaleMatchingOrder (Transform customer)
-	{
-		int id = -1;
-		if (itemSelected.GetComponent<ProductManager> ()) {
-			id = itemSelected.GetComponent<ProductManager> ().productID;
-		} else if (itemSelected.GetComponent<ProductDetails> ()) {
-			id = itemSelected.GetComponent<ProductDetails> ().ID;
-		}
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				scaledObj = new ScaledObject ();
-				scaledObj.objTransform = order;
-				scaledObj.originalScale = order.localScale.x;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return;
+				scaledObj = ScaledObject.EnlargeOrder (target, itemSelected.transform);
 			}
 		}
 	}
@@ -444,7 +409,6 @@ public partial class KitchenManager : MonoBehaviour
 	{
 		ProductManager dish = item.GetComponent<ProductManager> ();
 		ProductDetails details = item.GetComponent<ProductDetails> ();
-		MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
 		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && !matched; i--) {
 			ProductDetails order = customer.GetChild (i).GetComponent<ProductDetails> ();
 			if (order == null) {
@@ -464,16 +428,9 @@ public partial class KitchenManager : MonoBehaviour
 				dish.Reset ();
 			} else if (details != null && details.ID == order.ID) {
 				if (order.ID == 10 || order.ID == 11) {
-					List<SpecialItemDetail> special = moveCustomer.customerOrderedSpecialItem;
-					if (special == null || !special [0].IsOrdered || special [0].IsTimeOver) {
+					if (!KitchenCommon.ServeSpecialItem (customer, details)) {
 						continue;
 					}
-					special [0].IsServed = true;
-					CustomerHandler.instance.customerDetails [moveCustomer.customerID].IsServedSpecialItem = true;
-					CustomerHandler.instance.customerDetailsForTotal [moveCustomer.customerID].IsServedSpecialItem = true;
-					AddBill (customer.GetComponent<CustomerID> ().ID, details.price, details.XP);
-					SoundManager.instance.PlaySFX (SoundState.SFX_SELECT_APPETIZER);
-					moveCustomer.DestroySpecialItem ();
 					if (order.ID == 11) {
 						Global.noOfCheeseCakeServedInALevel++;
 					}
@@ -575,14 +532,6 @@ public partial class KitchenManager : MonoBehaviour
 		}
 	}
 
-	void AddBill (int customerID, int price, int XP)
-	{
-		CustomerHandler.instance.customerDetails [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].BillAmount += price;
-		CustomerHandler.instance.customerDetails [customerID].XP += XP;
-		CustomerHandler.instance.customerDetailsForTotal [customerID].XP += XP;
-	}
-
 	/// <summary>
 	/// Bills one ordered item and removes its bubble. Each item still to come buys the customer
 	/// increaseWaitingTime, capped at the full patience; the last one settles the customer: a tip
@@ -591,39 +540,15 @@ public partial class KitchenManager : MonoBehaviour
 	void Serve (Transform customer, ProductDetails order, int price, int XP)
 	{
 		int customerID = customer.GetComponent<CustomerID> ().ID;
-		CustomerDetail detail = CustomerHandler.instance.customerDetails [customerID];
-		CustomerDetail total = CustomerHandler.instance.customerDetailsForTotal [customerID];
 		MoveCustomer moveCustomer = customer.GetComponent<MoveCustomer> ();
-		AddBill (customerID, price, XP);
+		KitchenCommon.AddBill (customerID, price, XP);
 		SoundManager.instance.PlaySFX (SoundState.SFX_FOOD_DELIVERY);
 		ResetCustomerOrderScale ();
 		Destroy (order.gameObject);
-		if (detail.NumberOfItemOrdered <= 0) {
+		int tip = KitchenCommon.SettleItem (customer, order.ID, increaseWaitingTime);
+		if (tip < 0) {
 			return;
 		}
-		detail.ItemID.Remove (order.ID);
-		int itemsLeft = detail.NumberOfItemOrdered - 1;
-		detail.NumberOfItemOrdered = itemsLeft;
-		if (itemsLeft != 0) {
-			float bonus = increaseWaitingTime [Mathf.Min (itemsLeft, increaseWaitingTime.Length - 1)];
-			detail.WaitingTime = Mathf.Min (detail.WaitingTime + bonus, total.WaitingTime);
-			moveCustomer.increaseBy = bonus * moveCustomer.decreamentAmount;
-			return;
-		}
-		int tip = (total.WaitingTime / 2 < detail.WaitingTime) ? 4 : 0;
-		detail.IsServed = true;
-		total.IsServed = true;
-		detail.TipAmount = tip;
-		total.TipAmount = tip;
-		Global.totalNoOfCustomersServed++;
-		Global.noOfCustomersServedInCurrentLevel++;
-		Global.tipEarnedInCurrentLevel += tip;
-		Global.totalTipsEarned += tip;
-		Global.totalTipRecievedInALevel += tip;
-		if (tip > 0) {
-			Global.noOfCustomerWhoPayedTipInALevel++;
-		}
-		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.serveACustomers);
 		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.serve700Customers);
 		GPAchievementManager.instance.CheckGPAchievement (GPAchievementID.serve1500Customers);
 		if (GameManager.instance.RandomBoolean ()) {
@@ -643,49 +568,20 @@ public partial class KitchenManager : MonoBehaviour
 				}
 			}
 		} else {
-			moveCustomer.isGoing = true;
 			if (Global.noOfCustomerServedIn3Seconds == 0) {
 				Invoke ("CheckNoOfCustomerServedIn3Secs", 3f);
 			}
 			Global.noOfCustomerServedIn3Seconds++;
-			SpriteRenderer[] sprites = GameManager.instance.customerSpriteHandler [moveCustomer.customerNumber].sprites;
-			for (int z = 0; z < sprites.Length; z++) {
-				sprites [z].sortingLayerName = Global.defaultCharacterLayer [moveCustomer.customerNumber];
-			}
-			moveCustomer.target = moveCustomer.customerGoingTarget [Random.Range (0, 2)];
+			KitchenCommon.SendAway (moveCustomer);
 		}
 		CheckAllCoinsCollected ();
-		Global.delayInDelivery = total.WaitingTime - detail.WaitingTime;
+		Global.delayInDelivery = CustomerHandler.instance.customerDetailsForTotal [customerID].WaitingTime - CustomerHandler.instance.customerDetails [customerID].WaitingTime;
 		Global.tipAmount = tip;
 	}
 
-	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
 	void CollectCoin (CoinValue coin)
 	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
+		CustomerSpawnHandler.instance.CollectCoin (coin);
 	}
 
 	/// <summary>
@@ -693,9 +589,7 @@ public partial class KitchenManager : MonoBehaviour
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 		scaledObj = null;
 	}
 
@@ -714,11 +608,7 @@ public partial class KitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

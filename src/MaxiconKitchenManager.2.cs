@@ -42,42 +42,32 @@ public partial class MaxiconKitchenManager : MonoBehaviour
 	public Sprite churrosShadowSprites;
 	public string churrosShadowSpritesName = "ChurrosShadow";
 	public Sprite[] foodWarmerSprites = new Sprite[4];
-	public string[] foodWarmerSpritesNames = Names ("FoodWarmer", 4);
+	public string[] foodWarmerSpritesNames = KitchenCommon.SpriteNames ("FoodWarmer", 4);
 	public Sprite[] fryingPanSprites = new Sprite[12];
-	public string[] fryingPanSpritesNames = Names ("FryingPan", 12);
+	public string[] fryingPanSpritesNames = KitchenCommon.SpriteNames ("FryingPan", 12);
 	public Sprite[] churrosDeliverySprite = new Sprite[3];
-	public string[] churrosDeliverySpriteNames = Names ("ChurrosDelivery", 3);
+	public string[] churrosDeliverySpriteNames = KitchenCommon.SpriteNames ("ChurrosDelivery", 3);
 	public Sprite[] cornDelivarySprite = new Sprite[4];
-	public string[] cornDelivarySpriteNames = Names ("CornDelivery", 4);
+	public string[] cornDelivarySpriteNames = KitchenCommon.SpriteNames ("CornDelivery", 4);
 	public Sprite[] smoothieDeliverySprite = new Sprite[4];
-	public string[] smoothieDeliverySpriteNames = Names ("SmoothieDelivery", 4);
+	public string[] smoothieDeliverySpriteNames = KitchenCommon.SpriteNames ("SmoothieDelivery", 4);
 	public Sprite[] plateSprites = new Sprite[4];
-	public string[] plateSpritesNames = Names ("Plate", 4);
+	public string[] plateSpritesNames = KitchenCommon.SpriteNames ("Plate", 4);
 	public Sprite[] quesadillaSprites = new Sprite[4];
-	public string[] quesadillaSpritesNames = Names ("Quesadilla", 4);
+	public string[] quesadillaSpritesNames = KitchenCommon.SpriteNames ("Quesadilla", 4);
 	public Sprite[] chickensteakSprites = new Sprite[4];
-	public string[] chickensteakSpritesNames = Names ("ChickenSteak", 4);
+	public string[] chickensteakSpritesNames = KitchenCommon.SpriteNames ("ChickenSteak", 4);
 	public Sprite[] chimichangaSprites = new Sprite[4];
-	public string[] chimichangaSpritesNames = Names ("Chimichanga", 4);
+	public string[] chimichangaSpritesNames = KitchenCommon.SpriteNames ("Chimichanga", 4);
 	public Sprite[] sourcreamSprites = new Sprite[4];
-	public string[] sourcreamSpritesNames = Names ("SourCream", 4);
+	public string[] sourcreamSpritesNames = KitchenCommon.SpriteNames ("SourCream", 4);
 	public Sprite[] saladSprites = new Sprite[4];
-	public string[] saladSpritesNames = Names ("Salad", 4);
+	public string[] saladSpritesNames = KitchenCommon.SpriteNames ("Salad", 4);
 	public Sprite[] riceSprites = new Sprite[4];
-	public string[] riceSpritesNames = Names ("Rice", 4);
+	public string[] riceSpritesNames = KitchenCommon.SpriteNames ("Rice", 4);
 	public FryingPanCombination[] fryingPanQuesadillaCombination = Combinations ("FryingPanQuesadilla");
 	public FryingPanCombination[] fryingPanChickenChimichangaCombination = Combinations ("FryingPanChickenChimichanga");
 	public FryingPanCombination[] fryingPanChickenSteakCombination = Combinations ("FryingPanChickenSteak");
-
-	// "Stem_0" .. "Stem_<count-1>", one name per upgrade level.
-	static string[] Names (string stem, int count)
-	{
-		string[] names = new string[count];
-		for (int i = 0; i < count; i++) {
-			names [i] = stem + "_" + i;
-		}
-		return names;
-	}
 
 	// One entry per pan level (4), each with the raw, cooked and burnt stage.
 	static FryingPanCombination[] Combinations (string stem)
@@ -85,7 +75,7 @@ public partial class MaxiconKitchenManager : MonoBehaviour
 		FryingPanCombination[] combinations = new FryingPanCombination[4];
 		for (int i = 0; i < combinations.Length; i++) {
 			combinations [i] = new FryingPanCombination ();
-			combinations [i].spriteName = Names (stem + i, 3);
+			combinations [i].spriteName = KitchenCommon.SpriteNames (stem + i, 3);
 			combinations [i].sprite = new Sprite[3];
 		}
 		return combinations;
@@ -108,7 +98,7 @@ public partial class MaxiconKitchenManager : MonoBehaviour
 			RaycastHit hit;
 			if (MenuSystem.instance.CurrentStateID == StateID.InGameState && GameManager.canGoInside && Time.timeScale != 0f
 			    && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.GetComponent<CoinValue> ()) {
-				CollectCoin (hit.collider.GetComponent<CoinValue> ());
+				CustomerSpawnHandler.instance.CollectCoin (hit.collider.GetComponent<CoinValue> ());
 			}
 		} else if (Input.GetMouseButtonUp (0)) {
 			Global.isTapped = false;
@@ -116,44 +106,11 @@ public partial class MaxiconKitchenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
-	/// <summary>
 	/// Fills every cup of the smoothie dispenser at the start of the level.
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

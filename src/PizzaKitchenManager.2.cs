@@ -179,13 +179,10 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		Transform parent = obj.transform.parent;
 		isRefillButtonPressed = obj.name.Equals ("TruffleRefillButton");
 		if (obj.GetComponent<CoinValue> ()) {
-			CollectCoin (obj.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
-			// The front truffle of the box is the one taken, whichever truffle was touched.
-			Transform box = obj.GetComponent<SpecialItem2> () ? obj.transform : parent;
-			if (Global.ChocolateTruffleCount > 0 && Global.ChocolateTruffleCount <= box.childCount) {
-				Transform piece = box.GetChild (box.childCount - Global.ChocolateTruffleCount);
-				SpecialItem2.instance.selectedPeace = piece;
+			Transform piece = KitchenCommon.FrontPiece (obj, Global.ChocolateTruffleCount);
+			if (piece != null) {
 				PickUp (piece.gameObject, true);
 				selectedObject.name = "SpecialItem2";
 			}
@@ -214,14 +211,8 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		isItemSelected = product;
 		canMatchWithCustomers = product;
 		destinationPos = source.transform.position;
-		selectedObject = Instantiate<GameObject> (source, source.transform.position, source.transform.rotation);
+		selectedObject = KitchenCommon.DragCopy (source);
 		selectedObject.name = source.name;
-		selectedObject.transform.localScale = source.transform.lossyScale;
-		selectedObject.SetActive (true);
-		// The copy must not be hit by the drop raycast itself.
-		foreach (BoxCollider box in selectedObject.GetComponentsInChildren<BoxCollider> (true)) {
-			box.enabled = false;
-		}
 		scaleX = selectedObject.transform.localScale.x;
 		scaleY = selectedObject.transform.localScale.y;
 		doScale = false;
@@ -233,14 +224,8 @@ public partial class PizzaKitchenManager : MonoBehaviour
 
 	void OnMouseDragCustom ()
 	{
-		Vector3 pointer = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, scaleOffset);
-		if (pointer != mousePositionPressed) {
+		if (KitchenCommon.FollowPointer (selectedObject, mousePositionPressed, scaleOffset, offsetY, true)) {
 			moved = true;
-			Vector3 world = Camera.main.ScreenToWorldPoint (new Vector3 (pointer.x, pointer.y + offsetY, scaleOffset));
-			selectedObject.transform.position = new Vector3 (world.x, world.y, selectedObject.transform.position.z);
-			if (selectedObject.GetComponent<SpriteRenderer> ()) {
-				selectedObject.GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			}
 		}
 		// Hover hints under the item, undone by the release: the bin lid, the plate and the
 		// matching order bubble.
@@ -272,16 +257,7 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		} else if (selectedObject.GetComponent<ProductDetails> ()) {
 			id = selectedObject.GetComponent<ProductDetails> ().ID;
 		}
-		for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1 && id != -1; i--) {
-			Transform order = customer.GetChild (i);
-			if (order.GetComponent<ProductDetails> () && order.GetComponent<ProductDetails> ().ID == id) {
-				scaledObj = new ScaledObject ();
-				scaledObj.objTransform = order;
-				scaledObj.originalScale = order.localScale.x;
-				order.localScale = new Vector3 (order.localScale.x * 1.2f, order.localScale.y * 1.2f, order.localScale.z);
-				return;
-			}
-		}
+		scaledObj = ScaledObject.EnlargeOrder (customer, id);
 	}
 
 	/// <summary>
@@ -437,53 +413,9 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		DestroySelected ();
 	}
 
-	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
-	}
-
 	void CheckAllCoinsCollected ()
 	{
-		if (!Global.isCollectAllCoinsOnBoardingDone) {
-			int floatCoinActive = 0;
-			for (int i = 0; i < CustomerSpawnHandler.instance.coinObj.Length; i++) {
-				if (CustomerSpawnHandler.instance.coinObj [i].GetComponent<CoinValue> ().placeID != -1 && CustomerSpawnHandler.instance.coinObj [i].activeSelf) {
-					floatCoinActive++;
-				}
-			}
-			// Three piles waiting pause the game for the collect-coins hint.
-			if (floatCoinActive == 3) {
-				Time.timeScale = 0f;
-				StartCoroutine (OnBoarding.instance.DisplayOnBoardingAfterDelay (InGameBoardingIDs.collectAllCoins, 1f));
-				OnBoarding.instance.onBoardingPlaying = true;
-				OnBoarding.instance.disableTimer = true;
-				OnBoarding.instance.timeBeforeOnBoarding = Time.time;
-			}
-		}
+		CustomerSpawnHandler.instance.CheckAllCoinsCollected (this);
 	}
 
 	#region Serving windows (started by CheckProduct with Invoke)
@@ -518,9 +450,7 @@ public partial class PizzaKitchenManager : MonoBehaviour
 	/// </summary>
 	void ResetCustomerOrderScale ()
 	{
-		if (scaledObj != null && scaledObj.objTransform != null) {
-			scaledObj.objTransform.localScale = new Vector3 (scaledObj.originalScale, scaledObj.originalScale, scaledObj.objTransform.localScale.z);
-		}
+		ScaledObject.Restore (scaledObj);
 		scaledObj = null;
 	}
 
@@ -640,11 +570,7 @@ public partial class PizzaKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

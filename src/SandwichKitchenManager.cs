@@ -61,45 +61,35 @@ public class SandwichKitchenManager : MonoBehaviour
 
 	public static string basePlateSpriteName = "SandwichBasePlate";
 	public static string colaCupShadowname = "ColaCupShadow";
-	public static string[] cookiesDeliverySpriteName = Names ("CookiesDelivery", 4);
+	public static string[] cookiesDeliverySpriteName = KitchenCommon.SpriteNames ("CookiesDelivery", 4);
 	// Its length is the loop length for every table below it (and the fryer and cola tables).
-	public static string[] colaDeliverySpriteName = Names ("ColaDelivery", 4);
-	public static string[] soupDeliverySpriteName = Names ("SoupDelivery", 4);
-	public static string[] grillSpritesName = Names ("Grill", 4);
-	public static string[] breadSpritesName = Names ("Bread", 4);
-	public static string[] breadSpritesCookedName = Names ("BreadCooked", 4);
-	public static string[] breadSpritesBurntName = Names ("BreadBurnt", 4);
-	public static string[] downBreadSpritesName = Names ("DownBread", 4);
-	public static string[] downBreadSpritesCookedName = Names ("DownBreadCooked", 4);
-	public static string[] downBreadSpritesBurntName = Names ("DownBreadBurnt", 4);
-	public static string[] cheeseSpritesName = Names ("Cheese", 4);
-	public static string[] cheeseSpritesCookedName = Names ("CheeseCooked", 4);
-	public static string[] cheeseSpritesBurntName = Names ("CheeseBurnt", 4);
-	public static string[] avocadoSpritesName = Names ("Avocado", 4);
-	public static string[] avocadoSpritesCookedName = Names ("AvocadoCooked", 4);
-	public static string[] avocadoSpritesBurntName = Names ("AvocadoBurnt", 4);
-	public static string[] tomatoSpritesName = Names ("Tomato", 4);
-	public static string[] tomatoSpritesCookedName = Names ("TomatoCooked", 4);
-	public static string[] tomatoSpritesBurntName = Names ("TomatoBurnt", 4);
-	public static string[] lettuceSpritesName = Names ("Lettuce", 4);
-	public static string[] lettuceSpritesCookedName = Names ("LettuceCooked", 4);
-	public static string[] lettuceSpritesBurntName = Names ("LettuceBurnt", 4);
-	public static string[] hamSpritesName = Names ("Ham", 4);
-	public static string[] hamSpritesCookedName = Names ("HamCooked", 4);
-	public static string[] hamSpritesBurntName = Names ("HamBurnt", 4);
-	public static string[] onionSpritesName = Names ("Onion", 4);
-	public static string[] onionSpritesCookedName = Names ("OnionCooked", 4);
-	public static string[] onionSpritesBurntName = Names ("OnionBurnt", 4);
-
-	// "Stem_0" .. "Stem_<count-1>", one name per upgrade level.
-	static string[] Names (string stem, int count)
-	{
-		string[] names = new string[count];
-		for (int i = 0; i < count; i++) {
-			names [i] = stem + "_" + i;
-		}
-		return names;
-	}
+	public static string[] colaDeliverySpriteName = KitchenCommon.SpriteNames ("ColaDelivery", 4);
+	public static string[] soupDeliverySpriteName = KitchenCommon.SpriteNames ("SoupDelivery", 4);
+	public static string[] grillSpritesName = KitchenCommon.SpriteNames ("Grill", 4);
+	public static string[] breadSpritesName = KitchenCommon.SpriteNames ("Bread", 4);
+	public static string[] breadSpritesCookedName = KitchenCommon.SpriteNames ("BreadCooked", 4);
+	public static string[] breadSpritesBurntName = KitchenCommon.SpriteNames ("BreadBurnt", 4);
+	public static string[] downBreadSpritesName = KitchenCommon.SpriteNames ("DownBread", 4);
+	public static string[] downBreadSpritesCookedName = KitchenCommon.SpriteNames ("DownBreadCooked", 4);
+	public static string[] downBreadSpritesBurntName = KitchenCommon.SpriteNames ("DownBreadBurnt", 4);
+	public static string[] cheeseSpritesName = KitchenCommon.SpriteNames ("Cheese", 4);
+	public static string[] cheeseSpritesCookedName = KitchenCommon.SpriteNames ("CheeseCooked", 4);
+	public static string[] cheeseSpritesBurntName = KitchenCommon.SpriteNames ("CheeseBurnt", 4);
+	public static string[] avocadoSpritesName = KitchenCommon.SpriteNames ("Avocado", 4);
+	public static string[] avocadoSpritesCookedName = KitchenCommon.SpriteNames ("AvocadoCooked", 4);
+	public static string[] avocadoSpritesBurntName = KitchenCommon.SpriteNames ("AvocadoBurnt", 4);
+	public static string[] tomatoSpritesName = KitchenCommon.SpriteNames ("Tomato", 4);
+	public static string[] tomatoSpritesCookedName = KitchenCommon.SpriteNames ("TomatoCooked", 4);
+	public static string[] tomatoSpritesBurntName = KitchenCommon.SpriteNames ("TomatoBurnt", 4);
+	public static string[] lettuceSpritesName = KitchenCommon.SpriteNames ("Lettuce", 4);
+	public static string[] lettuceSpritesCookedName = KitchenCommon.SpriteNames ("LettuceCooked", 4);
+	public static string[] lettuceSpritesBurntName = KitchenCommon.SpriteNames ("LettuceBurnt", 4);
+	public static string[] hamSpritesName = KitchenCommon.SpriteNames ("Ham", 4);
+	public static string[] hamSpritesCookedName = KitchenCommon.SpriteNames ("HamCooked", 4);
+	public static string[] hamSpritesBurntName = KitchenCommon.SpriteNames ("HamBurnt", 4);
+	public static string[] onionSpritesName = KitchenCommon.SpriteNames ("Onion", 4);
+	public static string[] onionSpritesCookedName = KitchenCommon.SpriteNames ("OnionCooked", 4);
+	public static string[] onionSpritesBurntName = KitchenCommon.SpriteNames ("OnionBurnt", 4);
 	#endregion
 
 	void Awake ()
@@ -118,37 +108,8 @@ public class SandwichKitchenManager : MonoBehaviour
 		Global.isTapped = true;
 		RaycastHit hit;
 		if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.GetComponent<CoinValue> ()) {
-			CollectCoin (hit.collider.GetComponent<CoinValue> ());
+			CustomerSpawnHandler.instance.CollectCoin (hit.collider.GetComponent<CoinValue> ());
 		}
-	}
-
-	/// <summary>
-	/// Tapping a coin pile collects it: the coins and XP are earned, the customer's pile counts as
-	/// collected (so it is not laid again) and the seat is free.
-	/// </summary>
-	void CollectCoin (CoinValue coin)
-	{
-		GameManager.coinsCollected += coin.amount;
-		PlayerExperience.PX += coin.XP;
-		Global.totalXPEarned += coin.XP;
-		if (coin.placeID >= 0 && coin.placeID < CustomerSpawnHandler.instance.placeDetails.Length) {
-			PlaceDetails place = CustomerSpawnHandler.instance.placeDetails [coin.placeID];
-			for (int i = 0; i < CustomerHandler.instance.customerDetails.Count; i++) {
-				if (CustomerHandler.instance.customerDetails [i].Id == place.CustomerID) {
-					CustomerHandler.instance.customerDetails [i].IsCoinCollected = true;
-					CustomerHandler.instance.customerDetailsForTotal [i].IsCoinCollected = true;
-				}
-			}
-			place.IsBusy = false;
-			if (coin.placeID < CustomerSpawnHandler.instance.tipObj.Length) {
-				CustomerSpawnHandler.instance.tipObj [coin.placeID].SetActive (false);
-			}
-		}
-		coin.amount = 0;
-		coin.XP = 0;
-		coin.placeID = -1;
-		coin.gameObject.SetActive (false);
-		SoundManager.instance.PlaySFX (SoundState.SFX_COIN_PICK);
 	}
 
 	/// <summary>
@@ -156,11 +117,7 @@ public class SandwichKitchenManager : MonoBehaviour
 	/// </summary>
 	public void StartPreparingMainBeverage ()
 	{
-		for (int i = 0; BeverageManager.instance != null && i < BeverageManager.instance.colaDispencer.Length; i++) {
-			if (BeverageManager.instance.colaDispencer [i].activeInHierarchy) {
-				BeverageManager.instance.StartNow (i);
-			}
-		}
+		KitchenCommon.FillAllCups ();
 	}
 
 	public void CheckForItemUnlocking (int levelNo)

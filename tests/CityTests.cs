@@ -7,15 +7,15 @@ public class CityTests
 	[Fact]
 	public void UnlockingACityPaysForItAndOpensItsLevelMap ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		GameManager.TC = 5000;
 		GameManager.TG = 20;
-		Game.Run ("tap CitySelectionState.OnSelectCity 1\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1\n" +
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 1\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1\n" +
 			"tap CitySelectionState.OnClickStatPlayButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2");
 		Assert.Equal ("City2", SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.LevelSelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (1, Global.cityID);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.True (Global.citiesUnlocked[1]);
 		Assert.Equal (5000 - 3000, GameManager.TC);
 		Assert.Equal (20 - 10, GameManager.TG);
@@ -27,19 +27,19 @@ public class CityTests
 	[Fact]
 	public void UnlockingIsRefusedWhenCoinsOrGemsFallShort ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		GameManager.TC = 2999;
 		GameManager.TG = 20;
-		Game.Run ("tap CitySelectionState.OnSelectCity 1\ntap CitySelectionState.OnClickUnlockCityButton");
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 1\ntap CitySelectionState.OnClickUnlockCityButton");
 		Assert.Equal (Localization.Get ("notEnoughCoins"), MainMenuState.instance.popupText.text);
 		GameManager.TC = 3000;
 		GameManager.TG = 9;
-		Game.Run ("tap MainMenuState.DisableTextPopUp\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1");
+		GameSession.Run ("tap MainMenuState.DisableTextPopUp\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1");
 		Assert.Equal (Localization.Get ("notEnoughGems"), MainMenuState.instance.popupText.text);
 		Assert.False (Global.citiesUnlocked[1]);
 		Assert.Equal (3000, GameManager.TC);
 		Assert.Equal (9, GameManager.TG);
-		Game.Run ("tap CitySelectionState.OnClickStatPlayButton");
+		GameSession.Run ("tap CitySelectionState.OnClickStatPlayButton");
 		Assert.True (CitySelectionState.instance.cityUnlockInfoObjects.cityLockedPopUp.activeSelf);
 		Assert.False (Global.loadLevelSelectionScreen);
 	}

@@ -15,14 +15,14 @@ public class DailyRewardTests
 	static void NextDay (string folder, double days = 1)
 	{
 		DaysPass (days, "DateInitialized", "LastTimeUserArrived");
-		Game.Start (folder);
+		GameSession.Start (folder);
 	}
 
 	// Job 7: each new day on the map credits that day's reward, the popup claims it; the streak stops at day 7.
 	[Fact]
 	public void TheStreakPaysEachDaysRewardUpToDaySeven ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Assert.Equal (0, DailyRewardSystem.userCurrentDayInGame);
 		Assert.False (DailyRewardSystem.instance.dailyRewardPopUp.activeSelf);
 		int coins = 0, gems = 0;
@@ -35,7 +35,7 @@ public class DailyRewardTests
 			Assert.Equal (coins, GameManager.TC);
 			Assert.Equal (gems, GameManager.TG);
 			Assert.True (DailyRewardSystem.instance.dailyRewardPopUp.activeSelf);
-			Game.Run ("tap DailyRewardSystem.ClaimAmount\nwait 3");
+			GameSession.Run ("tap DailyRewardSystem.ClaimAmount\nwait 3");
 			Assert.False (DailyRewardSystem.instance.dailyRewardPopUp.activeSelf);
 			Assert.True (DailyRewardSystem.isRewardClaimed);
 		}
@@ -45,9 +45,9 @@ public class DailyRewardTests
 	[Fact]
 	public void SameDayPaysOnceAndASkippedDayRestartsTheStreakAfterTheFirstWeek ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		NextDay (folder);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (1, DailyRewardSystem.userCurrentDayInGame);
 		Assert.Equal (DailyRewardSystem.claimAmount[0].coins, GameManager.TC);
 		NextDay (folder, 2);
@@ -64,26 +64,26 @@ public class DailyRewardTests
 	[Fact]
 	public void AStreetsDailyIncomeIsPaidADayAfterItsTimerStarts ()
 	{
-		string folder = Game.Start ();
-		Game.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
+		string folder = GameSession.Start ();
+		GameSession.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
 		Assert.False (CitySelectionState.instance.stats.dailyBonusClaimButton.activeSelf);
 		Assert.Equal ("", Global.dailyBonusTimer[0]);
 		Global.starsAchievedPerLevel[0] = 3;
 		Global.SaveStarsAchievedPerLevel ();
 		PlayerPrefs.Save ();
-		Game.Start (folder);
-		Game.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
+		GameSession.Start (folder);
+		GameSession.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
 		int income = CitySelectionState.defaultDailyBonusAmount[0] + CitySelectionState.dailyBonusAmountBasedOnStarsAchieved[0, 3];
 		Assert.Equal (income, Global.dailyBonusAmount[0]);
 		Assert.False (CitySelectionState.instance.stats.dailyBonusClaimButton.activeSelf);
 		DaysPass (1.01, "dailyBonusTimer0");
-		Game.Start (folder);
-		Game.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
+		GameSession.Start (folder);
+		GameSession.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
 		Assert.True (CitySelectionState.instance.stats.dailyBonusClaimButton.activeSelf);
-		Game.Run ("tap CitySelectionState.OnClickDailyBonusClaimButton\nwait 2");
+		GameSession.Run ("tap CitySelectionState.OnClickDailyBonusClaimButton\nwait 2");
 		Assert.Equal (income, GameManager.TC);
-		Game.Start (folder);
-		Game.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
+		GameSession.Start (folder);
+		GameSession.Run ("tap CitySelectionState.SetStatScreen 0\nwait 2");
 		Assert.Equal (income, GameManager.TC);
 		Assert.False (CitySelectionState.instance.stats.dailyBonusClaimButton.activeSelf);
 	}

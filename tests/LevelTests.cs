@@ -11,7 +11,7 @@ public class LevelTests
 	static void EnterLevelOne ()
 	{
 		Global.isPastaOnBoardingDone = Global.isCoffeeOnBoardingDone = true;
-		Game.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\n" +
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\n" +
 			"tap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel 0\nwait 1\n" +
 			"tap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
 	}
@@ -48,33 +48,33 @@ public class LevelTests
 	[Fact]
 	public void PlayingALevelPaysAndUnlocksTheNextOne ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		EnterLevelOne ();
 		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal ("30", MenuSystem.instance.GetComponent<InGameState> ().levelGoalText.text);
-		Game.Run ("wait 6");
+		GameSession.Run ("wait 6");
 		Serve (0, Pasta (0, 1));
-		Game.Run ("wait 9");
+		GameSession.Run ("wait 9");
 		CollectCoins ();
 		Serve (1, Pasta (0, 1));
-		Game.Run ("wait 10");
+		GameSession.Run ("wait 10");
 		CollectCoins ();
 		Serve (2, BeverageManager.instance.colaDispencer[0]);
-		Game.Run ("wait 10");
+		GameSession.Run ("wait 10");
 		CollectCoins ();
 		Serve (3, Pasta (0, 1));
-		Game.Run ("wait 1");
+		GameSession.Run ("wait 1");
 		CollectCoins ();
-		Game.Run ("wait 5\ntap AnimationEvents.LevelResultAnimationEnd");
+		GameSession.Run ("wait 5\ntap AnimationEvents.LevelResultAnimationEnd");
 		Assert.Equal (StateID.LevelResultState, MenuSystem.instance.CurrentStateID);
 		Assert.All (CustomerHandler.instance.customerDetails, c => Assert.True (c.IsServed));
 		int coins = GameManager.TC, xp = PlayerExperience.PX;
 		Assert.Equal (3 * 16 + UpgradeManager.productUpgradePerCity[0].productUpgrade[0].price[0] + 4, coins);
 		Assert.True (xp > 0);
-		Game.Run ("tap LevelResultState.OnClickCitySelectionButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2");
+		GameSession.Run ("tap LevelResultState.OnClickCitySelectionButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2");
 		Assert.Equal ("MainMenu", SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (3, Global.starsAchievedPerLevel[0]);
 		Assert.Equal (2, Global.latestLevelUnlocked[0]);
 		Assert.Equal (coins, GameManager.TC);
@@ -86,18 +86,18 @@ public class LevelTests
 	[Fact]
 	public void UnservedCustomersLeaveAndTheFailedLevelCanBeRetried ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		EnterLevelOne ();
-		Game.Run ("wait 6");
+		GameSession.Run ("wait 6");
 		Serve (0, Pasta (4, 5));
 		Assert.False (CustomerHandler.instance.customerDetails[0].IsServed);
-		Game.Run ("wait 80\ntap AnimationEvents.LevelResultAnimationEnd");
+		GameSession.Run ("wait 80\ntap AnimationEvents.LevelResultAnimationEnd");
 		Assert.Equal (StateID.LevelResultState, MenuSystem.instance.CurrentStateID);
 		Assert.All (CustomerHandler.instance.customerDetails, c => Assert.True (c.IsWaitingTimeOver));
 		Assert.Equal (0, GameManager.TC);
 		Assert.Equal (0, Global.starsAchievedPerLevel[0]);
 		Assert.Equal (1, Global.latestLevelUnlocked[0]);
-		Game.Run ("tap LevelResultState.Retry\nwait 8");
+		GameSession.Run ("tap LevelResultState.Retry\nwait 8");
 		Assert.Equal ("City1", SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
 		Assert.True (CustomerHandler.instance.time > 0 && CustomerHandler.instance.time < 5);

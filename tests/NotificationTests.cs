@@ -18,9 +18,9 @@ public class NotificationTests
 	[Fact]
 	public void PauseSchedulesRemindersAndResumeCancelsThem ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		AndroidJavaObject.calls.Clear ();
-		Game.Run ("pause true");
+		GameSession.Run ("pause true");
 		SessionData session = JsonUtility.FromJson<SessionData> (PlayerPrefs.GetString ("previousWeekDaySessionData"));
 		DateTime usual = DateTime.Now.Date.AddDays (1) + Convert.ToDateTime (session.sessionStartTime).TimeOfDay;
 		(int seconds, int id)[] scheduled = Scheduled ();
@@ -30,7 +30,7 @@ public class NotificationTests
 		Assert.Contains ("com.solvalor.android.NotificationHandler.cancelAllNotification()", AndroidJavaObject.calls);
 
 		AndroidJavaObject.calls.Clear ();
-		Game.Run ("pause false");
+		GameSession.Run ("pause false");
 		Assert.Equal ("com.solvalor.android.NotificationHandler.cancelAllNotification()", AndroidJavaObject.calls[0]);
 		Assert.All (Scheduled (), n => Assert.Equal (24 * 3600 * 1000, n.seconds));
 		Assert.Contains (Scheduled (), n => n.id == Global.nudgeOnboardingIDs[0]);
@@ -40,10 +40,10 @@ public class NotificationTests
 	[Fact]
 	public void ReminderIdsCarryTheLanguageOffset ()
 	{
-		Game.Start ();
-		Game.Run ("tap SettingScript.OnClickLocalizationOption 2");
+		GameSession.Start ();
+		GameSession.Run ("tap SettingScript.OnClickLocalizationOption 2");
 		AndroidJavaObject.calls.Clear ();
-		Game.Run ("pause true");
+		GameSession.Run ("pause true");
 		Assert.Contains (Scheduled (), n => n.id == 2 * 30 + Global.dailyRewardNotificationID);
 		Assert.DoesNotContain (Scheduled (), n => n.id == Global.dailyRewardNotificationID);
 	}
@@ -52,12 +52,12 @@ public class NotificationTests
 	[Fact]
 	public void SupportMailFillsTheTemplate ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		StringWriter output = new StringWriter ();
 		TextWriter console = Console.Out;
 		Console.SetOut (output);
 		try {
-			Game.Run ("tap SettingScript.SocialButtonClick 2\nwait 1");
+			GameSession.Run ("tap SettingScript.SocialButtonClick 2\nwait 1");
 		} finally {
 			Console.SetOut (console);
 		}

@@ -15,7 +15,7 @@ public class OfferTests : IDisposable
 	{
 		PlayerExperience.PL = 3;
 		PlayerPrefs.Save ();
-		Game.Start (folder);
+		GameSession.Start (folder);
 		return folder;
 	}
 
@@ -30,7 +30,7 @@ public class OfferTests : IDisposable
 
 	static void BackToTheMap ()
 	{
-		Game.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnStoreClose\nwait 1");
+		GameSession.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnStoreClose\nwait 1");
 	}
 
 	// Job 14: the starter pack is pitched once at level 3; its pack is refused by the billing and paid only when the purchase completes.
@@ -44,13 +44,13 @@ public class OfferTests : IDisposable
 		Assert.True (PitchSystem.instance.starterPack.activeSelf);
 		Assert.True (PitchSystem.IsOfferAvailable);
 		Assert.StartsWith ("3d:23h:", PitchSystem.instance.starterPackTimerText.text);
-		Game.Run ("tap InAppPurchaseScript.PurchaseCoinItem 2\nwait 2");
+		GameSession.Run ("tap InAppPurchaseScript.PurchaseCoinItem 2\nwait 2");
 		Assert.Equal (InAppPurchaseScript.SKU_starter_coin_pack1, InAppPurchaseScript.productSKU);
 		Assert.Equal (0, GameManager.TC);
 		Assert.False (PitchSystem.IsPurchasedStarterPack);
 		OpenIAB.TestCompletePurchase (InAppPurchaseScript.SKU_starter_coin_pack1);
-		Game.Run ("wait 3");
-		Game.Start (folder);
+		GameSession.Run ("wait 3");
+		GameSession.Start (folder);
 		Assert.Equal (InAppPurchaseScript.purchaseValueForCoinPack[7].coins, GameManager.TC);
 		Assert.True (PitchSystem.IsPurchasedStarterPack);
 		Assert.False (PitchSystem.instance.starterPack.activeSelf);
@@ -65,7 +65,7 @@ public class OfferTests : IDisposable
 		foreach (string key in new[] { "StarterPackStartTime", "OfferTriggerTime" })
 			PlayerPrefs.SetString (key, Convert.ToDateTime (PlayerPrefs.GetString (key)).AddDays (-30).ToString ());
 		PlayerPrefs.Save ();
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.True (PitchSystem.IsStarterPackTimerEnded);
 		Assert.False (PitchSystem.IsOfferAvailable);
 		Assert.Contains (Localization.Get ("limitedOfferExpired"), MainMenuState.instance.popupText.text);
@@ -85,11 +85,11 @@ public class OfferTests : IDisposable
 		BackToTheMap ();
 		Assert.True (PitchSystem.IsOfferAvailable);
 		Assert.True (PitchSystem.instance.offerPopup.activeSelf);
-		Game.Run ("tap InAppPurchaseScript.PurchaseCoinItem 3\nwait 2");
+		GameSession.Run ("tap InAppPurchaseScript.PurchaseCoinItem 3\nwait 2");
 		Assert.Equal (InAppPurchaseScript.SKU_offer_coin_pack1, InAppPurchaseScript.productSKU);
 		Assert.Equal (0, GameManager.TC);
 		OpenIAB.TestCompletePurchase (InAppPurchaseScript.SKU_offer_coin_pack1);
-		Game.Run ("wait 3");
+		GameSession.Run ("wait 3");
 		Assert.Equal (InAppPurchaseScript.purchaseValueForCoinPack[8].coins, GameManager.TC);
 	}
 
@@ -101,16 +101,16 @@ public class OfferTests : IDisposable
 		PlayerExperience.PL = 4;
 		PitchSystem.CanShowCityUnlockedPitch = true;
 		PlayerPrefs.Save ();
-		Game.Start (folder);
-		Game.Run ("tap PitchSystem.CloseOfferPopup\ntap CitySelectionState.OnSelectCity 2\nwait 1");
+		GameSession.Start (folder);
+		GameSession.Run ("tap PitchSystem.CloseOfferPopup\ntap CitySelectionState.OnSelectCity 2\nwait 1");
 		Assert.False (PitchSystem.LockedCityTappedNotEnoughCurrency);
-		Game.Run ("tap CitySelectionState.OnClickCloseCityNotUnlockedPopUp\ntap CitySelectionState.OnSelectCity 1\nwait 1");
+		GameSession.Run ("tap CitySelectionState.OnClickCloseCityNotUnlockedPopUp\ntap CitySelectionState.OnSelectCity 1\nwait 1");
 		CityUnlockInfoObjects popup = CitySelectionState.instance.cityUnlockInfoObjects;
 		Assert.True (popup.cityLockedPopUp.activeSelf);
 		Assert.True (popup.unlockGreen.activeSelf);
 		Assert.Equal (Global.unlockCityCoinsRequired[1].ToString (), popup.coinsForUnlock.text);
 		Assert.True (PitchSystem.LockedCityTappedNotEnoughCurrency);
-		Game.Run ("tap CitySelectionState.OnClickUnlockCityButton\nwait 1\ntap CitySelectionState.OnClickCloseCityNotUnlockedPopUp");
+		GameSession.Run ("tap CitySelectionState.OnClickUnlockCityButton\nwait 1\ntap CitySelectionState.OnClickCloseCityNotUnlockedPopUp");
 		Assert.False (Global.citiesUnlocked[1]);
 		Assert.False (PitchSystem.LockedCityTappedNotEnoughCurrency);
 		Assert.False (popup.cityLockedPopUp.activeSelf);

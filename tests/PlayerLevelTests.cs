@@ -7,19 +7,19 @@ public class PlayerLevelTests
 	[Fact]
 	public void XpPastTheTargetLevelsUpWithTheLevelsReward ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		PlayerExperience.PX = UpgradeManager.playerXP.target[0] + 5;
 		PlayerPrefs.Save ();
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (2, PlayerExperience.PL);
 		Assert.Equal (5, PlayerExperience.PX);
 		Assert.Equal (UpgradeManager.playerXP.rewardedCoins[0], GameManager.TC);
 		Assert.Equal (UpgradeManager.playerXP.rewardedGolds[0], GameManager.TG);
 		Assert.True (MainMenuState.instance.playerLevelUpScreen.activeSelf);
-		Game.Run ("tap MainMenuState.DisableLevelUpButton\nwait 1");
+		GameSession.Run ("tap MainMenuState.DisableLevelUpButton\nwait 1");
 		Assert.False (MainMenuState.instance.playerLevelUpScreen.activeSelf);
 		Assert.False (Global.isPlayerLevelUp);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (2, PlayerExperience.PL);
 		Assert.Equal (UpgradeManager.playerXP.rewardedCoins[0], GameManager.TC);
 		Assert.False (MainMenuState.instance.playerLevelUpScreen.activeSelf);
@@ -29,18 +29,18 @@ public class PlayerLevelTests
 	[Fact]
 	public void EachCheckGainsOneLevelAndShowsItsUnlockBanner ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		int[] target = UpgradeManager.playerXP.target;
 		PlayerExperience.PL = 3;
 		PlayerExperience.PX = target[2] + target[3] + 1;
-		Game.Run ("tap PlayerExperience.CalculatePlayerExperience\ntap MainMenuState.ShowPlayerLevelUp\nwait 1");
+		GameSession.Run ("tap PlayerExperience.CalculatePlayerExperience\ntap MainMenuState.ShowPlayerLevelUp\nwait 1");
 		Assert.Equal (4, PlayerExperience.PL);
 		Assert.Equal (target[3] + 1, PlayerExperience.PX);
 		Assert.True (MainMenuState.instance.newCityUnlockLevelUpScreen.activeSelf);
 		Assert.False (MainMenuState.instance.playerLevelUpScreen.activeSelf);
 		Assert.Equal (1, EnableCityBanner.index);
 		Assert.Contains (Localization.Get ("city7Available"), MainMenuState.instance.playerLevelTextCityUnlock.text);
-		Game.Run ("tap MainMenuState.DisableLevelUpButton\ntap PlayerExperience.CalculatePlayerExperience\ntap MainMenuState.ShowPlayerLevelUp\nwait 1");
+		GameSession.Run ("tap MainMenuState.DisableLevelUpButton\ntap PlayerExperience.CalculatePlayerExperience\ntap MainMenuState.ShowPlayerLevelUp\nwait 1");
 		Assert.Equal (5, PlayerExperience.PL);
 		Assert.Equal (1, PlayerExperience.PX);
 		Assert.True (MainMenuState.instance.newCityUnlockLevelUpScreen.activeSelf);

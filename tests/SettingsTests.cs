@@ -6,15 +6,15 @@ public class SettingsTests
 	// A player who has tapped the first street the tutorial points at, back on the map after a restart.
 	public static string PastTheFirstStop ()
 	{
-		string folder = Game.Start ();
-		Game.Run ("tap CitySelectionState.OnSelectCity 0\nwait 3");
-		Game.Start (folder);
+		string folder = GameSession.Start ();
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 3");
+		GameSession.Start (folder);
 		return folder;
 	}
 
 	static void OpenSettings ()
 	{
-		Game.Run ("tap CitySelectionState.OnClickSettingButton\nwait 1");
+		GameSession.Run ("tap CitySelectionState.OnClickSettingButton\nwait 1");
 	}
 
 	// Job 11: music and effects off and German chosen in settings change the sound and the texts, and stay after a restart.
@@ -24,13 +24,13 @@ public class SettingsTests
 		string folder = PastTheFirstStop ();
 		OpenSettings ();
 		Assert.True (MenuSystem.instance.GetComponent<SettingScript> ().enabled);
-		Game.Run ("tap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2\n" +
+		GameSession.Run ("tap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2\n" +
 			"tap SettingScript.OnClickLanguageChange\ntap SettingScript.OnClickLanguageSelect 2\ntap SettingScript.OnClickSettingEvents 3\nwait 1");
 		Assert.False (MenuSystem.instance.GetComponent<SettingScript> ().enabled);
 		Assert.True (SoundManager.instance.bgMusicSource.mute);
 		Assert.True (SoundManager.instance.sfxSource.mute);
 		Assert.Equal ("Bester Wert", PitchSystem.instance.bestoffertext.text);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.False (Global.isBGMusicOn);
 		Assert.False (Global.isSfxOn);
 		Assert.True (SoundManager.instance.bgMusicSource.mute);
@@ -42,13 +42,13 @@ public class SettingsTests
 	[Fact]
 	public void SettingsWaitForTheTutorialAndTogglesTurnBackOn ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		OpenSettings ();
 		Assert.False (MenuSystem.instance.GetComponent<SettingScript> ().enabled);
-		Game.Run ("tap CitySelectionState.OnSelectCity 0\nwait 3");
-		Game.Start (folder);
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 3");
+		GameSession.Start (folder);
 		OpenSettings ();
-		Game.Run ("tap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2\ntap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2");
+		GameSession.Run ("tap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2\ntap SettingScript.OnClickSettingEvents 1\ntap SettingScript.OnClickSettingEvents 2");
 		Assert.True (Global.isBGMusicOn);
 		Assert.True (Global.isSfxOn);
 		Assert.False (SoundManager.instance.bgMusicSource.mute);
@@ -66,17 +66,17 @@ public class SettingsTests
 		Global.isBGMusicOn = false;
 		Global.oldLanguageSelected = "French";
 		PlayerPrefs.Save ();
-		Game.Start (folder);
+		GameSession.Start (folder);
 		OpenSettings ();
-		Game.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 1\nwait 2");
+		GameSession.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 1\nwait 2");
 		Assert.False (MenuSystem.instance.GetComponent<SettingScript> ().resetConfirmScreen.activeSelf);
 		Assert.Equal (5, PlayerExperience.PL);
 		Assert.Equal (700, GameManager.TC);
-		Game.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 0\nwait 6");
+		GameSession.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 0\nwait 6");
 		Assert.Equal ("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.True (OnBoarding.instance.onBoardingPlaying);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (1, PlayerExperience.PL);
 		Assert.Equal (0, GameManager.TC);
 		Assert.Equal (0, GameManager.TG);

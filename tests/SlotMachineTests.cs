@@ -16,15 +16,15 @@ public class SlotMachineTests
 	{
 		int[] wins = { 200, 400, 1000 };
 		for (int bet = 0; bet < 3; bet++) {
-			string folder = Game.Start ();
+			string folder = GameSession.Start ();
 			GameManager.TC = 1000;
-			Game.Run ("tap CitySelectionState.OnClickCruiseRoyale\nwait 2\ntap SlotMachineState.OnClickSlotMachineButton " + bet);
+			GameSession.Run ("tap CitySelectionState.OnClickCruiseRoyale\nwait 2\ntap SlotMachineState.OnClickSlotMachineButton " + bet);
 			Assert.Equal (1000 - bets[bet], GameManager.TC);
-			Game.Run ("wait 6");
+			GameSession.Run ("wait 6");
 			Assert.Equal (ComboType.DoubleCoinChain, Machine ().comboType);
 			Assert.Equal (1000 - bets[bet] + wins[bet], GameManager.TC);
 			Assert.True (Machine ().isInput);
-			Game.Start (folder);
+			GameSession.Start (folder);
 			Assert.Equal (1000 - bets[bet] + wins[bet], GameManager.TC);
 			Assert.True (Global.isFirstSpinDone);
 		}
@@ -34,22 +34,22 @@ public class SlotMachineTests
 	[Fact]
 	public void ShortBetsAreRefusedAndEverySpinPaysPerTheRewardTable ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		GameManager.TC = 150;
-		Game.Run ("tap CitySelectionState.OnClickCruiseRoyale\nwait 2\ntap SlotMachineState.OnClickSlotMachineButton 1");
+		GameSession.Run ("tap CitySelectionState.OnClickCruiseRoyale\nwait 2\ntap SlotMachineState.OnClickSlotMachineButton 1");
 		SlotMachineState state = MenuSystem.instance.GetComponent<SlotMachineState> ();
 		Assert.Equal (150, GameManager.TC);
 		Assert.True (state.textPopUp.activeSelf);
-		Game.Run ("tap SlotMachineState.OnCloseTextPopUp\ntap SlotMachineState.OnClickSlotMachineButton 0\ntap SlotMachineState.OnClickSlotMachineButton 0");
+		GameSession.Run ("tap SlotMachineState.OnCloseTextPopUp\ntap SlotMachineState.OnClickSlotMachineButton 0\ntap SlotMachineState.OnClickSlotMachineButton 0");
 		Assert.False (state.textPopUp.activeSelf);
 		Assert.Equal (50, GameManager.TC);
-		Game.Run ("wait 6");
+		GameSession.Run ("wait 6");
 		int[,] coinWins = { { 150, 200, 250 }, { 250, 400, 600 }, { 600, 1000, 1500 } };
 		int[,] gemWins = { { 2, 5, 8 }, { 8, 12, 15 }, { 15, 20, 25 } };
 		GameManager.TC = 100000;
 		for (int spin = 0; spin < 9; spin++) {
 			int bet = spin % 3, coins = GameManager.TC, gems = GameManager.TG;
-			Game.Run ("tap SlotMachineState.OnClickSlotMachineButton " + bet + "\nwait 6");
+			GameSession.Run ("tap SlotMachineState.OnClickSlotMachineButton " + bet + "\nwait 6");
 			int combo = (int)Machine ().comboType;
 			Assert.Equal (coins - bets[bet] + (combo >= 1 && combo <= 3 ? coinWins[bet, combo - 1] : 0), GameManager.TC);
 			Assert.Equal (gems + (combo >= 4 && combo <= 6 ? gemWins[bet, combo - 4] : 0), GameManager.TG);

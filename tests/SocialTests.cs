@@ -29,9 +29,9 @@ public class SocialTests : IDisposable
 	static void StartOnline (string folder)
 	{
 		PlayGamesPlatform.Instance.SignOut ();
-		Game.ResetStatics ();
+		GameSession.ResetStatics ();
 		Program.Boot (folder, true);
-		Game.Run ("wait 12");
+		GameSession.Run ("wait 12");
 	}
 
 	static AllGameData CloudCopy ()
@@ -52,7 +52,7 @@ public class SocialTests : IDisposable
 		PlayerExperience.PX = xp;
 		Global.latestLevelUnlocked[0] = level;
 		Global.SaveCityDetails ();
-		Game.Run ("wait 1");
+		GameSession.Run ("wait 1");
 	}
 
 	// Job 15: signed in to Google Play (its pack paid), the progress goes to the cloud; a new phone restores it, asking once.
@@ -64,7 +64,7 @@ public class SocialTests : IDisposable
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (new[] { 200, 2 }, new[] { GameManager.TC, GameManager.TG });
 		Progress (1234, 56, 40, 4);
-		Game.Run ("tap GoogleCloudSave.OnClickSaveDataButton");
+		GameSession.Run ("tap GoogleCloudSave.OnClickSaveDataButton");
 		AllGameData copy = CloudCopy ();
 		Assert.Equal (new[] { 1234, 56, 40, 4 }, new[] { copy.coins, copy.gems, copy.playerExperience, copy.city[0].unlockedLevels });
 		Assert.True (copy.isGoogleplayLoggedinOnce);
@@ -72,7 +72,7 @@ public class SocialTests : IDisposable
 		string phone = NewFolder ();
 		StartOnline (phone);
 		Assert.Equal ("Splash", SceneManager.GetActiveScene ().name);
-		Game.Run ("tap GoogleCloudSave.DisableResetSyncSuccessPopUp\nwait 12");
+		GameSession.Run ("tap GoogleCloudSave.DisableResetSyncSuccessPopUp\nwait 12");
 		StartOnline (phone);
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (new[] { 1234, 56, 40, 4 }, new[] { GameManager.TC, GameManager.TG, PlayerExperience.PX, Global.latestLevelUnlocked[0] });
@@ -85,14 +85,14 @@ public class SocialTests : IDisposable
 		PlayGamesPlatform.TestSignIn (true);
 		StartOnline (NewFolder ());
 		Progress (1234, 56, 40, 4);
-		Game.Run ("tap GoogleCloudSave.OnClickSaveDataButton");
-		string phone = Game.Start ();
+		GameSession.Run ("tap GoogleCloudSave.OnClickSaveDataButton");
+		string phone = GameSession.Start ();
 		Progress (10, 1, 5, 2);
 		StartOnline (phone);
 		Assert.Equal (new[] { "1234", "10" }, new[] { GoogleCloudSave.instance.cloudData.coins.text, GoogleCloudSave.instance.mobileData.coins.text });
-		Game.Run ("tap GoogleCloudSave.OnClickSelectSyncOption 2\ntap GoogleCloudSave.OnClickConfirm\nwait 1");
+		GameSession.Run ("tap GoogleCloudSave.OnClickSelectSyncOption 2\ntap GoogleCloudSave.OnClickConfirm\nwait 1");
 		Assert.Equal ("Splash", SceneManager.GetActiveScene ().name);
-		Game.Run ("tap GoogleCloudSave.OnClickApply\nwait 12");
+		GameSession.Run ("tap GoogleCloudSave.OnClickApply\nwait 12");
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (new[] { 210, 3, 5, 2 }, new[] { GameManager.TC, GameManager.TG, PlayerExperience.PX, Global.latestLevelUnlocked[0] });
 		Assert.Equal (2, CloudCopy ().city[0].unlockedLevels);
@@ -102,16 +102,16 @@ public class SocialTests : IDisposable
 	[Fact]
 	public void FailedSignInsPayNothing ()
 	{
-		Game.Start ();
-		Game.Run ("tap SettingScript.SocialButtonClick 1\nwait 1");
+		GameSession.Start ();
+		GameSession.Run ("tap SettingScript.SocialButtonClick 1\nwait 1");
 		Assert.Equal (Localization.Get ("checkInternetConnection2"), MainMenuState.instance.notificationText.text);
 		StartOnline (NewFolder ());
-		Game.Run ("tap SettingScript.SocialButtonClick 1\nwait 1");
+		GameSession.Run ("tap SettingScript.SocialButtonClick 1\nwait 1");
 		Assert.Equal (Localization.Get ("FBloginCancelled"), MainMenuState.instance.notificationText.text);
 		Assert.False (FacebookManager.instance.fbBusy);
-		Game.Run ("tap FacebookManager.SendAppInvite false");
+		GameSession.Run ("tap FacebookManager.SendAppInvite false");
 		Assert.Equal (Localization.Get ("FBcantSignIn"), MainMenuState.instance.notificationText.text);
-		Game.Run ("tap SettingScript.SocialButtonClick 0\nwait 1\ntap StoreMenuState.FreeRewardSelector 5");
+		GameSession.Run ("tap SettingScript.SocialButtonClick 0\nwait 1\ntap StoreMenuState.FreeRewardSelector 5");
 		Assert.False (Social.localUser.authenticated);
 		Assert.False (FacebookManager.launchedOnce);
 		Assert.False (Global.isGoogleplayLoggedinOnce);

@@ -7,7 +7,7 @@ public class StartTests
 	[Fact]
 	public void StartReachesTheCityMapWithTheConfigurationLoaded ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Assert.Equal ("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.False (string.IsNullOrEmpty (Global.gameData));
@@ -17,8 +17,8 @@ public class StartTests
 		GameManager.TC = 1234;
 		GameManager.TG = 56;
 		PlayerExperience.PL = 3;
-		Game.Run ("wait 1");
-		Game.Start (folder);
+		GameSession.Run ("wait 1");
+		GameSession.Start (folder);
 		Assert.Equal ("1234", MainMenuState.instance.menuHudTotalCoins.text);
 		Assert.Equal ("56", MainMenuState.instance.menuHudTotalGolds.text);
 		Assert.Equal ("3", MainMenuState.instance.menuHudPlayerXpLevel.text);

@@ -13,9 +13,9 @@ public class StoreTests : IDisposable
 	// A start with the time server and the network, as on a phone.
 	public static void StartOnline (string folder)
 	{
-		Game.ResetStatics ();
+		GameSession.ResetStatics ();
 		Program.Boot (folder, true);
-		Game.Run ("wait 12");
+		GameSession.Run ("wait 12");
 	}
 
 	// Job 12: a coin or gem pack bought in the store is refused by the billing; only a completed purchase credits its pack, kept after a restart.
@@ -23,19 +23,19 @@ public class StoreTests : IDisposable
 	public void PacksAreCreditedOnlyWhenTheStoreCompletesThePurchase ()
 	{
 		string folder = SettingsTests.PastTheFirstStop ();
-		Game.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnClickChooseInApp 0\ntap InAppPurchaseScript.PurchaseCoinItem 0\nwait 2\n" +
+		GameSession.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnClickChooseInApp 0\ntap InAppPurchaseScript.PurchaseCoinItem 0\nwait 2\n" +
 			"tap StoreMenuState.OnClickChooseInApp 1\ntap InAppPurchaseScript.PurchaseGemItem 1\nwait 2");
 		Assert.Equal (StateID.StoreMenuState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (0, GameManager.TC);
 		Assert.Equal (0, GameManager.TG);
 		Assert.Equal (0, Global.noOfPurchasesDone);
 		OpenIAB.TestCompletePurchase (InAppPurchaseScript.SKU_coinpack1);
-		Game.Run ("wait 3");
+		GameSession.Run ("wait 3");
 		OpenIAB.TestCompletePurchase (InAppPurchaseScript.SKU_gempack2);
-		Game.Run ("wait 3\ntap StoreMenuState.OnStoreClose\nwait 1");
+		GameSession.Run ("wait 3\ntap StoreMenuState.OnStoreClose\nwait 1");
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (500, InAppPurchaseScript.purchaseValueForCoinPack[0].coins);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (InAppPurchaseScript.purchaseValueForCoinPack[0].coins, GameManager.TC);
 		Assert.Equal (InAppPurchaseScript.purchaseValueForGemPack[1].gems, GameManager.TG);
 		Assert.Equal (7, PitchSystem.PurchasedIAP_ID);
@@ -46,10 +46,10 @@ public class StoreTests : IDisposable
 	public void TheComboPackPaysDouble ()
 	{
 		SettingsTests.PastTheFirstStop ();
-		Game.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap InAppPurchaseScript.PurchaseCoinItem 5\nwait 2");
+		GameSession.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap InAppPurchaseScript.PurchaseCoinItem 5\nwait 2");
 		Assert.Equal (0, GameManager.TC);
 		OpenIAB.TestCompletePurchase (InAppPurchaseScript.SKU_combo_pack);
-		Game.Run ("wait 3");
+		GameSession.Run ("wait 3");
 		PurchaseValue combo = InAppPurchaseScript.purchaseValueForCoinPack[5];
 		Assert.Equal (2 * combo.coins, GameManager.TC);
 		Assert.Equal (2 * combo.gems, GameManager.TG);
@@ -64,20 +64,20 @@ public class StoreTests : IDisposable
 		string folder = SettingsTests.PastTheFirstStop ();
 		StartOnline (folder);
 		StoreMenuState store = MenuSystem.instance.GetComponent<StoreMenuState> ();
-		Game.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnClickChooseInApp 2\ntap StoreMenuState.FreeRewardSelector 3\nwait 1");
+		GameSession.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnClickChooseInApp 2\ntap StoreMenuState.FreeRewardSelector 3\nwait 1");
 		Assert.False (StoreMenuState.isFBPageLiked);
 		Assert.Equal (0, GameManager.TC);
-		Game.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1\ntap StoreMenuState.FreeRewardSelector 2\nwait 1");
+		GameSession.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1\ntap StoreMenuState.FreeRewardSelector 2\nwait 1");
 		Assert.Equal (store.freePackCoinValues[4], GameManager.TC);
 		Assert.Equal (store.freePackGemValues[4], GameManager.TG);
 		Assert.True (StoreMenuState.isTwitterFollowed);
 		Assert.False (store.freePacks[4].freePackButton.GetComponent<UnityEngine.UI.Button> ().interactable);
 		Assert.True (Global.isEarnedFromStoreFreeSection);
 		Application.internetReachability = NetworkReachability.NotReachable;
-		Game.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1");
+		GameSession.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1");
 		Assert.Equal (store.freePackCoinValues[4], GameManager.TC);
 		Assert.True (MainMenuState.instance.notificationPopUp.activeSelf);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (store.freePackCoinValues[4], GameManager.TC);
 		Assert.True (StoreMenuState.isTwitterFollowed);
 	}

@@ -7,7 +7,7 @@ public class UpgradeTests
 	// Opens the kitchen ("Interior") or truck ("Exterior") upgrade screen of street 0 from the city map.
 	static void Open (string screen)
 	{
-		Game.Run ("tap CitySelectionState.Load" + screen + "UpgradeScreen\ntap AnimationEvents.StartStateTransition\nwait 2");
+		GameSession.Run ("tap CitySelectionState.Load" + screen + "UpgradeScreen\ntap AnimationEvents.StartStateTransition\nwait 2");
 		Assert.Equal ("City1", UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name);
 	}
 
@@ -20,15 +20,15 @@ public class UpgradeTests
 	[Fact]
 	public void KitchenUpgradesArePaidAndSaved ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Open ("Interior");
 		GameManager.TC = 1000;
-		Game.Run ("wait 5\ntap UpgradeMenuState.OnIngredientsBuyClick 0\ntap UpgradeMenuState.OnProductsBuyClick 0\ntap UpgradeMenuState.OnApplianceBuyClick 2\nwait 1");
+		GameSession.Run ("wait 5\ntap UpgradeMenuState.OnIngredientsBuyClick 0\ntap UpgradeMenuState.OnProductsBuyClick 0\ntap UpgradeMenuState.OnApplianceBuyClick 2\nwait 1");
 		int coins = 1000 - Ingredient (0).upgradeCostCoins[1] - Product (0).upgradeCostCoins[1] - Appliance (2).upgradeCostCoins[1];
 		int xp = Ingredient (0).xpRewarded[1] + Product (0).xpRewarded[1] + Appliance (2).xpRewarded[1];
 		Assert.Equal (coins, GameManager.TC);
 		Assert.Equal (xp, PlayerExperience.PX);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (new[] { 1, 1, 1 }, new[] { Ingredient (0).upgradeLevel, Product (0).upgradeLevel, Appliance (2).upgradeLevel });
 		Assert.Equal (coins, GameManager.TC);
 		Assert.Empty (EngineHost.exceptions);
@@ -38,13 +38,13 @@ public class UpgradeTests
 	[Fact]
 	public void KitchenUpgradeIsRefusedWhenCoinsOrGemsFallShort ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		Open ("Interior");
-		Game.Run ("tap UpgradeMenuState.OnIngredientsBuyClick 0");
+		GameSession.Run ("tap UpgradeMenuState.OnIngredientsBuyClick 0");
 		Assert.Equal (0, Ingredient (0).upgradeLevel);
 		Assert.True (MainMenuState.instance.textPopUp.activeSelf);
 		GameManager.TC = 5000;
-		Game.Run ("tap UpgradeMenuState.OnApplianceBuyClick 0\ntap UpgradeMenuState.OnIngredientsBuyClick 0\ntap UpgradeMenuState.OnIngredientsBuyClick 0");
+		GameSession.Run ("tap UpgradeMenuState.OnApplianceBuyClick 0\ntap UpgradeMenuState.OnIngredientsBuyClick 0\ntap UpgradeMenuState.OnIngredientsBuyClick 0");
 		Assert.Equal (0, Appliance (0).upgradeLevel);
 		Assert.Equal (1, Ingredient (0).upgradeLevel);
 		Assert.True (Ingredient (0).upgradeCostGolds[2] > 0);
@@ -55,19 +55,19 @@ public class UpgradeTests
 	[Fact]
 	public void ExteriorUpgradeInstallsByItsTimerOrAtOnceForGems ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Open ("Exterior");
 		GameManager.TC = 1000;
 		GameManager.TG = 10;
-		Game.Run ("wait 10\ntap ExteriorUpgradeState.SetAndShowTutorialItem\ntap ExteriorUpgradeState.OnClickBuyItem\nwait 1");
+		GameSession.Run ("wait 10\ntap ExteriorUpgradeState.SetAndShowTutorialItem\ntap ExteriorUpgradeState.OnClickBuyItem\nwait 1");
 		Assert.True (Exterior (0).isUpgradeStarted);
-		Game.Run ("wait " + Exterior (0).installTime[1]);
+		GameSession.Run ("wait " + Exterior (0).installTime[1]);
 		Assert.Equal (1, Exterior (0).upgradeLevel);
-		Game.Run ("tap ExteriorUpgradeState.OnClickItemSelect 1\ntap ExteriorUpgradeState.OnClickBuyItem\ntap ExteriorUpgradeState.OnClickInstantInstall\nwait 1");
+		GameSession.Run ("tap ExteriorUpgradeState.OnClickItemSelect 1\ntap ExteriorUpgradeState.OnClickBuyItem\ntap ExteriorUpgradeState.OnClickInstantInstall\nwait 1");
 		Assert.Equal (1000 - Exterior (0).upgradeCostCoins[1] - Exterior (1).upgradeCostCoins[1], GameManager.TC);
 		Assert.Equal (10 - Exterior (1).speedUpCostGems[1], GameManager.TG);
 		Assert.Equal (Exterior (0).xpRewarded[1] + Exterior (1).xpRewarded[1], PlayerExperience.PX);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (new[] { 1, 1 }, new[] { Exterior (0).upgradeLevel, Exterior (1).upgradeLevel });
 		Assert.True (Global.isExteriorUpgradeOnBoardingDone);
 	}
@@ -76,12 +76,12 @@ public class UpgradeTests
 	[Fact]
 	public void ExteriorUpgradeIsRefusedWhenCoinsOrGemsFallShort ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		Open ("Exterior");
-		Game.Run ("wait 10\ntap ExteriorUpgradeState.SetAndShowTutorialItem\ntap ExteriorUpgradeState.OnClickBuyItem");
+		GameSession.Run ("wait 10\ntap ExteriorUpgradeState.SetAndShowTutorialItem\ntap ExteriorUpgradeState.OnClickBuyItem");
 		Assert.False (Exterior (0).isUpgradeStarted);
 		GameManager.TC = 1000;
-		Game.Run ("tap ExteriorUpgradeState.OnClickBuyItem\ntap MainMenuState.OnTapOnBoarding\nwait 1\ntap ExteriorUpgradeState.OnClickInstantInstall");
+		GameSession.Run ("tap ExteriorUpgradeState.OnClickBuyItem\ntap MainMenuState.OnTapOnBoarding\nwait 1\ntap ExteriorUpgradeState.OnClickInstantInstall");
 		Assert.True (Exterior (0).isUpgradeStarted);
 		Assert.Equal (0, Exterior (0).upgradeLevel);
 		Assert.True (MainMenuState.instance.textPopUp.activeSelf);
@@ -91,18 +91,18 @@ public class UpgradeTests
 	[Fact]
 	public void DessertIsUnlockedAndRefilledForGems ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Open ("Interior");
 		GameManager.TG = 20;
-		Game.Run ("wait 5\ntap UpgradeMenuState.UnlockSpecialItems 5\nwait 20");
+		GameSession.Run ("wait 5\ntap UpgradeMenuState.UnlockSpecialItems 5\nwait 20");
 		Assert.Equal (1, Global.IsSpecialItem_2_Unlocked);
 		Assert.Equal (UpgradeManager.maxSI2, Global.SI_2_Count);
 		Global.SI_2_Count = 1;
-		Game.Run ("tap UpgradeMenuState.RefillSpecialItem2\nwait 1");
+		GameSession.Run ("tap UpgradeMenuState.RefillSpecialItem2\nwait 1");
 		int gems = 20 - Product (5).upgradeCostGolds[0] - UpgradeManager.refillCostSI2[0];
 		Assert.Equal (UpgradeManager.maxSI2, Global.SI_2_Count);
 		Assert.Equal (gems, GameManager.TG);
-		Game.Start (folder);
+		GameSession.Start (folder);
 		Assert.Equal (1, Global.IsSpecialItem_2_Unlocked);
 		Assert.True (UpgradeMenuState.refilledOnceSI2);
 		Assert.Equal (gems, GameManager.TG);
@@ -112,15 +112,15 @@ public class UpgradeTests
 	[Fact]
 	public void DessertIsRefusedWhenGemsFallShortOrTheStockIsFull ()
 	{
-		Game.Start ();
+		GameSession.Start ();
 		Open ("Interior");
-		Game.Run ("tap UpgradeMenuState.UnlockSpecialItems 5");
+		GameSession.Run ("tap UpgradeMenuState.UnlockSpecialItems 5");
 		Assert.Equal (0, Global.IsSpecialItem_2_Unlocked);
 		GameManager.TG = Product (5).upgradeCostGolds[0] + 1;
-		Game.Run ("wait 5\ntap UpgradeMenuState.UnlockSpecialItems 5\nwait 20\ntap UpgradeMenuState.RefillSpecialItem2");
+		GameSession.Run ("wait 5\ntap UpgradeMenuState.UnlockSpecialItems 5\nwait 20\ntap UpgradeMenuState.RefillSpecialItem2");
 		Assert.Equal (1, GameManager.TG);
 		Global.SI_2_Count = 0;
-		Game.Run ("tap UpgradeMenuState.RefillSpecialItem2");
+		GameSession.Run ("tap UpgradeMenuState.RefillSpecialItem2");
 		Assert.Equal (0, Global.SI_2_Count);
 		Assert.Equal (1, GameManager.TG);
 		Assert.False (UpgradeMenuState.refilledOnceSI2);
@@ -130,21 +130,21 @@ public class UpgradeTests
 	[Fact]
 	public void AutoCookerIsBoughtWithinItsWindow ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		Open ("Interior");
 		Assert.False (Global.isAutoCookerUnlockedForPasta);
 		for (int i = 0; i < 17; i++)
 			Global.starsAchievedPerLevel[i] = 1;
 		Global.SaveStarsAchievedPerLevel ();
-		Game.Run ("wait 1");
-		Game.Start (folder);
+		GameSession.Run ("wait 1");
+		GameSession.Start (folder);
 		Open ("Interior");
 		Assert.True (Global.isAutoCookerUnlockedForPasta);
 		GameManager.TG = 14;
-		Game.Run ("tap UpgradeMenuState.UnlockAutoCookerForPasta");
+		GameSession.Run ("tap UpgradeMenuState.UnlockAutoCookerForPasta");
 		Assert.False (Global.isAutoCookerPurchased);
 		GameManager.TG = 15;
-		Game.Run ("tap UpgradeMenuState.UnlockAutoCookerForPasta\ntap UpgradeMenuState.ToggleAutoCooker");
+		GameSession.Run ("tap UpgradeMenuState.UnlockAutoCookerForPasta\ntap UpgradeMenuState.ToggleAutoCooker");
 		Assert.True (Global.isAutoCookerPurchased);
 		Assert.False (Global.isAutoCookerEnabledForPasta);
 		Assert.Equal (2, PlayerExperience.PL);
@@ -155,15 +155,15 @@ public class UpgradeTests
 	[Fact]
 	public void AutoCookerOfferEndsAfterItsWindow ()
 	{
-		string folder = Game.Start ();
+		string folder = GameSession.Start ();
 		for (int i = 0; i < 17; i++)
 			Global.starsAchievedPerLevel[i] = 1;
 		Global.SaveStarsAchievedPerLevel ();
 		Open ("Interior");
 		Assert.True (Global.isAutoCookerUnlockedForPasta);
 		PlayerPrefs.SetString ("startDateAutoCookerTimer", DateTime.Now.AddHours (-72.1).ToString ());
-		Game.Run ("wait 1");
-		Game.Start (folder);
+		GameSession.Run ("wait 1");
+		GameSession.Start (folder);
 		Open ("Interior");
 		Assert.False (Global.isAutoCookerUnlockedForPasta);
 		Assert.True (Global.isAutoCookerPurchasedTimerEnd);

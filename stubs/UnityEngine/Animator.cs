@@ -1,7 +1,6 @@
-// Stand-in for UnityEngine.Animator: no animation runs; it remembers bools and the current state name.
+// Stand-in for UnityEngine.Animator: no animation runs; it remembers the current state name.
 // With no controller to follow, Play(name) and SetTrigger(name) both make `name` the current state (the
-// game names its triggers after the states they lead to); Rebind clears both.
-using System.Collections.Generic;
+// game names its triggers after the states they lead to); Rebind clears it. Bools are not kept (nothing reads them).
 
 namespace UnityEngine
 {
@@ -10,7 +9,6 @@ namespace UnityEngine
 		public AnimatorUpdateMode updateMode;
 
 		string state = "";
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		public void Play(string stateName)
 		{
@@ -24,19 +22,11 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value)
 		{
-			bools[name] = value;
-		}
-
-		public bool GetBool(string name)
-		{
-			bool v;
-			return bools.TryGetValue(name, out v) && v;
 		}
 
 		public void Rebind()
 		{
 			state = "";
-			bools.Clear();
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

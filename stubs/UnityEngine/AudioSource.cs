@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.AudioSource: silent. isPlaying is true from Play until Stop or, unless loop is
-// set, until the clip's length has passed on the unscaled clock (PlayOneShot likewise); no clip, no play.
+// set, until the clip's length has passed on the unscaled clock; no clip, no play.
 namespace UnityEngine
 {
 	public sealed class AudioSource : Behaviour
@@ -10,11 +10,11 @@ namespace UnityEngine
 		public bool loop;
 
 		bool playing;
-		float playEnd, oneShotEnd = float.NegativeInfinity;
+		float playEnd;
 
 		public bool isPlaying
 		{
-			get { return (playing && (loop || Time.unscaledTime < playEnd)) || Time.unscaledTime < oneShotEnd; }
+			get { return playing && (loop || Time.unscaledTime < playEnd); }
 		}
 
 		public void Play()
@@ -23,12 +23,6 @@ namespace UnityEngine
 				return;
 			playing = true;
 			playEnd = Time.unscaledTime + clip.length;
-		}
-
-		public void PlayOneShot(AudioClip clip)
-		{
-			if (clip != null)
-				oneShotEnd = System.Math.Max(oneShotEnd, Time.unscaledTime + clip.length);
 		}
 
 		public void Stop()

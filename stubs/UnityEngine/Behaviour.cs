@@ -13,7 +13,5 @@ namespace UnityEngine {
 					EngineHost.Send(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
 	}
 }

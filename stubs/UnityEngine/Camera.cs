@@ -36,14 +36,6 @@ namespace UnityEngine
 			return new Vector3(eye.x + vx * 2f * orthographicSize * pw / ph, eye.y + vy * 2f * orthographicSize, eye.z + position.z);
 		}
 
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			float pw = rect.width * Screen.width, ph = rect.height * Screen.height;
-			Vector3 d = position - transform.position;
-			return new Vector3(rect.x * Screen.width + (d.x / (2f * orthographicSize * pw / ph) + 0.5f) * pw,
-				rect.y * Screen.height + (d.y / (2f * orthographicSize) + 0.5f) * ph, d.z);
-		}
-
 		// Starts on the camera's plane and points along +z.
 		public Ray ScreenPointToRay(Vector3 position)
 		{

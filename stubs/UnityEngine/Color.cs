@@ -6,26 +6,16 @@ namespace UnityEngine
 	[Serializable]
 	public struct Color
 	{
-		public float r;
-		public float g;
-		public float b;
 		public float a;
 
+		// Only alpha is kept: the game reads no other channel.
 		public Color(float r, float g, float b, float a)
 		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
 			this.a = a;
 		}
 
 		public Color(float r, float g, float b) : this(r, g, b, 1f)
 		{
-		}
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 		}
 	}
 }

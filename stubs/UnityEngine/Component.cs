@@ -1,6 +1,4 @@
-// Stand-in for UnityEngine.Component: a part of a GameObject; forwards GetComponent*, tag and SendMessage to it.
-using System;
-
+// Stand-in for UnityEngine.Component: a part of a GameObject; forwards GetComponent* and SendMessage to it.
 namespace UnityEngine {
 	public class Component : Object {
 		internal GameObject go;
@@ -26,17 +24,8 @@ namespace UnityEngine {
 			return new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
 		}
 
-		public string tag {
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
 		public T GetComponent<T>() {
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type) {
-			return gameObject.GetComponent(type);
 		}
 
 		public T GetComponentInParent<T>() {
@@ -49,10 +38,6 @@ namespace UnityEngine {
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			gameObject.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options) {
-			gameObject.SendMessage(methodName, null, options);
 		}
 	}
 }

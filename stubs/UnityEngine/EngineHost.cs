@@ -157,10 +157,6 @@ namespace UnityEngine {
 			Broadcast("OnApplicationPause", paused);
 		}
 
-		public static void ApplicationFocus(bool focused) {
-			Broadcast("OnApplicationFocus", focused);
-		}
-
 		public static void ApplicationQuit() {
 			Broadcast("OnApplicationQuit", null);
 			PlayerPrefs.Save();
@@ -335,10 +331,6 @@ namespace UnityEngine {
 			foreach (Invocation i in invokes)
 				if (ReferenceEquals(i.owner, owner) && (name == null || i.name == name))
 					i.cancelled = true;
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string name) {
-			return invokes.Any(i => !i.cancelled && ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
 		}
 
 		// Invoke calls run by game time whether or not their behaviour is enabled or active, as in Unity.

@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Input: pointer and keys fed by the host between frames. SetPointer moves the
-// pointer at once and presses or releases it for the next frame; a second change before that frame waits
+// Stand-in for UnityEngine.Input: pointer and keys fed by the host between frames (the player's
+// `tap Input.SetPointer X Y true|false`, `tap Input.PressKey Escape`). SetPointer moves the
+// pointer (screen pixels) at once and presses or releases it for the next frame; a second change before that frame waits
 // for the frame after, so every press and release is seen by a frame (GetMouseButtonDown/Up on that frame,
 // GetMouseButton while held). PressKey makes GetKeyDown true for the next frame only. Only button 0 exists.
 // EngineHost.Frame calls NextFrame at the end of each frame.
@@ -26,9 +27,9 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !held && wasHeld; }
 
-		public static void SetPointer(Vector3 screenPosition, bool pressed)
+		public static void SetPointer(float x, float y, bool pressed)
 		{
-			pointer = screenPosition;
+			pointer = new Vector3(x, y, 0f);
 			if (pressed == lastSet)
 				return;
 			lastSet = pressed;

@@ -10,11 +10,6 @@ namespace UnityEngine
 			return value < min ? min : (value > max ? max : value);
 		}
 
-		public static int Clamp(int value, int min, int max)
-		{
-			return value < min ? min : (value > max ? max : value);
-		}
-
 		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }

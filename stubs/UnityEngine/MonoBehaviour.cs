@@ -2,7 +2,6 @@
 // EngineHost calls its messages (Awake, Start, Update...) by name.
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
@@ -12,15 +11,6 @@ namespace UnityEngine {
 
 		public Coroutine StartCoroutine(IEnumerator routine) {
 			return Coroutine.Start(this, routine, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value = null) {
-			MethodInfo m = EngineHost.FindMethod(GetType(), methodName, value == null ? 0 : 1) ?? EngineHost.FindMethod(GetType(), methodName, value == null ? 1 : 0);
-			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			return Coroutine.Start(this, (IEnumerator)m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 1 ? new[] { value } : null, null), methodName);
 		}
 
 		public void StopCoroutine(IEnumerator routine) {
@@ -59,14 +49,6 @@ namespace UnityEngine {
 
 		public void CancelInvoke(string methodName) {
 			EngineHost.CancelInvokes(this, methodName);
-		}
-
-		public bool IsInvoking() {
-			return EngineHost.IsInvoking(this, null);
-		}
-
-		public bool IsInvoking(string methodName) {
-			return EngineHost.IsInvoking(this, methodName);
 		}
 	}
 }

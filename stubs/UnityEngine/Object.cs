@@ -92,28 +92,12 @@ namespace UnityEngine {
 			return all.Where(o => !o.destroyed && type.IsInstanceOfType(o) && (o is GameObject ? (GameObject)o : ((Component)o).go).activeInHierarchy).ToArray();
 		}
 
-		public static Object Instantiate(Object original) {
-			return Clone(original, null, false, null, null);
-		}
-
 		public static T Instantiate<T>(T original) where T : Object {
 			return (T)Clone(original, null, false, null, null);
 		}
 
-		public static T Instantiate<T>(T original, Transform parent) where T : Object {
-			return (T)Clone(original, parent, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object {
-			return (T)Clone(original, parent, worldPositionStays, null, null);
-		}
-
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
 			return (T)Clone(original, null, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object {
-			return (T)Clone(original, parent, true, position, rotation);
 		}
 
 		static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position, Quaternion? rotation) {

@@ -34,7 +34,7 @@ namespace UnityEngine
 				float t;
 				if (Entry(origin, d, center - half, center + half, out t) && t <= maxDistance && (!found || t < hitInfo.distance))
 				{
-					hitInfo = new RaycastHit(box, origin + d * t, t);
+					hitInfo = new RaycastHit(box, t);
 					found = true;
 				}
 			}

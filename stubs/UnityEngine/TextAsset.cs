@@ -26,7 +26,5 @@ namespace UnityEngine
 					return reader.ReadToEnd();
 			}
 		}
-
-		public byte[] bytes { get { return data; } }
 	}
 }

@@ -135,10 +135,6 @@ namespace UnityEngine {
 			list.Insert(System.Math.Max(0, System.Math.Min(index, list.Count)), this);
 		}
 
-		public int GetSiblingIndex() {
-			return parentT == null ? 0 : parentT.children.IndexOf(this);
-		}
-
 		// Reads the children by index as it goes, as Unity's enumerator does.
 		public IEnumerator GetEnumerator() {
 			for (int i = 0; i < children.Count; i++)

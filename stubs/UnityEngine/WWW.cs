@@ -12,16 +12,13 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			startFrame = Time.frameCount;
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return Time.frameCount > startFrame; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public string error { get { return isDone ? "network unavailable" : null; } }
 		public byte[] bytes { get { return null; } }
-		public string text { get { return ""; } }
 
 		// A blank texture, as Unity gives when the download failed.
 		public Texture2D texture { get { return blank ?? (blank = new Texture2D(8, 8)); } }

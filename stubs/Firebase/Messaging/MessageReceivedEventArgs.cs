@@ -5,11 +5,6 @@ namespace Firebase.Messaging
 {
 	public sealed class MessageReceivedEventArgs : EventArgs
 	{
-		internal MessageReceivedEventArgs(FirebaseMessage message)
-		{
-			Message = message;
-		}
-
-		public FirebaseMessage Message { get; private set; }
+		public FirebaseMessage Message { get; }
 	}
 }

@@ -5,11 +5,6 @@ namespace Firebase.Messaging
 {
 	public sealed class TokenReceivedEventArgs : EventArgs
 	{
-		internal TokenReceivedEventArgs(string token)
-		{
-			Token = token;
-		}
-
-		public string Token { get; private set; }
+		public string Token { get; }
 	}
 }

@@ -3,16 +3,13 @@ namespace UnityEngine.EventSystems
 {
 	public interface IPointerDownHandler
 	{
-		void OnPointerDown(PointerEventData eventData);
 	}
 
 	public interface IPointerUpHandler
 	{
-		void OnPointerUp(PointerEventData eventData);
 	}
 
 	public interface IPointerClickHandler
 	{
-		void OnPointerClick(PointerEventData eventData);
 	}
 }

@@ -6,7 +6,6 @@ namespace GooglePlayGames.Native.Cwrapper
 	{
 		internal enum ResponseStatus
 		{
-			VALID = 1,
 			ERROR_NOT_AUTHORIZED = -3
 		}
 	}

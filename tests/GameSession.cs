@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public static unsafe class Game
+public static unsafe class GameSession
 {
 	// Puts every static field of the game's classes back to its starting value.
 	public static void ResetStatics ()
