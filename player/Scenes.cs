@@ -155,7 +155,8 @@ public static class Scenes
 		Add<DailyRewardSystem> (root);
 		FacebookManager facebook = Add<FacebookManager> (root);
 		Add<FacebookFriendDisplaySorter> (root);
-		Add<Game> (root);
+		// The download addresses of the streets' art bundles (an Inspector value); offline, a download fails.
+		Add<Game> (root).bundleURL = new[] { "", "", "bundles/assetCity3", "bundles/assetCity4", "bundles/assetCity5", "bundles/assetCity6" };
 		Add<AndroidNative> (root);
 		InAppPurchaseScript purchase = Add<InAppPurchaseScript> (root);
 		NotificationManager notifications = Add<NotificationManager> (root);
