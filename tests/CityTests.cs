@@ -1,3 +1,5 @@
+using System;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -42,5 +44,28 @@ public class CityTests
 		GameSession.Run ("tap CitySelectionState.OnClickStatPlayButton");
 		Assert.True (CitySelectionState.instance.cityUnlockInfoObjects.cityLockedPopUp.activeSelf);
 		Assert.False (Global.loadLevelSelectionScreen);
+	}
+
+	// Popups start hidden: on a fresh save's map the back key pays nothing; after 17 days away
+	// the welcome-back popup shows, and back claims its gems once.
+	[Fact]
+	public void WelcomeBackRewardShowsOnlyAfterSeventeenDaysAway ()
+	{
+		const string back = "tap Input.PressKey Escape\nwait 0.1\n";
+		string folder = GameSession.Start ();
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 3\n" + back + back + back);
+		Assert.Equal (0, GameManager.TG);
+		CitySelectionState map = CitySelectionState.instance;
+		Assert.All (new[] { map.welcomeBackRewardPopUp, map.downloadCityPopup, map.customerSupportPopup, MainMenuState.instance.textPopUp },
+			popup => Assert.False (popup.activeSelf));
+		EngineHost.ApplicationQuit ();
+		PlayerPrefs.SetString ("previousWeekDaySessionData", JsonUtility.ToJson (new SessionData {
+			sessionStartTime = DateTime.Now.AddDays (-17.01).ToString ("s"), sessionLength = "00:00:05" }));
+		PlayerPrefs.Save ();
+		GameSession.Start (folder);
+		Assert.True (CitySelectionState.instance.welcomeBackRewardPopUp.activeSelf);
+		GameSession.Run (back + back);
+		Assert.Equal (Global.welcomeBackRewardAmount, GameManager.TG);
+		Assert.False (CitySelectionState.instance.welcomeBackRewardPopUp.activeSelf);
 	}
 }

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
@@ -415,6 +416,9 @@ namespace UnityEngine {
 		static object Blank(Type t, string name, int depth) {
 			if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) {
 				GameObject go = new GameObject(name) { isPlaceholder = true };
+				// A popup, overlay or screen starts hidden, as a scene holds it, until the game opens it.
+				if (t == typeof(GameObject) && Regex.IsMatch(name, "popup|overlay|screen", RegexOptions.IgnoreCase))
+					go.SetActive(false);
 				return t == typeof(GameObject) ? go : (object)go.AddComponent(t);
 			}
 			object blank = Activator.CreateInstance(t, true);
