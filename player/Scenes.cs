@@ -88,6 +88,15 @@ public static class Scenes
 		return items;
 	}
 
+	// A bundle file holding no art, written beside the player; returns its file:// address.
+	static string BlankBundle (string name)
+	{
+		string path = System.IO.Path.Combine (AppContext.BaseDirectory, "bundles", name);
+		System.IO.Directory.CreateDirectory (System.IO.Path.GetDirectoryName (path));
+		System.IO.File.WriteAllText (path, "blank bundle\n");
+		return new Uri (path).AbsoluteUri;
+	}
+
 	// A localised label: UiLocalize beside its Text, under a parent as CheckLocalization needs.
 	static UiLocalize Label (string name, Transform parent)
 	{
@@ -155,8 +164,9 @@ public static class Scenes
 		Add<DailyRewardSystem> (root);
 		FacebookManager facebook = Add<FacebookManager> (root);
 		Add<FacebookFriendDisplaySorter> (root);
-		// The download addresses of the streets' art bundles (an Inspector value); offline, a download fails.
-		Add<Game> (root).bundleURL = new[] { "", "", "bundles/assetCity3", "bundles/assetCity4", "bundles/assetCity5", "bundles/assetCity6" };
+		// The download addresses of the streets' art bundles (an Inspector value): blank bundles beside
+		// the player, reached by file:// address; offline, the game does not try them.
+		Add<Game> (root).bundleURL = Many (6, i => i < 2 ? "" : BlankBundle ("assetCity" + (i + 1)));
 		Add<AndroidNative> (root);
 		InAppPurchaseScript purchase = Add<InAppPurchaseScript> (root);
 		NotificationManager notifications = Add<NotificationManager> (root);

@@ -3,8 +3,13 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class CityTests
+public class CityTests : IDisposable
 {
+	public void Dispose ()
+	{
+		Application.internetReachability = NetworkReachability.NotReachable;
+	}
+
 	// Job 2: the pizza street unlocked for its coins and gems, then opened on its level map.
 	[Fact]
 	public void UnlockingACityPaysForItAndOpensItsLevelMap ()
@@ -67,5 +72,26 @@ public class CityTests
 		GameSession.Run (back + back);
 		Assert.Equal (Global.welcomeBackRewardAmount, GameManager.TG);
 		Assert.False (CitySelectionState.instance.welcomeBackRewardPopUp.activeSelf);
+	}
+
+	// Streets 2 to 5 take their art from a download: offline, the bakery unlocked shows the
+	// download popup; online, its card downloads the bundle and its level map opens.
+	[Fact]
+	public void ADownloadableStreetOpensOnceItsArtIsDownloaded ()
+	{
+		string folder = SettingsTests.PastTheFirstStop ();
+		GameManager.TC = 15000;
+		GameManager.TG = 40;
+		GameSession.Run ("tap CitySelectionState.OnSelectCity 3\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1");
+		Assert.True (Global.citiesUnlocked[3]);
+		Assert.False (Global.citiesDownloaded[3]);
+		Assert.True (CitySelectionState.instance.downloadCityPopup.activeSelf);
+		StoreTests.StartOnline (folder);
+		GameSession.Run ("tap CitySelectionState.SetStatScreen 3\nwait 1\ntap CitySelectionState.OnClickStatPlayButton\nwait 1\n" +
+			"tap AnimationEvents.StartStateTransition\nwait 2");
+		Assert.True (Global.citiesDownloaded[3]);
+		Assert.True (System.IO.File.Exists (System.IO.Path.Combine (folder, "assetCity4")));
+		Assert.Equal ("City4", SceneManager.GetActiveScene ().name);
+		Assert.Equal (StateID.LevelSelectionState, MenuSystem.instance.CurrentStateID);
 	}
 }

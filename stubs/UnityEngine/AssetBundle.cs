@@ -1,11 +1,12 @@
-// Stand-in for UnityEngine.AssetBundle: no bundle can be read, so LoadFromMemory gives null.
+// Stand-in for UnityEngine.AssetBundle: non-empty bytes give a bundle that holds no assets (missing
+// art stays blank); no bytes give null, as an unreadable bundle does.
 namespace UnityEngine
 {
 	public sealed class AssetBundle : Object
 	{
 		public static AssetBundle LoadFromMemory(byte[] binary)
 		{
-			return null;
+			return binary != null && binary.Length > 0 ? new AssetBundle() : null;
 		}
 
 		public AssetBundleRequest LoadAllAssetsAsync<T>()
