@@ -1,7 +1,8 @@
 // The player's commands, one a line: `tap Type.Method [args]` calls a public method of the scene's
 // component (or a static one), as a button or an animation event wired in a scene would;
-// `wait SECONDS` runs frames; `show Type.member` prints a value; `pause true|false` sends the app to
-// the background or back (OnApplicationPause); lines starting with # are skipped.
+// `wait SECONDS` runs frames; `show Type.member` prints a value (`Type.member[i].field` an item of a
+// list, or its field); `pause true|false` sends the app to the background or back
+// (OnApplicationPause); lines starting with # are skipped.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -65,6 +66,9 @@ public static class Commands
 
 	public static string Show (string target)
 	{
+		// Type.member[i].field…: an item of a list and its fields.
+		string[] path = target.Split ('[');
+		target = path[0];
 		int dot = target.LastIndexOf ('.');
 		Type type = FindType (target.Substring (0, dot));
 		string name = target.Substring (dot + 1);
@@ -75,6 +79,12 @@ public static class Commands
 		bool isStatic = member is FieldInfo f ? f.IsStatic : ((PropertyInfo)member).GetGetMethod (true).IsStatic;
 		object owner = isStatic ? null : Find (type);
 		object value = member is FieldInfo field ? field.GetValue (owner) : ((PropertyInfo)member).GetValue (owner);
+		foreach (string step in path.Skip (1)) {
+			string[] parts = step.Split (']');
+			value = ((IList)value)[int.Parse (parts[0])];
+			foreach (string fieldName in parts[1].Split ('.', StringSplitOptions.RemoveEmptyEntries))
+				value = value.GetType ().GetField (fieldName, flags).GetValue (value);
+		}
 		return Text (value);
 	}
 

@@ -255,6 +255,11 @@ public static class Scenes
 		citySelection.stats = new Stat { challangestatScreen = Blank ("ChallengeStatScreen", map, false),
 			challangeStatRoadImg = Many (15, i => Add<Image> (Blank ("ChallengeRoad" + (i + 1), map))) };
 
+		// Career: a card and a truck per street, a slot on the progress bar per level of a street.
+		career.careerCityUI = Many (8, i => new CareerCityUI ());
+		career.foodTrucks = new Sprite[8];
+		career.levelProgressBarPositions = Many (40, i => Blank ("ProgressSlot" + (i + 1), t, true, true).transform);
+
 		// Level map: a button per level, found by tag, each under a "Level_n" parent.
 		Transform levels = Make ("LevelMap", t).transform;
 		levelSelection.levelDetails = Many (40, i => new LevelDetails ());

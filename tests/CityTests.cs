@@ -94,4 +94,18 @@ public class CityTests : IDisposable
 		Assert.Equal ("City4", SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.LevelSelectionState, MenuSystem.instance.CurrentStateID);
 	}
+
+	// The career screen from the map: a level with stars counts in its street's card.
+	[Fact]
+	public void TheCareerScreenCountsAStreetsStars ()
+	{
+		SettingsTests.PastTheFirstStop ();
+		Global.starsAchievedPerLevel[1] = 2;
+		GameSession.Run ("tap CitySelectionState.OnClickFBButton\nwait 1");
+		Assert.Equal (StateID.CareerState, MenuSystem.instance.CurrentStateID);
+		CareerState career = MenuSystem.instance.GetComponent<CareerState> ();
+		Assert.Equal ("2/" + Global.totalLevelsPerCity[0] * 3, career.careerCityUI[0].numberOfStarsEarned.text);
+		Assert.True (career.fbLoginPopUp.activeSelf);
+		Assert.Empty (EngineHost.exceptions);
+	}
 }
