@@ -344,6 +344,11 @@ public static class Scenes
 		GameObject gamePlay = Make ("GamePlay", null, false);
 		Transform play = gamePlay.transform;
 		inGame.gamePlay = gamePlay;
+		// The camera the kitchens' pointer rays start from, at the size InGameState gives 1280x720.
+		camera = Make<Camera> ("Main Camera", play);
+		camera.gameObject.tag = "MainCamera";
+		camera.transform.position = new Vector3 (0f, 0f, -10f);
+		camera.orthographicSize = 5.3f;
 		menu.GetComponent<StoreMenuState> ().gamePlay = gamePlay;
 
 		// Seats, each with its coin pile as first child.
@@ -355,10 +360,15 @@ public static class Scenes
 			Add<CoinValue> (coin);
 			return coin;
 		});
+		Row (seats.placeDetails.Select (p => p.PlaceTransform.gameObject), seatRow, 240f, 270f, false);
+		Row (seats.coinObj, coinRow, 240f, 270f);
 
 		// Customers: a pool of one per character layer, each with the fixed children that
 		// CustomerHandler.customerDefaultChildCount counts (one more in cities 3 and 4).
-		Transform[] customers = Many (Global.defaultCharacterLayer.Length, i => Customer ("Customer" + (i + 1), play, city == 3 || city == 4));
+		Transform[] exits = { Make ("ExitLeft", play).transform, Make ("ExitRight", play).transform };
+		Put (exits[0].gameObject, -100f, seatRow, false);
+		Put (exits[1].gameObject, 1380f, seatRow, false);
+		Transform[] customers = Many (Global.defaultCharacterLayer.Length, i => Customer ("Customer" + (i + 1), play, city == 3 || city == 4, exits));
 
 		GameManager manager = Make<GameManager> ("GameManager", play, false);
 		manager.levelResultState = menu.GetComponent<LevelResultState> ();
@@ -391,6 +401,11 @@ public static class Scenes
 		// The street's kitchen, with the stations its manager and InGameState reach.
 		GameObject kitchen = Make ("Kitchen", play);
 		Transform k = kitchen.transform;
+		foreach (System.Collections.Generic.List<GameObject> row in rows)
+			row.Clear ();
+		plateCount = 0;
+		// The result panel, hidden until the level ends: the kitchens ignore the pointer while it shows.
+		resultScreen = menu.GetComponent<LevelResultState> ().resultScreen = Blank ("ResultScreen", menu.transform, false);
 		MonoBehaviour cook = null;
 		switch (city) {
 		case 0: cook = Add<KitchenManager> (kitchen); break;
@@ -399,18 +414,23 @@ public static class Scenes
 		case 3: cook = Add<BakeryKitchenManager> (kitchen); ((BakeryKitchenManager)cook).pizzaOven = Ovens (k); break;
 		case 4: cook = Add<SandwichKitchenManager> (kitchen); break;
 		case 5: cook = Add<AsianKitchenManager> (kitchen); break;
-		case 6: cook = Add<BBQKitchenManager> (kitchen); break;
+		case 6: cook = Add<BBQKitchenManager> (kitchen); ((BBQKitchenManager)cook).tray = new Transform[2]; ((BBQKitchenManager)cook).macCheesePlate = new Transform[0]; break;
 		default: cook = Add<BreakfastKitchenManager> (kitchen); break;
 		}
 		Layout (cook);
 		if (city == 6) {
+			// Plates 0-3 take the grill's food, 4-5 the sides, 6-8 the mac and cheese, 9-11 the corn dogs.
 			BBQKitchenManager bbq = (BBQKitchenManager)cook;
 			bbq.MacNCheeseManager = Make<MacNCheeseManager> ("MacNCheeseOven", k);
 			bbq.cornDogFryer = Make<MacNCheeseManager> ("CornDogFryer", k);
 			bbq.cornDogFryer.ingredientID = 50;
 			bbq.cornDogFryer.applianceID = 5;
+			bbq.MacNCheeseManager.plates = bbq.cornDogFryer.plates = new Transform[3];
 			Layout (bbq.MacNCheeseManager);
 			Layout (bbq.cornDogFryer);
+			bbq.macCheesePlate = bbq.MacNCheeseManager.plates;
+			rows[0].Add (bbq.MacNCheeseManager.gameObject);
+			rows[0].Add (bbq.cornDogFryer.gameObject);
 		}
 
 		// The drink dispenser (appliance 0 and product 0 of every street): cups carrying the drink's
@@ -424,6 +444,7 @@ public static class Scenes
 			Add<BeverageDispenser> (cup);
 			return cup;
 		});
+		rows[0].AddRange (beverage.colaDispencer);
 		// The side-dish station (product 1) where the street fries it, and the auto cooker's pans.
 		int side = new[] { 7, 24, 64, 131, -1, 214, -1, 249 }[city];
 		if (side >= 0) {
@@ -431,6 +452,7 @@ public static class Scenes
 			wedges.applianceID = new[] { 3, 1, 5, 1, 0, 2, 0, 4 }[city];
 			wedges.item = Blank ("Item", wedges.transform);
 			Add<ProductDetails> (wedges.item).ID = side;
+			rows[0].Add (wedges.item);
 		}
 		if (city == 0 || city == 2 || city == 5 || city == 7) {
 			AutoCookerManager cooker = Make<AutoCookerManager> ("AutoCooker", k);
@@ -438,51 +460,104 @@ public static class Scenes
 				cooker.applianceID = new[] { 0, 2, 3 };
 			cooker.pans = Many (cooker.applianceID.Length, i => Holder ("Pan" + (i + 1), cooker.transform, false));
 		}
-		Add<SpecialItem1> (Make ("SpecialItem1", k));
-		Add<SpecialItem2> (Make ("SpecialItem2", k));
+		rows[0].Add (Make ("SpecialItem1", k));
+		Add<SpecialItem1> (rows[0][rows[0].Count - 1]);
+		rows[0].Add (Make ("SpecialItem2", k));
+		Add<SpecialItem2> (rows[0][rows[0].Count - 1]);
+		// A store per ingredient of the street (the BBQ pork chops go on the grill by name).
+		Transform stores = Make ("Stores", k).transform;
+		int[] firstIngredient = { 0, 7, 14, 20, 28, 35, 41, 51, 57 };
+		for (int id = firstIngredient[city]; id < firstIngredient[city + 1]; id++) {
+			rows[3].Add (Make (id == 41 ? "PorkChops" : "Store" + id, stores));
+			Add<IngredientDetails> (rows[3][rows[3].Count - 1]).ID = id;
+		}
+		rows[0].Add (dustbin);
+		for (int r = 0; r < rows.Length; r++)
+			Row (rows[r], kitchenRows[r]);
+	}
+
+	// Where the parts stand on the 1280x720 screen (see README, "Kitchens"): one row each, from
+	// x 80 in steps of 100 px. Row 0: ovens, cups, side dish and stations, the special items, the
+	// dust bin; 1: pans, grills and storage; 2: plates; 3: stores. The seats are a row above, from
+	// x 240 in steps of 270 px, their coin piles below them.
+	const float seatRow = 620f, coinRow = 540f;
+	static readonly float[] kitchenRows = { 420f, 300f, 180f, 60f };
+	static readonly System.Collections.Generic.List<GameObject>[] rows = Many (4, i => new System.Collections.Generic.List<GameObject> ());
+	static Camera camera;
+	static GameObject resultScreen, dustbin;
+	static int plateCount;
+
+	static void Row (System.Collections.Generic.IEnumerable<GameObject> parts, float y, float x = 80f, float step = 100f, bool collider = true)
+	{
+		int i = 0;
+		foreach (GameObject part in parts)
+			Put (part, x + step * i++, y, collider);
+	}
+
+	// Puts part at a screen point (z 0 in the world) with a box collider, and the food a pan or
+	// storage slot holds (child 0) just in front of it.
+	static void Put (GameObject part, float x, float y, bool collider = true)
+	{
+		part.transform.position = camera.ScreenToWorldPoint (new Vector3 (x, y, 10f));
+		if (collider && part.GetComponent<BoxCollider> () == null)
+			Add<BoxCollider> (part);
+		if (collider && rows[1].Contains (part)) {
+			Transform food = part.transform.GetChild (0);
+			food.localPosition = new Vector3 (0f, 0f, -0.1f);
+			Add<BoxCollider> (food.gameObject);
+		}
 	}
 
 	// Pizza ovens (pizzas in the pizza street, cakes in the bakery).
 	static PizzaOven[] Ovens (Transform kitchen)
 	{
-		return Many (2, i => Add<PizzaOven> (Blank ("Oven" + (i + 1), kitchen)));
+		PizzaOven[] ovens = Many (2, i => Add<PizzaOven> (Blank ("Oven" + (i + 1), kitchen)));
+		rows[0].AddRange (ovens.Select (o => o.gameObject));
+		return ovens;
 	}
 
 	// The kitchen parts a manager lists by field name, where the scene has not set them: plates
-	// (PlateDetails, the dish's ProductManager on the child "Item"), stores and pans holding an
-	// ingredient as first child, and the served items the mission checks watch.
+	// (PlateDetails numbered on through the kitchen, the dish's ProductManager on the child "Item"),
+	// stores and pans holding an ingredient as first child, the dust bin, and the served items the
+	// mission checks watch.
 	static readonly string[] plates = { "slab", "tray", "macCheesePlate", "plates" };
 	static readonly string[] pans = { "fryingPan", "baconPan", "sausagePan", "grill" };
 
 	static void Layout (MonoBehaviour owner)
 	{
 		foreach (System.Reflection.FieldInfo f in owner.GetType ().GetFields ()) {
+			if (f.Name == "dustbin" && f.FieldType == typeof (GameObject)) {
+				f.SetValue (owner, dustbin = Blank ("DustBin", owner.transform));
+			} else if (f.Name == "resultScreen")
+				f.SetValue (owner, resultScreen);
 			bool isTransform = f.FieldType == typeof (Transform[]);
 			if (!isTransform && f.FieldType != typeof (GameObject[]))
 				continue;
 			Func<int, GameObject> part = null;
 			string name = f.Name;
 			if (plates.Contains (name))
-				part = i => Plate (name + (i + 1), owner.transform, i);
+				part = i => Plate (owner.transform);
 			else if (pans.Contains (name) || name == "storage")
 				part = i => Holder (name + (i + 1), owner.transform, name != "storage").gameObject;
 			else if (name.EndsWith ("ForCheckMission"))
 				part = i => Watched (name + (i + 1), owner.transform);
 			Array old = (Array)f.GetValue (owner);
-			if (part == null || (old != null && old.Length == 0))
+			if (part == null || (old != null && (old.Length == 0 || old.GetValue (0) != null)))
 				continue;
 			GameObject[] parts = Many (old == null ? 4 : old.Length, part);
 			f.SetValue (owner, isTransform ? (object)Array.ConvertAll (parts, p => p.transform) : parts);
 		}
 	}
 
-	static GameObject Plate (string name, Transform parent, int id)
+	static GameObject Plate (Transform parent)
 	{
-		GameObject plate = Blank (name, parent);
+		int id = plateCount++;
+		GameObject plate = Blank ("Plate" + (id + 1), parent);
 		PlateDetails details = Add<PlateDetails> (plate);
 		details.ID = id;
 		details.isEmpty = details.isUnlocked = true;
 		Add<ProductManager> (Blank ("Item", plate.transform));
+		rows[2].Add (plate);
 		return plate;
 	}
 
@@ -491,7 +566,8 @@ public static class Scenes
 		GameObject holder = Blank (name, parent);
 		if (pan)
 			Add<FryingPanDetails> (holder);
-		Add<IngredientDetails> (Blank ("Item", holder.transform));
+		Add<IngredientDetails> (Blank ("Item", holder.transform, false));
+		rows[1].Add (holder);
 		return holder.transform;
 	}
 
@@ -503,14 +579,16 @@ public static class Scenes
 		return item;
 	}
 
-	static Transform Customer (string name, Transform parent, bool extraChild)
+	static Transform Customer (string name, Transform parent, bool extraChild, Transform[] exits)
 	{
 		GameObject go = Make (name, parent, false);
+		go.transform.position = exits[0].position;
 		Add<BoxCollider> (go);
 		Add<CustomerID> (go);
 		Add<CustomerCharacterstics> (go);
 		MoveCustomer move = Add<MoveCustomer> (go);
 		move.enabled = false; // CustomerHandler enables it when the customer is sent in
+		move.customerGoingTarget = exits;
 		move.color = new[] { new Color (0f, 1f, 0f), new Color (1f, 1f, 0f), new Color (1f, 0f, 0f) };
 		foreach (string child in new[] { "ItemPlace", "WaitingBar", "SpecialItemWaitingBar", "Item Pos", "Special Item Pos", "Body", "Shadow" })
 			Blank (child, go.transform);

@@ -545,6 +545,7 @@ public partial class KitchenManager : MonoBehaviour
 		SoundManager.instance.PlaySFX (SoundState.SFX_FOOD_DELIVERY);
 		ResetCustomerOrderScale ();
 		Destroy (order.gameObject);
+		FinishOnBoarding (order.ID);
 		int tip = KitchenCommon.SettleItem (customer, order.ID, increaseWaitingTime);
 		if (tip < 0) {
 			return;
@@ -577,6 +578,30 @@ public partial class KitchenManager : MonoBehaviour
 		CheckAllCoinsCollected ();
 		Global.delayInDelivery = CustomerHandler.instance.customerDetailsForTotal [customerID].WaitingTime - CustomerHandler.instance.customerDetails [customerID].WaitingTime;
 		Global.tipAmount = tip;
+	}
+
+	/// <summary>
+	/// The first pasta or coffee served ends its tutorial, as the pizza kitchen's first pizza does:
+	/// the dust bin is back and the level clock goes on from the customer's arrival.
+	/// </summary>
+	void FinishOnBoarding (int orderID)
+	{
+		OnBoarding onBoarding = OnBoarding.instance;
+		if (!onBoarding.onBoardingPlaying || (orderID == 4 ? Global.isCoffeeOnBoardingDone : orderID != 0 || Global.isPastaOnBoardingDone)) {
+			return;
+		}
+		onBoarding.HideInGameOnBoarding (onBoarding.currentBoardingID);
+		if (orderID == 4) {
+			Global.isCoffeeOnBoardingDone = true;
+		} else {
+			Global.isPastaOnBoardingDone = true;
+		}
+		onBoarding.orderedPastaFirstTime = onBoarding.orderedCoffeeFirstTime = false;
+		onBoarding.disableTimer = false;
+		onBoarding.onBoardingPlaying = false;
+		onBoarding.currentBoardingID = InGameBoardingIDs.defaultID;
+		EnableDustBinCollider ();
+		CustomerHandler.instance.startTime = Time.time - onBoarding.timeBeforeOnBoarding - 2.0f;
 	}
 
 	void CollectCoin (CoinValue coin)
