@@ -383,12 +383,17 @@ public static class Scenes
 		Transform bubbles = Make ("OrderPrefabs", play, false).transform;
 		int offset = new[] { 0, 0, 39, 66, 0, 189, 0, 245 }[city];
 		// The pasta street's dishes by their sorted ingredients, as a plate matches them (0 red, 4 white pasta).
+		// The first dish of level 1 in the Asian, BBQ and breakfast streets (id, then ingredients).
+		object[] firstDishes = { 189, new[] { 35 }, 217, new[] { 42 }, 246, new[] { 51 } };
 		int[][] pastas = { new[] { 0, 1 }, new[] { 0, 1, 2 }, new[] { 0, 1, 3 }, new[] { 0, 1, 2, 3 }, null, new[] { 4, 5 }, new[] { 4, 5, 6 } };
 		handler.item = Many (250, k => {
 			GameObject bubble = Blank ("Order" + (k + offset), bubbles);
 			Add<ProductDetails> (bubble).ID = k + offset;
 			if (city == 0 && k < pastas.Length && pastas[k] != null)
 				bubble.GetComponent<ProductDetails> ().ingredientsContains = pastas[k];
+			int dish = Array.IndexOf (firstDishes, k + offset);
+			if (dish >= 0)
+				bubble.GetComponent<ProductDetails> ().ingredientsContains = (int[])firstDishes[dish + 1];
 			if (city == 1 || city == 3)
 				Add<IngredientDetails> (bubble).ID = city == 1 ? 7 : 20; // a round pizza base, a square cake
 			return bubble;
@@ -477,7 +482,7 @@ public static class Scenes
 	}
 
 	// Where the parts stand on the 1280x720 screen (see README, "Kitchens"): one row each, from
-	// x 80 in steps of 100 px. Row 0: ovens, cups, side dish and stations, the special items, the
+	// x 80 in steps of 100 px (60 px in a row of more than 12). Row 0: ovens, cups, side dish and stations, the special items, the
 	// dust bin; 1: pans, grills and storage; 2: plates; 3: stores. The seats are a row above, from
 	// x 240 in steps of 270 px, their coin piles below them.
 	const float seatRow = 620f, coinRow = 540f;
@@ -490,6 +495,8 @@ public static class Scenes
 	static void Row (System.Collections.Generic.IEnumerable<GameObject> parts, float y, float x = 80f, float step = 100f, bool collider = true)
 	{
 		int i = 0;
+		if (parts.Count () > 12)
+			step = 60f;
 		foreach (GameObject part in parts)
 			Put (part, x + step * i++, y, collider);
 	}
@@ -556,7 +563,8 @@ public static class Scenes
 		PlateDetails details = Add<PlateDetails> (plate);
 		details.ID = id;
 		details.isEmpty = details.isUnlocked = true;
-		Add<ProductManager> (Blank ("Item", plate.transform));
+		GameObject item = Blank ("Item", plate.transform);
+		Add<ProductManager> (item).item = item.transform;
 		rows[2].Add (plate);
 		return plate;
 	}

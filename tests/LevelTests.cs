@@ -1,70 +1,80 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
+// Level play by the pointer, at the kitchens' screen points (README, "Kitchens").
 public class LevelTests
 {
-	// Level 1 of the pasta street from the city map, up to the goal card; its kitchen tutorial
-	// counts as done, since it needs the kitchen laid out in a scene.
-	static void EnterLevelOne ()
+	// Level 1 of a street from the city map (unlocked with coins, gems and a player level set), up
+	// to the goal card.
+	static void EnterLevelOne (int street)
 	{
-		Global.isPastaOnBoardingDone = Global.isCoffeeOnBoardingDone = true;
-		GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2\n" +
-			"tap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel 0\nwait 1\n" +
+		if (street > 0)
+			GameSession.Run ("tap GameManager.set_TC 100000\ntap GameManager.set_TG 1000\ntap PlayerExperience.set_PL 30\n" +
+				"tap CitySelectionState.OnSelectCity " + street + "\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1\n" +
+				"tap CitySelectionState.OnClickStatPlayButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4");
+		else
+			GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2");
+		GameSession.Run ("tap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel 0\nwait 1\n" +
 			"tap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
+		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
 	}
 
-	// A pasta put together on a plate from the given ingredients.
-	static GameObject Pasta (params int[] ingredients)
+	static void Tap (int x, int y)
 	{
-		ProductManager dish = KitchenManager.instance.slab[0].GetChild (0).GetComponent<ProductManager> ();
-		foreach (int id in ingredients)
-			dish.SetPlateItems (id);
-		return dish.gameObject;
+		GameSession.Run ($"tap Input.SetPointer {x} {y} true\nwait 0.1\ntap Input.SetPointer {x} {y} false\nwait 0.1");
 	}
 
-	// Picks item up and drops it on the seated customer id, as the press and release handlers do.
-	static void Serve (int id, GameObject item)
+	static void Drag (int x, int y, int toX, int toY)
 	{
-		KitchenManager kitchen = KitchenManager.instance;
-		Transform customer = CustomerHandler.instance.Customers.First (c => c.gameObject.activeSelf && c.GetComponent<CustomerID> ().ID == id);
-		const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-		typeof (KitchenManager).GetMethod ("PickUp", hidden).Invoke (kitchen, new object[] { item, true });
-		typeof (KitchenManager).GetMethod ("CheckProduct", hidden).Invoke (kitchen, new object[] { customer, item.transform });
-		typeof (KitchenManager).GetField ("matched", hidden).SetValue (kitchen, false);
+		GameSession.Run ($"tap Input.SetPointer {x} {y} true\nwait 0.1\ntap Input.SetPointer {toX} {toY} true\nwait 0.1\ntap Input.SetPointer {toX} {toY} false\nwait 0.1");
 	}
 
-	// Taps the coin piles the served customers left, as the press handler does.
-	static void CollectCoins ()
+	// A pasta from two stores (row y 60) on plate 1, served to the first seat.
+	static void ServePasta (int pasta, int sauce)
 	{
-		foreach (GameObject pile in CustomerSpawnHandler.instance.coinObj.Where (c => c.activeSelf))
-			typeof (KitchenManager).GetMethod ("CollectCoin", BindingFlags.NonPublic | BindingFlags.Instance).Invoke (KitchenManager.instance, new object[] { pile.GetComponent<CoinValue> () });
+		Drag (80 + 100 * pasta, 60, 80, 180);
+		Drag (80 + 100 * sauce, 60, 80, 180);
+		Drag (80, 180, 240, 620);
 	}
 
-	// Job 3: the goal card, the four customers served as they come (three pastas, a coffee), their
-	// coins collected; the result pays coins and XP, saves three stars, unlocks level 2; back to the map.
+	// The first customer, served at the first seat, pays: the coin pile below the seat is collected.
+	static void AssertFirstCustomerPays ()
+	{
+		Assert.True (CustomerHandler.instance.customerDetails[0].IsServed);
+		GameSession.Run ("wait 3");
+		Tap (240, 540);
+		Assert.True (GameManager.coinsCollected > 0);
+	}
+
+	// Job 3: a fresh save, the kitchen tutorial included: the three pastas and the coffee made and
+	// served as the customers come, their coins collected; the result pays coins and XP, saves three
+	// stars, unlocks level 2; back to the map.
 	[Fact]
 	public void PlayingALevelPaysAndUnlocksTheNextOne ()
 	{
 		string folder = GameSession.Start ();
-		EnterLevelOne ();
-		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
+		EnterLevelOne (0);
 		Assert.Equal ("30", MenuSystem.instance.GetComponent<InGameState> ().levelGoalText.text);
-		GameSession.Run ("wait 6");
-		Serve (0, Pasta (0, 1));
-		GameSession.Run ("wait 9");
-		CollectCoins ();
-		Serve (1, Pasta (0, 1));
 		GameSession.Run ("wait 10");
-		CollectCoins ();
-		Serve (2, BeverageManager.instance.colaDispencer[0]);
-		GameSession.Run ("wait 10");
-		CollectCoins ();
-		Serve (3, Pasta (0, 1));
-		GameSession.Run ("wait 1");
-		CollectCoins ();
+		Assert.Equal (InGameBoardingIDs.tapOnPastaMsg, OnBoarding.instance.currentBoardingID);
+		ServePasta (0, 1);
+		Assert.True (Global.isPastaOnBoardingDone);
+		AssertFirstCustomerPays ();
+		GameSession.Run ("wait 8");
+		ServePasta (0, 1);
+		GameSession.Run ("wait 3");
+		Tap (240, 540);
+		GameSession.Run ("wait 12");
+		Drag (80, 420, 240, 620);
+		Assert.True (Global.isCoffeeOnBoardingDone);
+		GameSession.Run ("wait 3");
+		Tap (240, 540);
+		GameSession.Run ("wait 8");
+		ServePasta (0, 1);
+		GameSession.Run ("wait 3");
+		Tap (240, 540);
 		GameSession.Run ("wait 5\ntap AnimationEvents.LevelResultAnimationEnd");
 		Assert.Equal (StateID.LevelResultState, MenuSystem.instance.CurrentStateID);
 		Assert.All (CustomerHandler.instance.customerDetails, c => Assert.True (c.IsServed));
@@ -81,17 +91,18 @@ public class LevelTests
 		Assert.Equal (xp, PlayerExperience.PX);
 	}
 
-	// Rules: a wrong dish is refused, customers left waiting leave and pay nothing, a level under
-	// its target fails and unlocks nothing, and Retry plays it again.
+	// Rules (the kitchen tutorial counted done): a wrong dish is refused, customers left waiting
+	// leave and pay nothing, a level under its target fails and unlocks nothing, and Retry plays it again.
 	[Fact]
 	public void UnservedCustomersLeaveAndTheFailedLevelCanBeRetried ()
 	{
 		GameSession.Start ();
-		EnterLevelOne ();
+		Global.isPastaOnBoardingDone = Global.isCoffeeOnBoardingDone = true;
+		EnterLevelOne (0);
 		GameSession.Run ("wait 6");
-		Serve (0, Pasta (4, 5));
+		ServePasta (4, 5);
 		Assert.False (CustomerHandler.instance.customerDetails[0].IsServed);
-		GameSession.Run ("wait 80\ntap AnimationEvents.LevelResultAnimationEnd");
+		GameSession.Run ("wait 86\ntap AnimationEvents.LevelResultAnimationEnd");
 		Assert.Equal (StateID.LevelResultState, MenuSystem.instance.CurrentStateID);
 		Assert.All (CustomerHandler.instance.customerDetails, c => Assert.True (c.IsWaitingTimeOver));
 		Assert.Equal (0, GameManager.TC);
@@ -101,5 +112,31 @@ public class LevelTests
 		Assert.Equal ("City1", SceneManager.GetActiveScene ().name);
 		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
 		Assert.True (CustomerHandler.instance.time > 0 && CustomerHandler.instance.time < 5);
+	}
+
+	// BBQ: the mashed potato from its store (x 180) onto a side tray (plate 5), served.
+	[Fact]
+	public void TheBBQKitchenServesByThePointer ()
+	{
+		GameSession.Start ();
+		EnterLevelOne (6);
+		GameSession.Run ("wait 10");
+		Drag (180, 60, 480, 180);
+		Drag (480, 180, 240, 620);
+		AssertFirstCustomerPays ();
+	}
+
+	// Breakfast: eggs tapped into the first frying pan, cooked, onto plate 1, served.
+	[Fact]
+	public void TheBreakfastKitchenServesByThePointer ()
+	{
+		GameSession.Start ();
+		EnterLevelOne (7);
+		GameSession.Run ("wait 6");
+		Tap (80, 60);
+		GameSession.Run ("wait 8");
+		Drag (80, 300, 80, 180);
+		Drag (80, 180, 240, 620);
+		AssertFirstCustomerPays ();
 	}
 }
