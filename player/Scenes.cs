@@ -382,9 +382,10 @@ public static class Scenes
 		// Order bubbles: GetOrder takes item[id - offset] for the street's product ids.
 		Transform bubbles = Make ("OrderPrefabs", play, false).transform;
 		int offset = new[] { 0, 0, 39, 66, 0, 189, 0, 245 }[city];
+		// The first dish of level 1 in the BBQ and breakfast streets (id, then its ingredients): the
+		// mashed potato, the fried eggs.
+		object[] firstDishes = { 217, new[] { 42 }, 246, new[] { 51 } };
 		// The pasta street's dishes by their sorted ingredients, as a plate matches them (0 red, 4 white pasta).
-		// The first dish of level 1 in the Asian, BBQ and breakfast streets (id, then ingredients).
-		object[] firstDishes = { 189, new[] { 35 }, 217, new[] { 42 }, 246, new[] { 51 } };
 		int[][] pastas = { new[] { 0, 1 }, new[] { 0, 1, 2 }, new[] { 0, 1, 3 }, new[] { 0, 1, 2, 3 }, null, new[] { 4, 5 }, new[] { 4, 5, 6 } };
 		handler.item = Many (250, k => {
 			GameObject bubble = Blank ("Order" + (k + offset), bubbles);
@@ -482,9 +483,9 @@ public static class Scenes
 	}
 
 	// Where the parts stand on the 1280x720 screen (see README, "Kitchens"): one row each, from
-	// x 80 in steps of 100 px (60 px in a row of more than 12). Row 0: ovens, cups, side dish and stations, the special items, the
-	// dust bin; 1: pans, grills and storage; 2: plates; 3: stores. The seats are a row above, from
-	// x 240 in steps of 270 px, their coin piles below them.
+	// x 80 in steps of 100 px (60 px in a row of more than 12). Row 0: ovens, cups, side dish and
+	// stations, the special items, the dust bin; 1: pans, grills and storage; 2: plates; 3: stores.
+	// The seats are a row above, from x 240 in steps of 270 px, their coin piles below them.
 	const float seatRow = 620f, coinRow = 540f;
 	static readonly float[] kitchenRows = { 420f, 300f, 180f, 60f };
 	static readonly System.Collections.Generic.List<GameObject>[] rows = Many (4, i => new System.Collections.Generic.List<GameObject> ());
