@@ -379,10 +379,12 @@ public static class Scenes
 		Row (seats.coinObj, coinRow, 240f, 270f);
 
 		// Customers: a pool of one per character layer, each with the fixed children that
-		// CustomerHandler.customerDefaultChildCount counts (one more in cities 3 and 4).
-		Transform[] exits = { Make ("ExitLeft", play).transform, Make ("ExitRight", play).transform };
+		// CustomerHandler.customerDefaultChildCount counts (one more in cities 3 and 4). They come in
+		// from the left and leave by one of two exits drawn at random, both off-screen at the left, so
+		// a customer's walk out takes the same time whichever is drawn.
+		Transform[] exits = { Make ("Exit1", play).transform, Make ("Exit2", play).transform };
 		Put (exits[0].gameObject, -100f, seatRow, false);
-		Put (exits[1].gameObject, 1380f, seatRow, false);
+		Put (exits[1].gameObject, -100f, seatRow, false);
 		Transform[] customers = Many (Global.defaultCharacterLayer.Length, i => Customer ("Customer" + (i + 1), play, city == 3 || city == 4, exits));
 
 		GameManager manager = Make<GameManager> ("GameManager", play, false);
