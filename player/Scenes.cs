@@ -453,6 +453,8 @@ public static class Scenes
 			rows[0].Add (bbq.MacNCheeseManager.gameObject);
 			rows[0].Add (bbq.cornDogFryer.gameObject);
 		}
+		if (city == 1)
+			Pizza ((PizzaKitchenManager)cook, handler);
 
 		// The drink dispenser (appliance 0 and product 0 of every street): cups carrying the drink's
 		// order id.
@@ -529,6 +531,32 @@ public static class Scenes
 			food.localPosition = new Vector3 (0f, 0f, -0.1f);
 			Add<BoxCollider> (food.gameObject);
 		}
+	}
+
+	// The pizza kitchen: each oven is a "Slot" holding the baking pizza ("Item", its collider on once
+	// baked); a plate's or oven's pizza has the round, square and triangle bases (7-9) as children
+	// 0-2, each with the toppings 10-13. The menu pizzas 12-22 and 26-38 (as PizzaKitchenManager
+	// indexes them: base by eights, cheese, then olive, pepperoni, jalapeno by bits).
+	static void Pizza (PizzaKitchenManager pizza, CustomerHandler handler)
+	{
+		foreach (PizzaOven oven in pizza.pizzaOven) {
+			oven.name = "Slot" + oven.name.Substring (4);
+			oven.slotCollider = Add<BoxCollider> (oven.gameObject);
+			GameObject item = Blank ("Item", oven.transform, false);
+			Add<ProductManager> (item).item = item.transform;
+			Add<BoxCollider> (item).enabled = false;
+			oven.item = item.transform;
+		}
+		foreach (Transform item in pizza.slab.Select (p => p.Find ("Item")).Concat (pizza.pizzaOven.Select (o => o.item)))
+			for (int b = 7; b < 10; b++) {
+				GameObject pizzaBase = Blank ("Base" + b, item, false);
+				Add<IngredientDetails> (pizzaBase).ID = b;
+				for (int t = 10; t < 14; t++)
+					Add<IngredientDetails> (Blank ("Topping" + t, pizzaBase.transform, false)).ID = t;
+			}
+		for (int i = 0; i < 24; i++)
+			handler.item[i < 11 ? i + 12 : i + 15].GetComponent<ProductDetails> ().ingredientsContains =
+				new[] { 7 + i / 8, 10 }.Concat (Enumerable.Range (11, 3).Where (t => (i % 8 & 1 << t - 11) != 0)).ToArray ();
 	}
 
 	// Pizza ovens (pizzas in the pizza street, cakes in the bakery).
