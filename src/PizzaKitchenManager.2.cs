@@ -180,6 +180,7 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		isRefillButtonPressed = obj.name.Equals ("TruffleRefillButton");
 		if (obj.GetComponent<CoinValue> ()) {
 			CustomerSpawnHandler.instance.CollectCoin (obj.GetComponent<CoinValue> ());
+			NextOnBoardingStep (InGameBoardingIDs.roundPizzacollectMoneyMsg, InGameBoardingIDs.pizzaInAdvanceBakeMsg);
 		} else if (obj.GetComponent<SpecialItem2> () || (parent != null && parent.GetComponent<SpecialItem2> ())) {
 			Transform piece = KitchenCommon.FrontPiece (obj, Global.ChocolateTruffleCount);
 			if (piece != null) {
@@ -190,11 +191,15 @@ public partial class PizzaKitchenManager : MonoBehaviour
 			Transform item = (obj.GetComponent<PlateDetails> () ? obj.transform : parent).FindChild ("Item");
 			if (item != null && item.gameObject.activeSelf && HasPizza (item.GetComponent<ProductManager> ())) {
 				PickUp (item.gameObject, true);
+				NextOnBoardingStep (InGameBoardingIDs.roundPizzaReadyForBakingMsg, InGameBoardingIDs.roundPizzaPlaceInTheOvenMsg);
+				NextOnBoardingStep (InGameBoardingIDs.pizzaInAdvancePlaceInOvenMsg, InGameBoardingIDs.pizzaInAdvanceDragMsg);
 			}
 		} else if (parent != null && parent.GetComponent<PizzaOven> ()) {
 			// The oven item's collider is on only once the pizza is baked (or burnt).
 			if (!parent.GetComponent<PizzaOven> ().isEmpty && obj.GetComponent<ProductManager> ()) {
 				PickUp (obj, true);
+				NextOnBoardingStep (InGameBoardingIDs.roundPizzaIsDoneBakingMsg, InGameBoardingIDs.roundPizzaReadyToServeMsg);
+				NextOnBoardingStep (InGameBoardingIDs.pizzaInAdvanceReadyMsg, InGameBoardingIDs.pizzaInAdvancePlaceItOnTheTableTopMsg);
 			}
 		} else if (obj.GetComponent<ProductDetails> ()) {
 			if (obj.GetComponent<ProductDetails> ().isPreparedItem) {
@@ -380,6 +385,13 @@ public partial class PizzaKitchenManager : MonoBehaviour
 				plate.isEmpty = false;
 				itemSelected = null;
 				DestroySelected ();
+				if (ingredient.ID < 10) {
+					NextOnBoardingStep (InGameBoardingIDs.roundPizzatapOnTheBaseMsg, InGameBoardingIDs.roundPizzaAddSomeCheeseMsg);
+					NextOnBoardingStep (InGameBoardingIDs.pizzaInAdvanceBakeMsg, InGameBoardingIDs.pizzaInAdvanceAddCheeseMsg);
+				} else {
+					NextOnBoardingStep (InGameBoardingIDs.roundPizzaAddSomeCheeseMsg, InGameBoardingIDs.roundPizzaReadyForBakingMsg);
+					NextOnBoardingStep (InGameBoardingIDs.pizzaInAdvanceAddCheeseMsg, InGameBoardingIDs.pizzaInAdvancePlaceInOvenMsg);
+				}
 				return;
 			}
 			item.gameObject.SetActive (wasActive);
@@ -411,6 +423,18 @@ public partial class PizzaKitchenManager : MonoBehaviour
 		itemSelected = null;
 		isItemSelected = false;
 		DestroySelected ();
+	}
+
+	/// <summary>
+	/// The pizza tutorials' steps that the pointer moves on: a base, then the cheese on a plate, the
+	/// plate's pizza or the baked one picked up, the money collected.
+	/// </summary>
+	static void NextOnBoardingStep (InGameBoardingIDs from, InGameBoardingIDs to)
+	{
+		if (OnBoarding.instance.onBoardingPlaying && OnBoarding.instance.currentBoardingID == from) {
+			OnBoarding.instance.HideInGameOnBoarding (from);
+			OnBoarding.instance.DisplayInGameOnBoarding (to);
+		}
 	}
 
 	void CheckAllCoinsCollected ()
