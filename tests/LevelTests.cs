@@ -139,4 +139,22 @@ public class LevelTests
 		Drag (80, 180, 240, 620);
 		AssertFirstCustomerPays ();
 	}
+
+	// Pizza, its tutorial steps as the pointer moves them: the round base (x 80) and the cheese
+	// (x 380) onto plate 1, the plate's pizza into oven slot 1, baked, served from the oven.
+	[Fact]
+	public void ThePizzaKitchenServesByThePointer ()
+	{
+		GameSession.Start ();
+		EnterLevelOne (1);
+		GameSession.Run ("wait 10");
+		Drag (80, 60, 80, 180);
+		Drag (380, 60, 80, 180);
+		Assert.Equal (InGameBoardingIDs.roundPizzaReadyForBakingMsg, OnBoarding.instance.currentBoardingID);
+		Drag (80, 180, 80, 420);
+		GameSession.Run ("wait 8");
+		Drag (80, 420, 240, 620);
+		Assert.Equal (InGameBoardingIDs.roundPizzacollectMoneyMsg, OnBoarding.instance.currentBoardingID);
+		AssertFirstCustomerPays ();
+	}
 }
