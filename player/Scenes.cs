@@ -439,6 +439,8 @@ public static class Scenes
 		default: cook = Add<BreakfastKitchenManager> (kitchen); break;
 		}
 		Layout (cook);
+		if (city == 3)
+			Bakery ((BakeryKitchenManager)cook, handler);
 		if (city == 6) {
 			// Plates 0-3 take the grill's food, 4-5 the sides, 6-8 the mac and cheese, 9-11 the corn dogs.
 			BBQKitchenManager bbq = (BBQKitchenManager)cook;
@@ -537,6 +539,27 @@ public static class Scenes
 		PizzaOven[] ovens = Many (2, i => Add<PizzaOven> (Blank ("Oven" + (i + 1), kitchen)));
 		rows[0].AddRange (ovens.Select (o => o.gameObject));
 		return ovens;
+	}
+
+	// The bakery: each oven is a "Slot" holding the baking cake ("Item", its collider on once baked);
+	// a plate's cake takes its base as child "SquareCakeBase" (20) or "RoundCakeBase" (21). The
+	// first dish of level 1 (order 66) is a square base with butter cream (22), baked.
+	static void Bakery (BakeryKitchenManager bakery, CustomerHandler handler)
+	{
+		foreach (PizzaOven oven in bakery.pizzaOven) {
+			oven.name = "Slot" + oven.name.Substring (4);
+			oven.slotCollider = Add<BoxCollider> (oven.gameObject);
+			GameObject item = Blank ("Item", oven.transform, false);
+			Add<ProductManager> (item).item = item.transform;
+			Add<BoxCollider> (item).enabled = false;
+			oven.item = item.transform;
+		}
+		foreach (Transform plate in bakery.slab) {
+			Transform item = plate.Find ("Item");
+			Add<IngredientDetails> (Blank ("SquareCakeBase", item)).ID = 20;
+			Add<IngredientDetails> (Blank ("RoundCakeBase", item)).ID = 21;
+		}
+		handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 20, 22 };
 	}
 
 	// The kitchen parts a manager lists by field name, where the scene has not set them: plates

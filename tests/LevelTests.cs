@@ -139,4 +139,20 @@ public class LevelTests
 		Drag (80, 180, 240, 620);
 		AssertFirstCustomerPays ();
 	}
+
+	// Bakery (online, so its art bundle downloads): a square base and butter cream onto plate 1,
+	// baked in oven 1, the cake served from the oven.
+	[Fact]
+	public void TheBakeryKitchenServesByThePointer ()
+	{
+		StoreTests.StartOnline (GameSession.Start ());
+		EnterLevelOne (3);
+		GameSession.Run ("wait 10");
+		Drag (80, 60, 80, 180);
+		Drag (280, 60, 80, 180);
+		Drag (80, 180, 80, 420);
+		GameSession.Run ("wait 8");
+		Drag (80, 420, 240, 620);
+		AssertFirstCustomerPays ();
+	}
 }
