@@ -434,13 +434,15 @@ public static class Scenes
 		case 2: cook = Add<MaxiconKitchenManager> (kitchen); break;
 		case 3: cook = Add<BakeryKitchenManager> (kitchen); ((BakeryKitchenManager)cook).pizzaOven = Ovens (k); break;
 		case 4: cook = Add<SandwichKitchenManager> (kitchen); break;
-		case 5: cook = Add<AsianKitchenManager> (kitchen); break;
+		case 5: cook = Add<AsianKitchenManager> (kitchen); ((AsianKitchenManager)cook).slab = new Transform[4]; break;
 		case 6: cook = Add<BBQKitchenManager> (kitchen); ((BBQKitchenManager)cook).tray = new Transform[2]; ((BBQKitchenManager)cook).macCheesePlate = new Transform[0]; break;
 		default: cook = Add<BreakfastKitchenManager> (kitchen); break;
 		}
 		Layout (cook);
 		if (city == 3)
 			Bakery ((BakeryKitchenManager)cook, handler);
+		if (city == 5) // the first dish of level 1 (order 189): the tofu alone, fried
+			handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 35 };
 		if (city == 6) {
 			// Plates 0-3 take the grill's food, 4-5 the sides, 6-8 the mac and cheese, 9-11 the corn dogs.
 			BBQKitchenManager bbq = (BBQKitchenManager)cook;
@@ -546,8 +548,9 @@ public static class Scenes
 	// first dish of level 1 (order 66) is a square base with butter cream (22), baked.
 	static void Bakery (BakeryKitchenManager bakery, CustomerHandler handler)
 	{
-		foreach (PizzaOven oven in bakery.pizzaOven) {
-			oven.name = "Slot" + oven.name.Substring (4);
+		for (int i = 0; i < bakery.pizzaOven.Length; i++) {
+			PizzaOven oven = bakery.pizzaOven[i];
+			oven.name = "Slot" + (i + 1);
 			oven.slotCollider = Add<BoxCollider> (oven.gameObject);
 			GameObject item = Blank ("Item", oven.transform, false);
 			Add<ProductManager> (item).item = item.transform;

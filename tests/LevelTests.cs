@@ -155,4 +155,19 @@ public class LevelTests
 		Drag (80, 420, 240, 620);
 		AssertFirstCustomerPays ();
 	}
+
+	// Asian (online, so its art bundle downloads): the tofu tapped into frying pan 1, fried, onto
+	// plate 1, served.
+	[Fact]
+	public void TheAsianKitchenServesByThePointer ()
+	{
+		StoreTests.StartOnline (GameSession.Start ());
+		EnterLevelOne (5);
+		GameSession.Run ("wait 10");
+		Tap (80, 60);
+		GameSession.Run ("wait 8");
+		Drag (80, 300, 80, 180);
+		Drag (80, 180, 240, 620);
+		AssertFirstCustomerPays ();
+	}
 }
