@@ -436,11 +436,15 @@ public static class Scenes
 		case 2: cook = Add<MaxiconKitchenManager> (kitchen); break;
 		case 3: cook = Add<BakeryKitchenManager> (kitchen); ((BakeryKitchenManager)cook).pizzaOven = Ovens (k); break;
 		case 4: cook = Add<SandwichKitchenManager> (kitchen); break;
-		case 5: cook = Add<AsianKitchenManager> (kitchen); break;
+		case 5: cook = Add<AsianKitchenManager> (kitchen); ((AsianKitchenManager)cook).slab = new Transform[4]; break;
 		case 6: cook = Add<BBQKitchenManager> (kitchen); ((BBQKitchenManager)cook).tray = new Transform[2]; ((BBQKitchenManager)cook).macCheesePlate = new Transform[0]; break;
 		default: cook = Add<BreakfastKitchenManager> (kitchen); break;
 		}
 		Layout (cook);
+		if (city == 3)
+			Bakery ((BakeryKitchenManager)cook, handler);
+		if (city == 5) // the first dish of level 1 (order 189): the tofu alone, fried
+			handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 35 };
 		if (city == 6) {
 			// Plates 0-3 take the grill's food, 4-5 the sides, 6-8 the mac and cheese, 9-11 the corn dogs.
 			BBQKitchenManager bbq = (BBQKitchenManager)cook;
@@ -535,20 +539,11 @@ public static class Scenes
 		}
 	}
 
-	// The pizza kitchen: each oven is a "Slot" holding the baking pizza ("Item", its collider on once
-	// baked); a plate's or oven's pizza has the round, square and triangle bases (7-9) as children
+	// The pizza kitchen: a plate's or oven's pizza has the round, square and triangle bases (7-9) as children
 	// 0-2, each with the toppings 10-13. The menu pizzas 12-22 and 26-38 (as PizzaKitchenManager
 	// indexes them: base by eights, cheese, then olive, pepperoni, jalapeno by bits).
 	static void Pizza (PizzaKitchenManager pizza, CustomerHandler handler)
 	{
-		foreach (PizzaOven oven in pizza.pizzaOven) {
-			oven.name = "Slot" + oven.name.Substring (4);
-			oven.slotCollider = Add<BoxCollider> (oven.gameObject);
-			GameObject item = Blank ("Item", oven.transform, false);
-			Add<ProductManager> (item).item = item.transform;
-			Add<BoxCollider> (item).enabled = false;
-			oven.item = item.transform;
-		}
 		foreach (Transform item in pizza.slab.Select (p => p.Find ("Item")).Concat (pizza.pizzaOven.Select (o => o.item)))
 			for (int b = 7; b < 10; b++) {
 				GameObject pizzaBase = Blank ("Base" + b, item, false);
@@ -561,12 +556,32 @@ public static class Scenes
 				new[] { 7 + i / 8, 10 }.Concat (Enumerable.Range (11, 3).Where (t => (i % 8 & 1 << t - 11) != 0)).ToArray ();
 	}
 
-	// Pizza ovens (pizzas in the pizza street, cakes in the bakery).
+	// Pizza ovens (pizzas in the pizza street, cakes in the bakery): each a "Slot" (the drop handlers
+	// test the name) holding the baking item ("Item", its collider on once baked).
 	static PizzaOven[] Ovens (Transform kitchen)
 	{
-		PizzaOven[] ovens = Many (2, i => Add<PizzaOven> (Blank ("Oven" + (i + 1), kitchen)));
+		PizzaOven[] ovens = Many (2, i => Add<PizzaOven> (Blank ("Slot" + (i + 1), kitchen)));
+		foreach (PizzaOven oven in ovens) {
+			oven.slotCollider = Add<BoxCollider> (oven.gameObject);
+			GameObject item = Blank ("Item", oven.transform, false);
+			Add<ProductManager> (item).item = item.transform;
+			Add<BoxCollider> (item).enabled = false;
+			oven.item = item.transform;
+		}
 		rows[0].AddRange (ovens.Select (o => o.gameObject));
 		return ovens;
+	}
+
+	// The bakery: a plate's cake takes its base as child "SquareCakeBase" (20) or "RoundCakeBase" (21). The
+	// first dish of level 1 (order 66) is a square base with butter cream (22), baked.
+	static void Bakery (BakeryKitchenManager bakery, CustomerHandler handler)
+	{
+		foreach (Transform plate in bakery.slab) {
+			Transform item = plate.Find ("Item");
+			Add<IngredientDetails> (Blank ("SquareCakeBase", item)).ID = 20;
+			Add<IngredientDetails> (Blank ("RoundCakeBase", item)).ID = 21;
+		}
+		handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 20, 22 };
 	}
 
 	// The kitchen parts a manager lists by field name, where the scene has not set them: plates

@@ -4,8 +4,13 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // Level play by the pointer, at the kitchens' screen points (README, "Kitchens").
-public class LevelTests
+public class LevelTests : System.IDisposable
 {
+	public void Dispose ()
+	{
+		Application.internetReachability = NetworkReachability.NotReachable;
+	}
+
 	// Level 1 of a street from the city map (unlocked with coins, gems and a player level set), up
 	// to the goal card.
 	static void EnterLevelOne (int street)
@@ -155,6 +160,37 @@ public class LevelTests
 		GameSession.Run ("wait 8");
 		Drag (80, 420, 240, 620);
 		Assert.Equal (InGameBoardingIDs.roundPizzacollectMoneyMsg, OnBoarding.instance.currentBoardingID);
+		AssertFirstCustomerPays ();
+	}
+
+	// Bakery (online, so its art bundle downloads): a square base and butter cream onto plate 1,
+	// baked in oven 1, the cake served from the oven.
+	[Fact]
+	public void TheBakeryKitchenServesByThePointer ()
+	{
+		StoreTests.StartOnline (GameSession.Start ());
+		EnterLevelOne (3);
+		GameSession.Run ("wait 10");
+		Drag (80, 60, 80, 180);
+		Drag (280, 60, 80, 180);
+		Drag (80, 180, 80, 420);
+		GameSession.Run ("wait 8");
+		Drag (80, 420, 240, 620);
+		AssertFirstCustomerPays ();
+	}
+
+	// Asian (online, so its art bundle downloads): the tofu tapped into frying pan 1, fried, onto
+	// plate 1, served.
+	[Fact]
+	public void TheAsianKitchenServesByThePointer ()
+	{
+		StoreTests.StartOnline (GameSession.Start ());
+		EnterLevelOne (5);
+		GameSession.Run ("wait 10");
+		Tap (80, 60);
+		GameSession.Run ("wait 8");
+		Drag (80, 300, 80, 180);
+		Drag (80, 180, 240, 620);
 		AssertFirstCustomerPays ();
 	}
 }
