@@ -399,9 +399,10 @@ public static class Scenes
 		// Order bubbles: GetOrder takes item[id - offset] for the street's product ids.
 		Transform bubbles = Make ("OrderPrefabs", play, false).transform;
 		int offset = new[] { 0, 0, 39, 66, 0, 189, 0, 245 }[city];
-		// The first dish of level 1 in the BBQ and breakfast streets (id, then its ingredients): the
-		// mashed potato, the fried eggs.
-		object[] firstDishes = { 217, new[] { 42 }, 246, new[] { 51 } };
+		// The first dish of level 1 in the bakery, Asian, BBQ and breakfast streets, by its ingredients:
+		// a square base with butter cream (baked), the tofu alone (fried), the mashed potato, the eggs.
+		var firstDishes = new System.Collections.Generic.Dictionary<int, int[]> {
+			{ 66, new[] { 20, 22 } }, { 189, new[] { 35 } }, { 217, new[] { 42 } }, { 246, new[] { 51 } } };
 		// The pasta street's dishes by their sorted ingredients, as a plate matches them (0 red, 4 white pasta).
 		int[][] pastas = { new[] { 0, 1 }, new[] { 0, 1, 2 }, new[] { 0, 1, 3 }, new[] { 0, 1, 2, 3 }, null, new[] { 4, 5 }, new[] { 4, 5, 6 } };
 		handler.item = Many (250, k => {
@@ -409,9 +410,8 @@ public static class Scenes
 			Add<ProductDetails> (bubble).ID = k + offset;
 			if (city == 0 && k < pastas.Length && pastas[k] != null)
 				bubble.GetComponent<ProductDetails> ().ingredientsContains = pastas[k];
-			int dish = Array.IndexOf (firstDishes, k + offset);
-			if (dish >= 0)
-				bubble.GetComponent<ProductDetails> ().ingredientsContains = (int[])firstDishes[dish + 1];
+			if (firstDishes.TryGetValue (k + offset, out int[] dish))
+				bubble.GetComponent<ProductDetails> ().ingredientsContains = dish;
 			if (city == 1 || city == 3)
 				Add<IngredientDetails> (bubble).ID = city == 1 ? 7 : 20; // a round pizza base, a square cake
 			return bubble;
@@ -442,9 +442,7 @@ public static class Scenes
 		}
 		Layout (cook);
 		if (city == 3)
-			Bakery ((BakeryKitchenManager)cook, handler);
-		if (city == 5) // the first dish of level 1 (order 189): the tofu alone, fried
-			handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 35 };
+			Bakery ((BakeryKitchenManager)cook);
 		if (city == 6) {
 			// Plates 0-3 take the grill's food, 4-5 the sides, 6-8 the mac and cheese, 9-11 the corn dogs.
 			BBQKitchenManager bbq = (BBQKitchenManager)cook;
@@ -572,16 +570,14 @@ public static class Scenes
 		return ovens;
 	}
 
-	// The bakery: a plate's cake takes its base as child "SquareCakeBase" (20) or "RoundCakeBase" (21). The
-	// first dish of level 1 (order 66) is a square base with butter cream (22), baked.
-	static void Bakery (BakeryKitchenManager bakery, CustomerHandler handler)
+	// The bakery: a plate's cake takes its base as child "SquareCakeBase" (20) or "RoundCakeBase" (21).
+	static void Bakery (BakeryKitchenManager bakery)
 	{
 		foreach (Transform plate in bakery.slab) {
 			Transform item = plate.Find ("Item");
 			Add<IngredientDetails> (Blank ("SquareCakeBase", item)).ID = 20;
 			Add<IngredientDetails> (Blank ("RoundCakeBase", item)).ID = 21;
 		}
-		handler.item[0].GetComponent<ProductDetails> ().ingredientsContains = new[] { 20, 22 };
 	}
 
 	// The kitchen parts a manager lists by field name, where the scene has not set them: plates
