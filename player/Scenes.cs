@@ -88,13 +88,57 @@ public static class Scenes
 		return items;
 	}
 
-	// A bundle file holding no art, written beside the player; returns its file:// address.
-	static string BlankBundle (string name)
+	// A street's art bundle, written beside the player: the names of the sprites its code looks up in
+	// Game.spriteDict, one a line (the AssetBundle stand-in holds a blank sprite under each). They are
+	// the street's kitchen manager's sprite-name fields, the names that Art gives the Inspector's
+	// sprite-name fields, the upgrade screen's auto cooker (streets 2 and 5) and an Asian order's
+	// chopsticks. Returns its file:// address.
+	static string BlankBundle (int city, UpgradeMenuState upgrade)
 	{
-		string path = System.IO.Path.Combine (AppContext.BaseDirectory, "bundles", name);
+		Type cook = new[] { typeof (MaxiconKitchenManager), typeof (BakeryKitchenManager), typeof (SandwichKitchenManager), typeof (AsianKitchenManager) }[city - 2];
+		PotatoWedgesManager wedges = new PotatoWedgesManager ();
+		BeverageManager beverage = new BeverageManager ();
+		SpecialItem2 special = new SpecialItem2 ();
+		Art (wedges, beverage, special);
+		var names = new System.Collections.Generic.List<string> ();
+		foreach (object part in new object[] { Activator.CreateInstance (cook), wedges, beverage, special })
+			SpriteNames (part, names, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static);
+		if (city == 2 || city == 5)
+			names.AddRange (upgrade.autoCookerUI.Select (a => a.autoCookerSpriteName));
+		if (city == 5)
+			names.Add ("Chopstick");
+		string path = System.IO.Path.Combine (AppContext.BaseDirectory, "bundles", "assetCity" + (city + 1));
 		System.IO.Directory.CreateDirectory (System.IO.Path.GetDirectoryName (path));
-		System.IO.File.WriteAllText (path, "blank bundle\n");
+		System.IO.File.WriteAllLines (path, names.Distinct ());
 		return new Uri (path).AbsoluteUri;
+	}
+
+	// Adds the values of part's public string fields named "...name..." to names, and those of the
+	// game's data classes it holds.
+	static void SpriteNames (object part, System.Collections.Generic.List<string> names, System.Reflection.BindingFlags which)
+	{
+		foreach (System.Reflection.FieldInfo f in part.GetType ().GetFields (System.Reflection.BindingFlags.Public | which)) {
+			object value = f.GetValue (part);
+			Type type = f.FieldType.IsArray ? f.FieldType.GetElementType () : f.FieldType;
+			if (value == null)
+				continue;
+			if (type == typeof (string) && f.Name.ToLower ().Contains ("name"))
+				names.AddRange (value as string[] ?? new[] { (string)value });
+			else if (type.IsClass && type.Assembly == typeof (Global).Assembly && !typeof (UnityEngine.Object).IsAssignableFrom (type))
+				foreach (object item in value as Array ?? new[] { value })
+					SpriteNames (item, names, System.Reflection.BindingFlags.Instance);
+		}
+	}
+
+	// The names the scenes give the Inspector's sprite-name fields that streets 2 to 5 fill from their
+	// bundles, per upgrade level: the fryer's (idle, frying), the side dish tray's, the cola cup's
+	// filling stages (empty to full) and special item 2's.
+	static void Art (PotatoWedgesManager wedges, BeverageManager beverage, SpecialItem2 special)
+	{
+		wedges.fryerSprite = Many (4, i => new FryerImages { fryerIdleSpriteName = "FryerIdle_" + i, fryerFryingSpriteName = "FryerFrying_" + i });
+		wedges.appetizerUpgrade = Many (4, i => new AppetizerUpgrade { spriteName = "SideDish_" + i });
+		beverage.colaSprites = Many (4, i => new BeverageSprites { spriteName = KitchenCommon.SpriteNames ("ColaCup" + i, 3), sprites = new Sprite[3] });
+		special.specialItem2UpgradeSprites = new SpecialItem2UpgradeSprites { specialItem2Upgrade = Many (4, i => new SpecialItem2Upgrade { spriteName = "SpecialItem2_" + i }) };
 	}
 
 	// A localised label: UiLocalize beside its Text, under a parent as CheckLocalization needs.
@@ -164,9 +208,11 @@ public static class Scenes
 		Add<DailyRewardSystem> (root);
 		FacebookManager facebook = Add<FacebookManager> (root);
 		Add<FacebookFriendDisplaySorter> (root);
+		// The upgrade screen's auto cooker picture, which streets 2 and 5 take from their bundles by name.
+		upgrade.autoCookerUI = new[] { new AutoCookerForAssetBundle { autoCookerSpriteName = "AutoCooker" } };
 		// The download addresses of the streets' art bundles (an Inspector value): blank bundles beside
 		// the player, reached by file:// address; offline, the game does not try them.
-		Add<Game> (root).bundleURL = Many (6, i => i < 2 ? "" : BlankBundle ("assetCity" + (i + 1)));
+		Add<Game> (root).bundleURL = Many (6, i => i < 2 ? "" : BlankBundle (i, upgrade));
 		Add<AndroidNative> (root);
 		InAppPurchaseScript purchase = Add<InAppPurchaseScript> (root);
 		NotificationManager notifications = Add<NotificationManager> (root);
@@ -472,11 +518,15 @@ public static class Scenes
 			return cup;
 		});
 		rows[0].AddRange (beverage.colaDispencer);
-		// The side-dish station (product 1) where the street fries it, and the auto cooker's pans.
+		// The side-dish station (product 1) where the street fries it, and the auto cooker's pans; the
+		// sandwich street's fryer (appliance 5) only holds the art that its kitchen reads.
 		int side = new[] { 7, 24, 64, 131, -1, 214, -1, 249 }[city];
+		PotatoWedgesManager wedges = null;
+		if (side >= 0 || city == 4) {
+			wedges = Make<PotatoWedgesManager> ("PotatoWedgesManager", k);
+			wedges.applianceID = new[] { 3, 1, 5, 1, 5, 2, 0, 4 }[city];
+		}
 		if (side >= 0) {
-			PotatoWedgesManager wedges = Make<PotatoWedgesManager> ("PotatoWedgesManager", k);
-			wedges.applianceID = new[] { 3, 1, 5, 1, 0, 2, 0, 4 }[city];
 			wedges.item = Blank ("Item", wedges.transform);
 			Add<ProductDetails> (wedges.item).ID = side;
 			rows[0].Add (wedges.item);
@@ -490,7 +540,9 @@ public static class Scenes
 		rows[0].Add (Make ("SpecialItem1", k));
 		Add<SpecialItem1> (rows[0][rows[0].Count - 1]);
 		rows[0].Add (Make ("SpecialItem2", k));
-		Add<SpecialItem2> (rows[0][rows[0].Count - 1]);
+		SpecialItem2 special = Add<SpecialItem2> (rows[0][rows[0].Count - 1]);
+		if (city >= 2 && city <= 5)
+			Art (wedges, beverage, special);
 		// A store per ingredient of the street (the BBQ pork chops go on the grill by name).
 		Transform stores = Make ("Stores", k).transform;
 		int[] firstIngredient = { 0, 7, 14, 20, 28, 35, 41, 51, 57 };

@@ -81,7 +81,7 @@ public partial class AsianKitchenManager : MonoBehaviour
 	public static string[] greenTeaDeliverySpriteName = KitchenCommon.SpriteNames ("GreenTeaDelivery", 4);
 	public static string[] puddingDeliverySpriteName = KitchenCommon.SpriteNames ("PuddingDelivery", 4);
 	// The pudding tray's look, by pudding level.
-	public static string[] puddingSpriteName = KitchenCommon.SpriteNames ("Pudding", 4);
+	public static string[] puddingSpriteName = KitchenCommon.SpriteNames ("Pudding", 3);
 	public static string[] plateSpritesName = KitchenCommon.SpriteNames ("AsianPlate", 4);
 	public static string[] teaPotSpritesName = KitchenCommon.SpriteNames ("TeaPot", 4);
 	public static string[] tofuSpritesName = KitchenCommon.SpriteNames ("Tofu", 4);

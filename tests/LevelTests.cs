@@ -171,6 +171,7 @@ public class LevelTests : System.IDisposable
 		StoreTests.StartOnline (GameSession.Start ());
 		EnterLevelOne (3);
 		GameSession.Run ("wait 10");
+		Assert.Empty (EngineHost.exceptions);
 		Drag (80, 60, 80, 180);
 		Drag (280, 60, 80, 180);
 		Drag (80, 180, 80, 420);
