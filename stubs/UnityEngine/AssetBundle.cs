@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		public AssetBundleRequest LoadAllAssetsAsync<T>()
 		{
-			return new AssetBundleRequest(assets.Where(a => a is T).ToArray());
+			return new AssetBundleRequest(assets);
 		}
 	}
 }
