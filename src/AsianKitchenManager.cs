@@ -627,6 +627,8 @@ public partial class AsianKitchenManager : MonoBehaviour
                                 }
 
                                 matched = true;
+                                // One cup fills one order line, so the walk over order children ends here.
+                                i = CustomerHandler.customerDefaultChildCount;
                             }
                             break;
 
@@ -834,6 +836,8 @@ public partial class AsianKitchenManager : MonoBehaviour
                                 // The order scale is reset a second time here; the matched block
                                 // after the loop does it again.
                                 ResetCustomerOrderScale();
+                                // One dumpling fills one order line, so the walk over order children ends here.
+                                i = CustomerHandler.customerDefaultChildCount;
 
                             }
                             break;
