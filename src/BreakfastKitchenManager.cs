@@ -363,6 +363,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
 
                         // The product is reset last, after its price and XP were read above.
                         item.GetComponent<ProductManager>().Reset();
+                        break;
 
                         
                     }
@@ -596,6 +597,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
                                 }
 
                                 matched = true;
+                                k = CustomerHandler.customerDefaultChildCount - 1;
 
                             }
                             break;
@@ -660,11 +662,12 @@ public partial class BreakfastKitchenManager : MonoBehaviour
                                         int _tip = 4;
                                         tip = _tip;
                                         Global.noOfCustomersGaveTipInALevel += 1;
-                                        // In this branch reaching the tip count only sets the
-                                        // flag. No mission check is made here.
+                                        // In this branch reaching the tip count sets the flag and
+                                        // checks the mission.
                                         if (Global.noOfCustomersGaveTipInALevel >= CustomerHandler.instance.customerDetails.Count)
                                         {
                                             Global.isCollectTipFromEveryCustomer = true;
+                                            MissionSystemManager.instance.CheckMissionSet3(Mission3Ids.collectTipFromEveryCustomer);
                                         }
 
                                         if (Global.noOfBreakfastCoinsCollectFrom5CustomerIn5Seconds == 0)
@@ -806,6 +809,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
                                 }
 
                                 matched = true;
+                                k = CustomerHandler.customerDefaultChildCount - 1;
 
                                 ResetCustomerOrderScale();
 
@@ -881,6 +885,7 @@ public partial class BreakfastKitchenManager : MonoBehaviour
                                 }
 
                                 matched = true;
+                                k = CustomerHandler.customerDefaultChildCount - 1;
                             }
                             break;
                     }
