@@ -47,6 +47,7 @@ public class CareerState : MenuState
     /// level's draw.
     /// </summary>
     List<int> textID = new List<int>();
+    int friendPicRequest;
     public Text inviteFriendCoinReward;
     public Text inviteFriendGemReward;
     public FbFriendUI fbFriendUI;
@@ -446,6 +447,7 @@ public class CareerState : MenuState
                 }
             }
 
+            friendPicRequest++;
             for (int i = 0; i < fbFriendUI.profilePics.Length; i++)
             {
                 fbFriendUI.profilePics[i].gameObject.SetActive(false);
@@ -600,9 +602,15 @@ public class CareerState : MenuState
     /// </summary>
     public IEnumerator ConverUrlToTexture(string url, int index , int levelReached)
     {
+        int request = friendPicRequest;
         WWW www = new WWW(url);
 
         yield return www;
+
+        if (request != friendPicRequest)
+        {
+            yield break;
+        }
 
 		fbFriendUI.profilePics [index].transform.parent.gameObject.SetActive (true);
 		fbFriendUI.profilePics[index].gameObject.SetActive(true);
