@@ -228,10 +228,10 @@ public class CustSupport : MonoBehaviour
 
             case "CLEAR":
                 Clear Clr = JsonUtility.FromJson<Clear>(jsonString);
-                // Expects a comma-separated list of integers. Any empty or non-numeric entry makes
-                // int.Parse throw, and the remaining messages are not applied. Split never returns
-                // null, so the null check never fails.
-                int[] Ach = Clr.Achievement.Split(',').Select(int.Parse).ToArray();
+                // Expects a comma-separated list of integers. Empty or non-numeric entries are
+                // skipped, and a missing list leaves Ach null so nothing is recorded.
+                int parsedId;
+                int[] Ach = (Clr != null && Clr.Achievement != null) ? Clr.Achievement.Split(',').Where(s => int.TryParse(s, out parsedId)).Select(s => int.Parse(s)).ToArray() : null;
                 if (Ach != null)
                 {
                     Achievments = new int[Ach.Length];
