@@ -786,7 +786,7 @@ public class CustomerHandler : MonoBehaviour
                     }
 				    if(!cDetails.Contains(customerDetails[i]) && emptySpawnPlaceID!=-1)
 				    {
-					    for ( int j = 0; j < Customers.Length ; j--, j++)
+					    for ( int j = 0; j < Customers.Length ; j++)
 					    {
 						    // Picks a random pool slot. The chosen slot k is stored in
 						    // MoveCustomer.customerNumber, and WaitTimeOver uses it to index the
@@ -836,6 +836,8 @@ public class CustomerHandler : MonoBehaviour
         // row table length, but a row table read with that value is past its last entry. In
         // practice this limits an order to three items.
         int itemToSpawn = 0;
+        // customerToCome is an index into customerDetails, so the order data is read from that list.
+        List<CustomerDetail> cDetails = customerDetails;
         GameObject items = null;
         Vector3 position = Customers[availableCustomer].FindChild("ItemPlace").position;
         float offsetX = -0.169f;
