@@ -133,7 +133,7 @@ public class DailyRewardSystem : MonoBehaviour {
 
         // Days passed is rounded, so anything under half a day counts as day 0 and is treated as a
         // first launch.
-        if(int.Parse(GetDaysPassed()) == 0) {
+        if(int.Parse(GetDaysPassed()) == 0 && userCurrentDayInGame == 0) {
             //first launch
             userCurrentDayInGame = 0;
             lastTimeUserArrived = DateTime.Now;
@@ -233,7 +233,7 @@ public class DailyRewardSystem : MonoBehaviour {
     {
         today = DateTime.Now.Date;
 
-        if (!string.IsNullOrEmpty(firstLaunchDate.ToString()))
+        if (!string.IsNullOrEmpty(PlayerPrefs.GetString("firstLaunchDate")))
         {
             TimeSpan daysPassed = today.Subtract(firstLaunchDate.Date);
             return daysPassed.TotalDays;
@@ -249,7 +249,7 @@ public class DailyRewardSystem : MonoBehaviour {
     /// Uses the today value set by the last GetDaysPassed call, so that must run first.
     /// </summary>
     public bool IsUserArrivingSameDay() {
-        TimeSpan daysBetween = today.Subtract(lastTimeUserArrived);
+        TimeSpan daysBetween = today.Date.Subtract(lastTimeUserArrived.Date);
         int daysPassedSinceLastVisit =
             Int32.Parse(daysBetween.TotalDays.ToString("0"));
 

@@ -41,7 +41,8 @@ public class DailyRewardTests
 		}
 	}
 
-	// Job 7 rules: the same day pays once; a skipped day keeps the streak in the first week and restarts it after.
+	// Job 7 rules: the same day pays once; a skipped day keeps the streak in the first week and restarts it after,
+	// and the day after the restart goes on with it.
 	[Fact]
 	public void SameDayPaysOnceAndASkippedDayRestartsTheStreakAfterTheFirstWeek ()
 	{
@@ -58,6 +59,10 @@ public class DailyRewardTests
 		Assert.Equal (1, DailyRewardSystem.userCurrentDayInGame);
 		Assert.Equal (coins + DailyRewardSystem.claimAmount[0].coins, GameManager.TC);
 		Assert.True (DateTime.Now - Convert.ToDateTime (PlayerPrefs.GetString ("DateInitialized")) < TimeSpan.FromHours (1));
+		DaysPass (1, "LastTimeUserArrived");
+		GameSession.Start (folder);
+		Assert.Equal (2, DailyRewardSystem.userCurrentDayInGame);
+		Assert.True (DailyRewardSystem.instance.dailyRewardPopUp.activeSelf);
 	}
 
 	// Job 7: a street's daily income needs a starred level, is claimable a day after its timer starts, and a claim restarts it.
