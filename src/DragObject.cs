@@ -27,6 +27,7 @@ public class DragObject : MonoBehaviour
         if (Physics.Raycast(ray, out hit))
         {
 
+            isDragingObject = true;
             dragableObject = gameObject;
             // The clone's collider is turned off so it does not catch the mouse events meant for
             // the original.
