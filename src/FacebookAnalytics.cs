@@ -273,9 +273,9 @@ public class FacebookAnalytics : MonoBehaviour
 
             
 
-            // Only the Facebook list is cleared here, so entries in the Amazon list remain in
-            // memory after a flush.
+            // Both lists are cleared here, so no entries remain in memory after a flush.
             saveFBAnalyticsData.Clear();
+            saveAmazonAnalyticsData.Clear();
 
             // The stored PlayerPrefs strings are not deleted, only the count that governs how many
             // get loaded.
