@@ -498,11 +498,11 @@ public class FacebookManager : MonoBehaviour
     }
     void GetFriendsCallback(IResult result)
     {
-        // This assumes the response holds id, gender, age_range and friends.data. If any key is
+        // This assumes the response holds id, age_range and friends.data. If any of those keys is
         // missing, the indexer throws before the remaining state is updated.
         var dict = Json.Deserialize(result.RawResult) as IDictionary;
         string username = dict["id"].ToString();
-        string userGender = dict["gender"].ToString();
+        string userGender = dict.Contains("gender") ? dict["gender"].ToString() : string.Empty;
         Dictionary<string, object> userAge = dict["age_range"] as Dictionary<string, object>;
         var friends = dict["friends"] as Dictionary<string, object>;
         var data = friends["data"] as List<object>;
@@ -796,13 +796,12 @@ public class FacebookManager : MonoBehaviour
         int cityID = 0;
         for (int i = 0; i < playerLeaderBoardList.Count; i++)
         {
-            // This stops once the entry index passes the number of implemented cities. The bound
-            // is checked against a list position, not a city id.
-            if (i > Global.totalCitiesImplemented)
-            {
-                break;
-            }
+            // Entries whose city id is past the number of implemented cities are skipped.
             cityID = int.Parse(playerLeaderBoardList[i].cityID);
+            if (cityID > Global.totalCitiesImplemented)
+            {
+                continue;
+            }
             // City ids outside 0 to 11 match no case, so those entries are left out of every city
             // list.
             switch (cityID)
@@ -1034,7 +1033,7 @@ public class FacebookManager : MonoBehaviour
             for (int i = 0; i < city11Friends.Count; i++)
             {
                 CitySelectionState.instance.fbFriendUI.picParent.SetActive(true);
-                StartCoroutine(ConverUrlToTexture(city11Friends[i].profilePicUrl, i, 5, i));
+                StartCoroutine(ConverUrlToTexture(city11Friends[i].profilePicUrl, i, 10, i));
             }
         }
         else
@@ -1043,7 +1042,7 @@ public class FacebookManager : MonoBehaviour
             {
                 CitySelectionState.instance.fbFriendUI.picParent.SetActive(true);
                 int randomIndex = GetMyrandomNum(city11Friends.Count, i, maxFriendsToBeShownPerCity);
-                StartCoroutine(ConverUrlToTexture(city11Friends[randomIndex].profilePicUrl, i, 5, randomIndex));
+                StartCoroutine(ConverUrlToTexture(city11Friends[randomIndex].profilePicUrl, i, 10, randomIndex));
             }
         }
         if (city12Friends.Count <= maxFriendsToBeShownPerCity)
@@ -1051,7 +1050,7 @@ public class FacebookManager : MonoBehaviour
             for (int i = 0; i < city12Friends.Count; i++)
             {
                 CitySelectionState.instance.fbFriendUI.picParent.SetActive(true);
-                StartCoroutine(ConverUrlToTexture(city12Friends[i].profilePicUrl, i, 5, i));
+                StartCoroutine(ConverUrlToTexture(city12Friends[i].profilePicUrl, i, 11, i));
             }
         }
         else
@@ -1060,7 +1059,7 @@ public class FacebookManager : MonoBehaviour
             {
                 CitySelectionState.instance.fbFriendUI.picParent.SetActive(true);
                 int randomIndex = GetMyrandomNum(city12Friends.Count, i, maxFriendsToBeShownPerCity);
-                StartCoroutine(ConverUrlToTexture(city12Friends[randomIndex].profilePicUrl, i, 5, randomIndex));
+                StartCoroutine(ConverUrlToTexture(city12Friends[randomIndex].profilePicUrl, i, 11, randomIndex));
             }
         }
     }
