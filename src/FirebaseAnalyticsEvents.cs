@@ -5,6 +5,7 @@ using Firebase;
 using Firebase.Messaging;
 using System;
 using Firebase.Analytics;
+using Firebase.Extensions;
 
 /// <summary>
 /// Lives across scene loads, starts Firebase analytics and push messaging once dependencies are
@@ -44,7 +45,7 @@ public class FirebaseAnalyticsEvents : MonoBehaviour
                 {
                     // Dependencies are checked again after the fix attempt, and this path skips
                     // the CanMakeCalls check that applies when they were available at once.
-                    FirebaseApp.FixDependenciesAsync().ContinueWith(task =>
+                    FirebaseApp.FixDependenciesAsync().ContinueWithOnMainThread(task =>
                     {
                         dependencyStatus = FirebaseApp.CheckDependencies();
 
