@@ -225,12 +225,19 @@ public class Game : MonoBehaviour {
 						canSkipDownloadToAvoidStuck [index] = true;
 						downloadCounter--;
 						StopLoadingBundle (index);
+						yield break;
 					}
 				}
-				// Any error restarts the whole coroutine; StopLoadingBundle clears the running
-				// flag so the restart is allowed.
-				StopLoadingBundle (index);
-				StartLoadingBundle (index);
+				// A lost connection restarts the whole coroutine; StopLoadingBundle clears the running
+				// flag so the restart is allowed. Other errors abandon this bundle.
+				if (!MenuSystem.CheckInternetConnection ()) {
+					StopLoadingBundle (index);
+					StartLoadingBundle (index);
+				} else {
+					downloadCounter--;
+					StopLoadingBundle (index);
+				}
+				yield break;
 			
 			} else {
 				downloadCounter--;	
@@ -299,6 +306,7 @@ public class Game : MonoBehaviour {
 			}
 		}
 		isLoaded [index] = true;
+		changeSprite = true;
 		StartCoroutine (ChangeSprite(index));
 	}
 	public IEnumerator ChangeSprite(int index){
