@@ -1103,15 +1103,15 @@ public class LevelSelection : MenuState
 		for (int i = 0; i < CareerState.levelPlayerList.Length; i++)
 		{
 			List<PlayerFbData> list = CareerState.levelPlayerList[i];
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < Math.Min(list.Count, maxFriendsToBeShownPerCity); j++)
 			{
 				string name = string.Empty;
 				// Each level reached owns maxFriendsToBeShownPerCity UI slots. Example: with 3
 				// slots, level 4's second friend uses slot 13.
 				int uiIndex = i * maxFriendsToBeShownPerCity + j;
 				// If more friends are on a level than slots, the names are picked at random
-				// without repeats through GetRandomNo. The loop still runs over every friend, so
-				// uiIndex can go past the level's slots.
+				// without repeats through GetRandomNo. The loop stops at the level's slot count, so
+				// uiIndex stays within the level's slots.
 				if (list.Count <= maxFriendsToBeShownPerCity)
 				{
 					name = list[j].firstName + " " + list[j].lastName;
@@ -1150,7 +1150,7 @@ public class LevelSelection : MenuState
 		}
 		else
 		{
-			if (textID.Count == max)
+			if (textID.Count >= max)
 			{
 				textID.Clear();
 			}
