@@ -247,8 +247,7 @@ public class MissionSystemManager : MonoBehaviour
                 }
                 break;
         }
-        // Writes only sets 1 to 6. Sets 7 and 8 are saved just through SaveMissions(int) on claim
-        // or on ReportMissionCleared.
+        // Writes sets 1 to 8.
         SaveMissions();
     }
 
@@ -2577,6 +2576,18 @@ public class MissionSystemManager : MonoBehaviour
             PlayerPrefsX.SetBool("MissionIsClaimed6" + i, missionSet6[i].isClaimed);
             PlayerPrefs.SetInt("MissionCurrentProgress6" + i, missionSet6[i].currentProgress);
         }
+        for (int i = 0; i < missionSet7.Length; i++)
+        {
+            PlayerPrefsX.SetBool("MissionIsUnlocked7" + i, missionSet7[i].isUnlocked);
+            PlayerPrefsX.SetBool("MissionIsClaimed7" + i, missionSet7[i].isClaimed);
+            PlayerPrefs.SetInt("MissionCurrentProgress7" + i, missionSet7[i].currentProgress);
+        }
+        for (int i = 0; i < missionSet8.Length; i++)
+        {
+            PlayerPrefsX.SetBool("MissionIsUnlocked8" + i, missionSet8[i].isUnlocked);
+            PlayerPrefsX.SetBool("MissionIsClaimed8" + i, missionSet8[i].isClaimed);
+            PlayerPrefs.SetInt("MissionCurrentProgress8" + i, missionSet8[i].currentProgress);
+        }
     }
 
     /// <summary>
@@ -2996,8 +3007,7 @@ public class MissionSystemManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the other timed checks, this one does not save, so the result persists only through a
-    /// later save.
+    /// Like the other timed checks, this one saves after evaluating.
     /// </summary>
     public void ChecknoOfPizzaServedIn5Seconds()
     {
@@ -3015,6 +3025,7 @@ public class MissionSystemManager : MonoBehaviour
             missionSet2[18].isUnlocked = false;
             missionSet2[18].currentProgress = 0;
         }
+        SaveMissions();
     }
 
     public void ChecknoOfLemonIcedTeaServedIn7Seconds()
