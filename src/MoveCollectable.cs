@@ -118,6 +118,7 @@ public class MoveCollectable : MonoBehaviour
             // Arrival radius is 0.75 units. The coroutine path uses the same radius.
             if (Vector2.Distance(transform.position, targetPos) < 0.75f)
             {
+                enableFixedUpdate = false;
                 if (isFirstCoinAdded)
                 {
                     if(!GenerateCollectableCoins.instance.isMenuHUD)
