@@ -46,6 +46,7 @@ public partial class MoveCustomer : MonoBehaviour
     float startTimeSpecialItem;
     float decreaseTimeBy = 0.3f;
     bool isStarted;
+    Coroutine fillObjectRoutine;
 
     public Color[] color;
     SpriteRenderer specialWaitingBarSpriteRenderer;
@@ -315,13 +316,17 @@ public partial class MoveCustomer : MonoBehaviour
 					    if (!isStarted)
 					    {
 						    isStarted = true;
-						    StartCoroutine (FillObject (8, 1, 0));
+						    fillObjectRoutine = StartCoroutine (FillObject (8, 1, 0));
 					    }
 					    else
 					    {
 						    if (customerOrderedSpecialItem [0].IsServed)
 						    {
-							    StopCoroutine ("FillObject");
+							    if (fillObjectRoutine != null)
+							    {
+								    StopCoroutine (fillObjectRoutine);
+								    fillObjectRoutine = null;
+							    }
 						    }
 					    }
 
@@ -805,7 +810,11 @@ public partial class MoveCustomer : MonoBehaviour
             customerOrderedSpecialItem.Clear();
             customerOrderedSpecialItem = null;
             isStarted = false;
-            StopCoroutine("FillObject");
+            if (fillObjectRoutine != null)
+            {
+                StopCoroutine(fillObjectRoutine);
+                fillObjectRoutine = null;
+            }
             specialItemWaitingBar.parent.gameObject.SetActive(false);
             specialItemBg.SetActive(false);
 
@@ -1272,6 +1281,8 @@ public partial class MoveCustomer : MonoBehaviour
 				
 				// Onboarding Logic start from here	                                
 															
+				if (customerDispalyItemPopUpOrderindex == transform.childCount - 1)
+				{
 				if (customerDetail [0].ItemID [0] == 0 && Global.isPastaOnBoardingDone == false)
 				{
 					// Starting a tutorial freezes patience and disables the dustbin collider so
@@ -1398,6 +1409,7 @@ public partial class MoveCustomer : MonoBehaviour
                     customerMood = CustomerMoods.NORMAL;
 				}
 
+				}
 				// Onboarding Logic end here
 				
 				customerDispalyItemPopUpOrderindex--;
