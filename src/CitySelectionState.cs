@@ -1,5 +1,6 @@
 using System.Collections;
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -278,11 +279,11 @@ public class CitySelectionState : MenuState
             if (string.IsNullOrEmpty(Global.ChallengeTriggerTime) && !string.IsNullOrEmpty(Global.challangeTimer[Global.cityIDForEnableChallenge]) && Global.challangeStartYear != 0)
             {
                 Debug.Log("Global.challangeTimer [Global.cityIDForEnableChallenge] = " + Global.challangeTimer[Global.cityIDForEnableChallenge]);
-                challengeStartTime = Convert.ToDateTime(Global.challangeTimer[Global.cityIDForEnableChallenge]);
+                challengeStartTime = Convert.ToDateTime(Global.challangeTimer[Global.cityIDForEnableChallenge], CultureInfo.InvariantCulture);
             }
             else if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime))
             {
-                challengeStartTime = Convert.ToDateTime(Global.ChallengeTriggerTime);
+                challengeStartTime = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
             }
 
             if (challengeStartTime.Year != 1)
@@ -2427,7 +2428,7 @@ public class CitySelectionState : MenuState
             {
                 isChallangedtimerstarted = true;
                 Global.IsChallengeTimerStarted = true;
-                DateTime startTime = Convert.ToDateTime(Global.ChallengeTriggerTime);
+                DateTime startTime = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
                 // challangeElapsedTime is in hours. CalculateChallengeEnableDate sets it to 96,
                 // which is 4 days.
                 TimeSpan totalTime = TimeSpan.FromHours(Global.challangeElapsedTime);
@@ -2794,7 +2795,7 @@ public class CitySelectionState : MenuState
         int challengeStartMonth = 0;
         if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime))
         {
-            DateTime storedDate = Convert.ToDateTime(Global.ChallengeTriggerTime);
+            DateTime storedDate = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
             // If the stored trigger is in a later month than the new target, that stored month is
             // kept for the start date.
             if (targetDate.Month < storedDate.Month)
@@ -2865,7 +2866,7 @@ public class CitySelectionState : MenuState
         {
             if (!string.IsNullOrEmpty(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge]))
             {
-                DateTime Date = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge]);
+                DateTime Date = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge], CultureInfo.InvariantCulture);
                 TimeSpan countdown;
                 if (MenuSystem.CheckInternetConnection())
                 {
@@ -2941,11 +2942,11 @@ public class CitySelectionState : MenuState
                 DateTime startTime = new DateTime();
                 if (string.IsNullOrEmpty(Global.ChallengeTriggerTime) && !string.IsNullOrEmpty(Global.challangeTimer[Global.cityIDForEnableChallenge]))
                 {
-                    startTime = Convert.ToDateTime(Global.challangeTimer[Global.cityIDForEnableChallenge]);
+                    startTime = Convert.ToDateTime(Global.challangeTimer[Global.cityIDForEnableChallenge], CultureInfo.InvariantCulture);
                 }
                 else if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime))
                 {
-                    startTime = Convert.ToDateTime(Global.ChallengeTriggerTime);
+                    startTime = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
                 }
                 if (startTime.Year != 1)
                 {
@@ -3078,7 +3079,7 @@ public class CitySelectionState : MenuState
             {
                 if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime) && cities[Global.cityIDForEnableChallenge].challangeButton != null && !cities[Global.cityIDForEnableChallenge].challangeButton.activeSelf)
                 {
-                    DateTime triggerTimer = Convert.ToDateTime(Global.ChallengeTriggerTime);
+                    DateTime triggerTimer = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
                     TimeSpan span = SessionHandler.instance.currentTimeFromServer - triggerTimer;
                     // A trigger time more than 6 days old whose button never appeared is dropped,
                     // so a new date is computed below.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -154,9 +155,9 @@ public class NotificationManager : MonoBehaviour
             // Changing the device locale between runs can make this parse fail.
             DateTime notificationStartDateD = System.Convert.ToDateTime(notificationStartDate);
 
-            // Day-of-month difference, not a span of whole days. For example, a start stamp on the
+            // Whole calendar days between the two dates. For example, a start stamp on the
             // 10th and a resume on the 13th give 3, which selects "Local_Nudge_3" below.
-            int differenceInDaysD = DateTime.Now.Day - notificationStartDateD.Day;
+            int differenceInDaysD = (DateTime.Now.Date - notificationStartDateD.Date).Days;
             // Elapsed time since the stored stamp. Only the onboarding and upgrade branches
             // compare against it, in seconds.
             TimeSpan ts = (DateTime.Now) - notificationStartDateD;
@@ -241,6 +242,7 @@ public class NotificationManager : MonoBehaviour
         // platform notification is addressed.
         AndroidNative.instance.SendNotification(upgradeNotification[0].notificationName, upgradeNotification[0].notificationTitle, upgradeNotification[0].notificationMessage, sec, Global.upgradeDoneNotificationID, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
         AndroidNative.instance.SendNotification(upgradeNotification[0].notificationName1, upgradeNotification[0].notificationTitle1, upgradeNotification[0].notificationMessage1, sec, Global.upgradeDoneNotificationID1, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
+        AndroidNative.instance.SendNotification(incompleteOnboardingNotification[0].notificationName, incompleteOnboardingNotification[0].notificationTitle, incompleteOnboardingNotification[0].notificationMessage, sec, Global.incompleteOnboardingNotificationID1, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
         AndroidNative.instance.SendNotification(incompleteOnboardingNotification[0].notificationName, incompleteOnboardingNotification[0].notificationTitle, incompleteOnboardingNotification[0].notificationMessage, sec, Global.incompleteOnboardingNotificationID2, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
         AndroidNative.instance.SendNotification(challengeNotification[0].notificationName, challengeNotification[0].notificationTitle, challengeNotification[0].notificationMessage, sec, Global.limitedEventNotificationID1, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
         AndroidNative.instance.SendNotification(challengeNotification[0].notificationName, challengeNotification[0].notificationTitle, challengeNotification[0].notificationMessage, sec, Global.limitedEventNotificationID2, activity, string.Empty, "notify_icon_small", notificationSound, string.Empty, true);
@@ -300,9 +302,10 @@ public class NotificationManager : MonoBehaviour
 
     public void SetNotifications()
     {
-        // Priority-based reminders are scheduled first. The hours entries that follow use the
-        // counter left by the nudge loops.
+        // Priority-based reminders are scheduled first. The hours entries that follow are
+        // numbered after all four nudge sets, as in CancelAllNotification.
         SetNotificationAccordingToOverallPriority();
+        notificationID = nudgeOnboardingNotification.Length + nudgeGemsNotification.Length + nudgeLevelNotification.Length + nudgeLocationNotification.Length;
 
         for (int i = 0; i < hoursNotification.Length; i++)
         {
@@ -476,8 +479,8 @@ public class NotificationManager : MonoBehaviour
                 {
                     if (!string.IsNullOrEmpty(Global.challangeStartTime))
                     {
-                        // Built as "M/D/YYYY time" for Convert.ToDateTime. This depends on a
-                        // culture that reads month first.
+                        // Built as "M/D/YYYY time" for Convert.ToDateTime. It is read back with
+                        // the invariant culture, which reads month first.
                         Global.notificationDateForChallenge[Global.cityIDForEnableChallenge] = (Global.challangeStartMonth + "/" + Global.challangeStartDate + "/" + Global.challangeStartYear + " " + Global.challangeStartTime).ToString();
                     }
                 }
@@ -488,7 +491,7 @@ public class NotificationManager : MonoBehaviour
             if (!string.IsNullOrEmpty(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge]))
             {
                 // Time from now until the challenge start. It is negative if the start has passed.
-                challangeDate = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge]) - DateTime.Now;
+                challangeDate = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge], CultureInfo.InvariantCulture) - DateTime.Now;
                 isTriggerChallange = true;
             }
         }
@@ -698,7 +701,7 @@ public class NotificationManager : MonoBehaviour
             {
                 string title = challengeNotification[0].notificationTitle;
                 string message1 = challengeNotification[0].notificationDescription[UnityEngine.Random.Range(0, challengeNotification[0].notificationDescription.Length)];
-                DateTime notificationDate1 = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge]);
+                DateTime notificationDate1 = Convert.ToDateTime(Global.notificationDateForChallenge[Global.cityIDForEnableChallenge], CultureInfo.InvariantCulture);
                 TimeSpan differenc1 = notificationDate1 - DateTime.Now;
                 int notificationDate1Sec = (int)differenc1.TotalSeconds;
                 // Offsets from the challenge start are +2, +14 and +16 days.
