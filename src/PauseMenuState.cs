@@ -19,6 +19,7 @@ public class PauseMenuState : MenuState {
     }
     public override void OnEnter () {
         enabled = true;
+        isMenuButtonClicked = false;
         // Kept true so scenes and transitions still treat the player as in a level.
         Global.isGamePlayState = true;
 
