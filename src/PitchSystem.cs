@@ -443,13 +443,10 @@ public class PitchSystem : MonoBehaviour
                         while (firstMondayOfTheMonth.DayOfWeek != DayOfWeek.Thursday)
                             firstMondayOfTheMonth = firstMondayOfTheMonth.AddDays(1);
 
-                        string serverTime = "2:0:0 PM";
-
                         Global.OfferTriggerTime = null;
                         // The trigger becomes 2 PM on that day. Example: the 1st is a Tuesday, so
                         // the trigger is the 3rd at 2 PM.
-                        Global.OfferTriggerTime = (firstMondayOfTheMonth.Month + "/" +
-                        firstMondayOfTheMonth.Day + "/" + firstMondayOfTheMonth.Year + " " + serverTime);
+                        Global.OfferTriggerTime = firstMondayOfTheMonth.AddHours(14).ToString();
 
                         TimeSpan isWeeklyOfferTime = SessionHandler.instance.currentTimeFromServer - Convert.ToDateTime(Global.OfferTriggerTime);
 

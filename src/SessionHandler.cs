@@ -160,7 +160,7 @@ public class SessionHandler: MonoBehaviour {
 							DateTime date = System.Convert.ToDateTime(dict["date"].ToString());
 							TimeZone localZone = TimeZone.CurrentTimeZone;
 							date += localZone.GetUtcOffset(date);
-							Global.ServerTime = date.ToString("MM/dd/yyyy HH:mm:ss");
+							Global.ServerTime = date.ToString();
 							serverDate = Convert.ToDateTime(Global.ServerTime);
 							isServerTimeFetched = true;
 							StartCoroutine(SetCurrentServerTime());
@@ -216,7 +216,7 @@ public class SessionHandler: MonoBehaviour {
 							TimeZone localZone = TimeZone.CurrentTimeZone;
 							date += localZone.GetUtcOffset(date);
 
-							Global.ServerTime = date.ToString("MM/dd/yyyy HH:mm:ss");
+							Global.ServerTime = date.ToString();
 							serverDate = Convert.ToDateTime(Global.ServerTime);
 						}
 
