@@ -13,7 +13,7 @@ public partial class PizzaKitchenManager : MonoBehaviour
 
             // Walks the order bubbles from the last child down to index customerDefaultChildCount.
             // Going backwards matters because a matching bubble is destroyed, and the loop keeps
-            // going after a match, so later bubbles can still be compared against the same item.
+            // going after most matches, so later bubbles can still be compared against the same item.
             for (int i = customer.childCount - 1; i > CustomerHandler.customerDefaultChildCount - 1; i--)
             {
                 // Check if item is same as customer order
@@ -815,6 +815,8 @@ public partial class PizzaKitchenManager : MonoBehaviour
                                     selectedObject = null;
                                 }
                                 matched = true;
+                                // One drink fills one bubble: end the bubble loop here.
+                                i = CustomerHandler.customerDefaultChildCount;
                                 // Set only once; later successes change nothing.
                                 if (!Global.IsFTUECustomer02CoffeeDragSuccessEventRegistered)
                                 {
@@ -999,6 +1001,8 @@ public partial class PizzaKitchenManager : MonoBehaviour
                                     selectedObject = null;
                                 }
                                 matched = true;
+                                // One side fills one bubble: end the bubble loop here.
+                                i = CustomerHandler.customerDefaultChildCount;
                                 // ResetCustomerOrderScale is called a second time in this branch.
                                 ResetCustomerOrderScale();
                             }
