@@ -317,7 +317,7 @@ public static class PlayerExperience {
 	public static IEnumerator PlayerXPProgressBar() {
 		// Computed once before the delay, so XP changed while the bar is animating is not shown
 		// until the next run.
-		float progress = (float) PX / (float) Target;
+		float progress = Mathf.Clamp01((float) PX / (float) Target);
 
 		yield return new WaitForSeconds(0.5f);
 
