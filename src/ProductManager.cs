@@ -898,9 +898,9 @@ public class ProductManager : MonoBehaviour
 						spriteName = string.Empty;
 						for (int i = 0; i < ingredientIDs.Count; i++) {
 								spriteName = spriteName + ingredientIDs [i].ToString () + ",";
-								// As on the default street, every ingredient is charged at
-								// ingredientUpgrade[1]'s price.
-								IngredientUpgrade ingredUpgrade = UpgradeManager.ingredientUpgardePerCity [Global.cityID].ingredientUpgrade [1];
+								// Upgrade index is the ID minus 20, so IDs 20 to 27 map to
+								// upgrades 0 to 7.
+								IngredientUpgrade ingredUpgrade = UpgradeManager.ingredientUpgardePerCity [Global.cityID].ingredientUpgrade [ingredientIDs [i] - 20];
 								productPrice += ingredUpgrade.price [ingredUpgrade.upgradeLevel];
 								XP += Ingredients.IngredientXP [ingredientIDs [i]];
 						}
@@ -1061,10 +1061,9 @@ public class ProductManager : MonoBehaviour
 						spriteName = string.Empty;
 						for (int i = 0; i < ingredientIDs.Count; i++) {
 								spriteName = spriteName + ingredientIDs [i].ToString () + ",";
-								// The price index is the ingredient's position in the sorted list,
-								// not its ID. The cheapest upgrade slot goes to the lowest ID, the
-								// next slot to the next ID, and so on.
-								IngredientUpgrade ingredUpgrade = UpgradeManager.ingredientUpgardePerCity [Global.cityID].ingredientUpgrade [i];
+								// The price index is the ID minus 28, so bread (28) uses upgrade 0
+								// and each topping uses its own upgrade slot.
+								IngredientUpgrade ingredUpgrade = UpgradeManager.ingredientUpgardePerCity [Global.cityID].ingredientUpgrade [ingredientIDs [i] - 28];
 
 								productPrice += ingredUpgrade.price [ingredUpgrade.upgradeLevel];
 								XP += Ingredients.IngredientXP [ingredientIDs [i]];
