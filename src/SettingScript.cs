@@ -441,9 +441,8 @@ public class SettingScript : MonoBehaviour
                     body = body.Replace("ReplaceOptimalTime", "" + Convert.ToString(DateTime.Now.AddSeconds(timeToSeconds)));
 
                     string me = WWW.EscapeURL(sendMailTo);
-                    // Only the address is escaped; subject and body go into the mailto URL as they
-                    // are.
-                    Application.OpenURL("mailto:" + me + "?subject=" + subject + "&body=" + body);
+                    // The address, subject and body are escaped before they go into the mailto URL.
+                    Application.OpenURL("mailto:" + me + "?subject=" + WWW.EscapeURL(subject).Replace("+", "%20") + "&body=" + WWW.EscapeURL(body).Replace("+", "%20"));
 
                     break;
                 }
@@ -1015,6 +1014,7 @@ public class SettingScript : MonoBehaviour
         if(languageSelectPopup.activeSelf)
         {
             languageSelectPopup.SetActive(false);
+            settingCloseButton.SetActive(true);
         }
               
     }
@@ -1175,7 +1175,7 @@ public class SettingScript : MonoBehaviour
             {
                 OnCloseLanguageSelectionPopUp();
             }
-            if (resetConfirmScreen.activeInHierarchy)
+            else if (resetConfirmScreen.activeInHierarchy)
             {
                 SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP);
                 resetConfirmScreen.SetActive(false);

@@ -62,10 +62,10 @@ public class NotificationTests
 			Console.SetOut (console);
 		}
 		string mail = output.ToString ();
-		Assert.Contains ("Application.OpenURL: mailto:support%40gamestudio.example?subject=Support request&body=", mail);
+		Assert.Contains ("Application.OpenURL: mailto:support%40gamestudio.example?subject=Support%20request&body=", mail);
 		Assert.DoesNotContain ("Replace", mail);
-		Assert.Contains ("Game version: 1.0", mail);
-		Assert.Contains ("Facebook ID: null", mail);
-		Assert.Contains ("Best time to reach you: " + DateTime.Now.AddDays (1).ToString ("MM/dd/yyyy"), mail);
+		Assert.Contains ("Game%20version%3A%201.0", mail);
+		Assert.Contains ("Facebook%20ID%3A%20null", mail);
+		Assert.Contains ("Best%20time%20to%20reach%20you%3A%20" + DateTime.Now.AddDays (1).ToString ("MM/dd/yyyy").Replace ("/", "%2F"), mail);
 	}
 }
