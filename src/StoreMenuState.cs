@@ -95,7 +95,7 @@ public class StoreMenuState : MenuState
 		if (PitchSystem.IsOfferAvailable)
 		{
 			isTimerRunning = true;
-			StartCoroutine (StartOfferTimer ());
+			offerTimer = StartCoroutine (StartOfferTimer ());
 		}
 
 		if (!enabled) {
@@ -302,6 +302,10 @@ public class StoreMenuState : MenuState
 	public override void OnExit ()
 	{
 		enabled = false;
+		if (offerTimer != null) {
+			StopCoroutine (offerTimer);
+			offerTimer = null;
+		}
 
 		iapScreen.SetActive (false);
 		// Rebind resets the animator, so the next opening plays from its first frame.
@@ -549,6 +553,9 @@ public class StoreMenuState : MenuState
 			}
 			break;
 		case 4:
+			if (isTwitterFollowed) {
+				break;
+			}
 			if (MenuSystem.CheckInternetConnection ()) {
 				Global.totalCoinsEarnedThroughoutTheGame += freePackCoinValues [4];
 				Global.totalGemsEarnedThroughoutTheGame += freePackGemValues [4];
@@ -731,6 +738,7 @@ public class StoreMenuState : MenuState
 	}
 	#region Timer For Offer Screen
 	public bool isTimerRunning;
+	Coroutine offerTimer;
 	int preTick = -1;
 	int tick;
 	float unscaleTime;

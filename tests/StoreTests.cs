@@ -57,7 +57,7 @@ public class StoreTests : IDisposable
 		Assert.Contains (combo.coins + " coins & " + combo.gems + " gems", MainMenuState.instance.notificationText.text);
 	}
 
-	// Job 12: the free rewards: following pays once online and is ticked; offline pays nothing; the page like needs a Facebook login, which fails.
+	// Job 12: the free rewards: following pays once online, however often tapped, and is ticked; offline pays nothing; the page like needs a Facebook login, which fails.
 	[Fact]
 	public void FreeRewardsPayForTheFollowOnlineAndNotForTheLikeWithoutLogin ()
 	{
@@ -67,7 +67,7 @@ public class StoreTests : IDisposable
 		GameSession.Run ("tap CitySelectionState.OnStoreClick\nwait 1\ntap StoreMenuState.OnClickChooseInApp 2\ntap StoreMenuState.FreeRewardSelector 3\nwait 1");
 		Assert.False (StoreMenuState.isFBPageLiked);
 		Assert.Equal (0, GameManager.TC);
-		GameSession.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1\ntap StoreMenuState.FreeRewardSelector 2\nwait 1");
+		GameSession.Run ("tap StoreMenuState.FreeRewardSelector 4\nwait 1\ntap StoreMenuState.FreeRewardSelector 4\nwait 1\ntap StoreMenuState.FreeRewardSelector 2\nwait 1");
 		Assert.Equal (store.freePackCoinValues[4], GameManager.TC);
 		Assert.Equal (store.freePackGemValues[4], GameManager.TG);
 		Assert.True (StoreMenuState.isTwitterFollowed);
