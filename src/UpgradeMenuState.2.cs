@@ -179,10 +179,10 @@ public partial class UpgradeMenuState : MenuState
         // grids to them later.
         appliancesGridPos = appliancesGrid.localPosition;
         ingredientsGridPos = ingredientsGrid.localPosition;
-        // Runs once per object. If the first town's appliance 2 already has an upgrade level, that
-        // onboarding counts as done, and its first-level coin cost is taken off the coin total
-        // only when the player can cover it.
-        if (UpgradeManager.applianceUpgradePerCity[0].applianceUpgrade[2].upgradeLevel > 0)
+        // Runs once per object. If the first town's appliance 2 already has an upgrade level and
+        // that onboarding is not yet marked done, it is marked done, and its first-level coin cost
+        // is taken off the coin total only when the player can cover it.
+        if (UpgradeManager.applianceUpgradePerCity[0].applianceUpgrade[2].upgradeLevel > 0 && !Global.isUpgradeScreenOnBoardingDone)
         {
             Global.isUpgradeScreenOnBoardingDone = true;
             // A balance below the cost is left as it is rather than going negative, so the charge
