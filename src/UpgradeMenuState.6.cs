@@ -631,12 +631,12 @@ public partial class UpgradeMenuState : MenuState
 			break;
 		case 5:
 			InGameState.instance.refillPopup.transform.localPosition = InGameState.instance.refillPopupPos.localPosition;
-			InGameState.instance.refillButtonGemCostText.text = UpgradeManager.refillCostCookies[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel].ToString();
+			InGameState.instance.refillButtonGemCostText.text = UpgradeManager.refillCostAsianPudding[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[2].upgradeLevel].ToString();
 			SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP);
 			break;
 		case 6:
 			InGameState.instance.refillPopup.transform.localPosition = InGameState.instance.refillPopupPos.localPosition;
-			InGameState.instance.refillButtonGemCostText.text = UpgradeManager.refillCostCookies[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel].ToString();
+			InGameState.instance.refillButtonGemCostText.text = UpgradeManager.refillCostBBQ_KeyLime[UpgradeManager.productUpgradePerCity[Global.cityID].productUpgrade[0].upgradeLevel].ToString();
 			SoundManager.instance.PlaySFX(SoundState.SFX_BUTTON_TAP);
 			break;				
 		case 7:

@@ -129,6 +129,8 @@ public class LevelTests : System.IDisposable
 		Drag (180, 60, 480, 180);
 		Drag (480, 180, 240, 620);
 		AssertFirstCustomerPays ();
+		GameSession.Run ("tap UpgradeMenuState.EnableRefillPopupForSpecialItem2");
+		Assert.Equal (UpgradeManager.refillCostBBQ_KeyLime[0].ToString (), InGameState.instance.refillButtonGemCostText.text);
 	}
 
 	// Breakfast: eggs tapped into the first frying pan, cooked, onto plate 1, served.
