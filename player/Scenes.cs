@@ -507,12 +507,13 @@ public static class Scenes
 			Pizza ((PizzaKitchenManager)cook, handler);
 
 		// The drink dispenser (appliance 0 and product 0 of every street): cups carrying the drink's
-		// order id.
+		// order id, one holder below the dispenser, where the kitchens hand a served cup back.
 		int drink = new[] { 4, 23, 63, 130, 186, 213, 220, 248 }[city];
 		BeverageManager beverage = Make<BeverageManager> ("BeverageManager", k);
 		beverage.applianceID = 0;
+		Transform cups = Make ("Cups", beverage.transform).transform;
 		beverage.colaDispencer = Many (4, i => {
-			GameObject cup = Blank ("Cup" + (i + 1), beverage.transform);
+			GameObject cup = Blank ("Cup" + (i + 1), cups);
 			Add<ProductDetails> (cup).ID = drink;
 			Add<BeverageDispenser> (cup);
 			return cup;
@@ -527,7 +528,8 @@ public static class Scenes
 			wedges.applianceID = new[] { 3, 1, 5, 1, 5, 2, 0, 4 }[city];
 		}
 		if (side >= 0) {
-			wedges.item = Blank ("Item", wedges.transform);
+			wedges.tray = Add<SpriteRenderer> (Blank ("Tray", wedges.transform));
+			wedges.item = Blank ("Item", wedges.tray.transform);
 			Add<ProductDetails> (wedges.item).ID = side;
 			rows[0].Add (wedges.item);
 		}
