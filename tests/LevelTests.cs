@@ -15,13 +15,18 @@ public class LevelTests : System.IDisposable
 	// to the goal card.
 	static void EnterLevelOne (int street)
 	{
+		EnterLevel (street, 0);
+	}
+
+	static void EnterLevel (int street, int level)
+	{
 		if (street > 0)
 			GameSession.Run ("tap GameManager.set_TC 100000\ntap GameManager.set_TG 1000\ntap PlayerExperience.set_PL 30\n" +
 				"tap CitySelectionState.OnSelectCity " + street + "\ntap CitySelectionState.OnClickUnlockCityButton\nwait 1\n" +
 				"tap CitySelectionState.OnClickStatPlayButton\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 4");
 		else
 			GameSession.Run ("tap CitySelectionState.OnSelectCity 0\nwait 1\ntap AnimationEvents.StartStateTransition\nwait 2");
-		GameSession.Run ("tap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel 0\nwait 1\n" +
+		GameSession.Run ("tap AnimationEvents.DisableCloudObject\nwait 3\ntap LevelSelection.SelectLevel " + level + "\nwait 1\n" +
 			"tap AnimationEvents.StartStateTransition\nwait 4\ntap AnimationEvents.DisableCloudObject");
 		Assert.Equal (StateID.InGameState, MenuSystem.instance.CurrentStateID);
 	}
@@ -163,6 +168,22 @@ public class LevelTests : System.IDisposable
 		Drag (80, 420, 240, 620);
 		Assert.Equal (InGameBoardingIDs.roundPizzacollectMoneyMsg, OnBoarding.instance.currentBoardingID);
 		AssertFirstCustomerPays ();
+	}
+
+	// Pizza level 34, whose first customer orders a drink, the garlic bread and a drink again: one
+	// cup fills one of the two drink bubbles and is billed once.
+	[Fact]
+	public void OnePizzaDrinkFillsOneOfTwoLikeBubbles ()
+	{
+		GameSession.Start ();
+		PlayerPrefs.SetInt ("starsAchievedPerLevel72", 1);
+		EnterLevel (1, 33);
+		GameSession.Run ("wait 10");
+		Drag (280, 420, 240, 620);
+		Assert.Empty (EngineHost.exceptions);
+		CustomerDetail customer = CustomerHandler.instance.customerDetails[0];
+		Assert.Equal (2, customer.NumberOfItemOrdered);
+		Assert.Equal (UpgradeManager.productUpgradePerCity[1].productUpgrade[0].price[0], customer.BillAmount);
 	}
 
 	// Bakery (online, so its art bundle downloads): a square base and butter cream onto plate 1,
