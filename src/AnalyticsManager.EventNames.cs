@@ -156,7 +156,7 @@ public partial class AnalyticsManager : MonoBehaviour {
 		ow_engagement_2,
 		ow_engagement_3,
 
-		// Events of AnalyticsManager.3.cs
+		// Events of AnalyticsManager.Facebook.cs
 		Seg_A3_1, Seg_A4_1, Seg_A4_2, Seg_A4_3,
 		A_1_1, A_2_1, A_3_1, B_1_1, B_2_1, B_3_1, B_4_1,
 		C_1_1, C_2_1, C_3_1, C_4_1, C_5_1, C_6_1, C_7_1, C_8_1,
