@@ -19,7 +19,7 @@ public static class Scenes
 		registered = true;
 		EngineHost.RegisterScene ("Splash", () => Build (Splash, true));
 		EngineHost.RegisterScene ("MainMenu", () => Build (() => Menu (-1), false));
-		for (int i = 0; i < 8; i++) {
+		for (int i = 0; i < Global.totalNumberOfCities; i++) {
 			int city = i;
 			EngineHost.RegisterScene ("City" + (i + 1), () => Build (() => City (city), false));
 		}
@@ -233,10 +233,10 @@ public static class Scenes
 		// days 1, 3, 7, 15, 30 and 50, the unfinished tutorial after 30 minutes.
 		int[] nudgeDays = { 1, 3, 7, 15, 30, 50 };
 		notifications.dailyRewardNotification = new[] { new DailyRewardNotification { day = 1 } };
-		notifications.nudgeOnboardingNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
-		notifications.nudgeGemsNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
-		notifications.nudgeLocationNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
-		notifications.nudgeLevelNotification = Many (6, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeOnboardingNotification = Many (nudgeDays.Length, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeGemsNotification = Many (nudgeDays.Length, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeLocationNotification = Many (nudgeDays.Length, i => new DaysNotification { day = nudgeDays[i] });
+		notifications.nudgeLevelNotification = Many (nudgeDays.Length, i => new DaysNotification { day = nudgeDays[i] });
 		notifications.incompleteOnboardingNotification = new[] { new IncompleteOnboardingNotification { minutes = 30, notificationDescription = new[] { "" } } };
 
 		// The cloud curtain whose animation events move between screens and scenes.
@@ -280,13 +280,13 @@ public static class Scenes
 
 		// City map: one card per street (Global.citiesUnlocked's length).
 		Transform map = Make ("CityMap", t).transform;
-		citySelection.cities = Many (8, i => new Cities {
+		citySelection.cities = Many (Global.totalNumberOfCities, i => new Cities {
 			lockedCityName = Label ("LockedCityName" + i, map), lockedStreetName = Label ("LockedStreetName" + i, map),
 			unlockedCityName = Label ("UnlockedCityName" + i, map), unlockedStreetName = Label ("UnlockedStreetName" + i, map)
 		});
 		citySelection.discountTagOffText = Label ("DiscountTagOffText", map);
 		// The locked-street popup's download note per street (a text key for the downloaded ones).
-		citySelection.cityUnlockInfoObjects = new CityUnlockInfoObjects { downloadingTextString = Many (8, i => i >= 2 && i <= 5 ? "downloadableContent" : "") };
+		citySelection.cityUnlockInfoObjects = new CityUnlockInfoObjects { downloadingTextString = Many (Global.totalNumberOfCities, i => i >= 2 && i <= 5 ? "downloadableContent" : "") };
 		// The carnival: each street's cook-off button, entry popup and badge, the announcement, the
 		// stat screen's challenge panel and the "carnival over" popup stay hidden until it shows them.
 		foreach (Cities c in citySelection.cities) {
@@ -302,8 +302,8 @@ public static class Scenes
 			challangeStatRoadImg = Many (15, i => Add<Image> (Blank ("ChallengeRoad" + (i + 1), map))) };
 
 		// Career: a card and a truck per street, a slot on the progress bar per level of a street.
-		career.careerCityUI = Many (8, i => new CareerCityUI ());
-		career.foodTrucks = new Sprite[8];
+		career.careerCityUI = Many (Global.totalNumberOfCities, i => new CareerCityUI ());
+		career.foodTrucks = new Sprite[Global.totalNumberOfCities];
 		career.levelProgressBarPositions = Many (40, i => Blank ("ProgressSlot" + (i + 1), t, true, true).transform);
 
 		// Level map: a button per level, found by tag, each under a "Level_n" parent.

@@ -358,38 +358,38 @@ public static class Global
 
 	// Street progress (SaveCityDetails / SaveStarsAchievedPerLevel / SaveCurrentLevelOfCities / SaveLevelBonusIndex)
 	public static bool[] citiesUnlocked = { true, false, false, false, false, false, false, false };
-	public static bool[] citiesDownloaded = new bool[8];
+	public static bool[] citiesDownloaded = new bool[totalNumberOfCities];
 	public static int[] latestLevelUnlocked = { 1, 1, 1, 1, 1, 1, 1, 1 };
-	public static bool[] lastLevelPopUpShowedPerCity = new bool[8];
-	public static bool[] lastLevelPopUpShowedPerCityWithAll3StarComplete = new bool[8];
-	public static int[] starsAchievedPerLevel = new int[8 * 40];
-	public static int[] allStarLevelsCountPerCity = new int[8];
+	public static bool[] lastLevelPopUpShowedPerCity = new bool[totalNumberOfCities];
+	public static bool[] lastLevelPopUpShowedPerCityWithAll3StarComplete = new bool[totalNumberOfCities];
+	public static int[] starsAchievedPerLevel = new int[totalNumberOfCities * 40];
+	public static int[] allStarLevelsCountPerCity = new int[totalNumberOfCities];
 	public static Dictionary<int, List<string>> levelAllStars = new Dictionary<int, List<string>>();
-	public static int[] currentLevelNo = new int[8];
-	public static int[] nextLevelNo = new int[8];
-	public static int[] bonusLevelIndexPerCity = new int[8];
+	public static int[] currentLevelNo = new int[totalNumberOfCities];
+	public static int[] nextLevelNo = new int[totalNumberOfCities];
+	public static int[] bonusLevelIndexPerCity = new int[totalNumberOfCities];
 	public static int[] dailyBonusAmount = { 50, 50, 60, 60, 60, 60, 48, 60 };
 	public static string[] dailyBonusTimer = { "", "", "", "", "", "", "", "" };
 
 	// Challenge streets (SaveChallengeCityDetails, SaveChallangeTimer and the other Challange… pairs)
 	public static int cityIDForEnableChallenge { get { return GetI(-1); } set { SetI(value); } }
 	public static int preCityIDForEnableChallenge = -1;
-	public static bool[] isChallangeUnlocked = new bool[8];
-	public static bool[] isChallengeEnabled = new bool[8];
-	public static bool[] isChallangeCompleted = new bool[8];
-	public static bool[] isChallangeRewardClaimed = new bool[8];
-	public static bool[] isChallangedtimerEnd = new bool[8];
-	public static bool[] Lfirebase_Unlocked = new bool[8];
-	public static bool[] Lfirebase_Enabled = new bool[8];
+	public static bool[] isChallangeUnlocked = new bool[totalNumberOfCities];
+	public static bool[] isChallengeEnabled = new bool[totalNumberOfCities];
+	public static bool[] isChallangeCompleted = new bool[totalNumberOfCities];
+	public static bool[] isChallangeRewardClaimed = new bool[totalNumberOfCities];
+	public static bool[] isChallangedtimerEnd = new bool[totalNumberOfCities];
+	public static bool[] Lfirebase_Unlocked = new bool[totalNumberOfCities];
+	public static bool[] Lfirebase_Enabled = new bool[totalNumberOfCities];
 	public static int[] latestChallangeLevelUnlocked = { 1, 1, 1, 1, 1, 1, 1, 1 };
-	public static int[] starsAchievedPerChallangeLevel = new int[8 * 15];
-	public static int[] challangeCurrentLevelNo = new int[8];
-	public static int[] challangeNextLevelNo = new int[8];
+	public static int[] starsAchievedPerChallangeLevel = new int[totalNumberOfCities * 15];
+	public static int[] challangeCurrentLevelNo = new int[totalNumberOfCities];
+	public static int[] challangeNextLevelNo = new int[totalNumberOfCities];
 	public static string[] challangeTimer = { "", "", "", "", "", "", "", "" };
 	public static string[] notificationDateForChallenge = { "", "", "", "", "", "", "", "" };
-	public static int[] challangeRemaingTimeForNotifiInSec = new int[8];
-	public static int[] totalCoinsEarnedPerChallengeLocation = new int[8];
-	public static int[] totalGemsEarnedPerChallengeLocation = new int[8];
+	public static int[] challangeRemaingTimeForNotifiInSec = new int[totalNumberOfCities];
+	public static int[] totalCoinsEarnedPerChallengeLocation = new int[totalNumberOfCities];
+	public static int[] totalGemsEarnedPerChallengeLocation = new int[totalNumberOfCities];
 	public static int challangeStartDate;
 	public static int challangeStartMonth;
 	public static int challangeStartYear;
@@ -926,7 +926,7 @@ public static class Global
 	static Dictionary<int, double[]> NewAttemptCounts()
 	{
 		Dictionary<int, double[]> counts = new Dictionary<int, double[]>();
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < totalNumberOfCities; i++)
 		{
 			counts.Add(i, new double[40]);
 		}
