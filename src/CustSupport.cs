@@ -230,8 +230,7 @@ public class CustSupport : MonoBehaviour
                 Clear Clr = JsonUtility.FromJson<Clear>(jsonString);
                 // Expects a comma-separated list of integers. Empty or non-numeric entries are
                 // skipped, and a missing list leaves Ach null so nothing is recorded.
-                int parsedId;
-                int[] Ach = (Clr != null && Clr.Achievement != null) ? Clr.Achievement.Split(',').Where(s => int.TryParse(s, out parsedId)).Select(s => int.Parse(s)).ToArray() : null;
+                int[] Ach = (Clr != null && Clr.Achievement != null) ? Clr.Achievement.Split(',').Where(s => int.TryParse(s, out _)).Select(int.Parse).ToArray() : null;
                 if (Ach != null)
                 {
                     Achievments = new int[Ach.Length];
