@@ -230,12 +230,11 @@ public class Game : MonoBehaviour {
 				}
 				// A lost connection restarts the whole coroutine; StopLoadingBundle clears the running
 				// flag so the restart is allowed. Other errors abandon this bundle.
+				StopLoadingBundle (index);
 				if (!MenuSystem.CheckInternetConnection ()) {
-					StopLoadingBundle (index);
 					StartLoadingBundle (index);
 				} else {
 					downloadCounter--;
-					StopLoadingBundle (index);
 				}
 				yield break;
 			
