@@ -368,9 +368,9 @@ public class CitySelectionState : MenuState
         {
             if (!Global.isChallangeCompleted[Global.preCityIDForEnableChallenge] && Global.isChallangedtimerEnd[Global.preCityIDForEnableChallenge] && Global.challangeTimer[Global.preCityIDForEnableChallenge] != string.Empty)
             {
-                // Clears the timer of the currently selected street, then picks the next challenge
-                // street and refreshes the countdown to its start.
-                Global.challangeTimer[Global.cityID] = string.Empty;
+                // Clears the timer of the finished street, then picks the next challenge street and
+                // refreshes the countdown to its start.
+                Global.challangeTimer[Global.preCityIDForEnableChallenge] = string.Empty;
                 Global.SaveChallangeTimer();
                 GetCityIDForEnableChallenge();
                 CalculateTimeForEnableCookOffButton();
@@ -2487,9 +2487,7 @@ public class CitySelectionState : MenuState
                     Global.IsChallengeTimerStarted = false;
                     if (challengeStarsAchieved >= 15)
                     {
-                        // Completion is recorded on the currently selected street, which is the
-                        // one the stat screen and popup opened.
-                        Global.isChallangeCompleted[Global.cityID] = true;
+                        Global.isChallangeCompleted[cityID] = true;
                         AnalyticsManager.instance.SendAnalyticsEvent(AnalyticsManager.AnalyticsEventName.challenge_completed);
                     }
                     else
@@ -2539,9 +2537,9 @@ public class CitySelectionState : MenuState
                 Global.IsChallengeTimerStarted = false;
                 Global.isChallengeEnabled[Global.cityIDForEnableChallenge] = false;
                 Global.isChallangeUnlocked[Global.cityIDForEnableChallenge] = false;
-                if (cities[Global.cityID].challangeButton.activeSelf)
+                if (cities[Global.cityIDForEnableChallenge].challangeButton.activeSelf)
                 {
-                    cities[Global.cityID].challangeButton.SetActive(false);
+                    cities[Global.cityIDForEnableChallenge].challangeButton.SetActive(false);
                 }
                 Global.isChallangedtimerEnd[Global.cityIDForEnableChallenge] = true;
                 Global.SaveChallangedtimerEnd(Global.cityIDForEnableChallenge);
@@ -2785,7 +2783,7 @@ public class CitySelectionState : MenuState
             }
             else
             {
-                targetDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1);
+                targetDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 15);
                 while (targetDate.DayOfWeek != DayOfWeek.Thursday)
                 {
                     targetDate = targetDate.AddDays(1);
@@ -2796,9 +2794,9 @@ public class CitySelectionState : MenuState
         if (!string.IsNullOrEmpty(Global.ChallengeTriggerTime))
         {
             DateTime storedDate = Convert.ToDateTime(Global.ChallengeTriggerTime, CultureInfo.InvariantCulture);
-            // If the stored trigger is in a later month than the new target, that stored month is
-            // kept for the start date.
-            if (targetDate.Month < storedDate.Month)
+            // If the stored trigger is in a later month of the same year than the new target, that
+            // stored month is kept for the start date.
+            if (targetDate.Year == storedDate.Year && targetDate.Month < storedDate.Month)
             {
                 challengeStartMonth = storedDate.Month;
             }
@@ -2834,8 +2832,8 @@ public class CitySelectionState : MenuState
         // Events start at 2 PM. The time string is kept apart and joined with the date below.
         Global.challangeStartTime = (2 + ":" + 0 + ":" + 0 + " " + "PM").ToString();
         Global.SaveTime();
-        // Stored as "M/D/YYYY h:m:s PM" and read back with Convert.ToDateTime, so parsing depends
-        // on the current culture accepting month-first dates.
+        // Stored as "M/D/YYYY h:m:s PM" and read back with the invariant culture, which reads
+        // month-first dates.
         Global.ChallengeTriggerTime = (Global.challangeStartMonth + "/" + Global.challangeStartDate + "/" + Global.challangeStartYear + " " + Global.challangeStartTime).ToString();
         Debug.Log("Global.ChallengeTriggerTime = " + Global.ChallengeTriggerTime);
         Global.SaveDate();
@@ -2977,11 +2975,11 @@ public class CitySelectionState : MenuState
                 for (int i = 0; i < Global.citiesUnlocked.Length; i++)
                 {
                     // Restarts daily-bonus timers for streets that have a saved start and are past
-                    // level 1. The coroutine is given the challenge street's ID, not i.
+                    // level 1.
                     if (!isDailyBonustimerstarted[i] && !string.IsNullOrEmpty(Global.dailyBonusTimer[i]) && Global.latestLevelUnlocked[i] > 1)
                     {
                         isDailyBonustimerRunning[i] = true;
-                        StartCoroutine(StartDailyBonusTimer(Global.cityIDForEnableChallenge));
+                        StartCoroutine(StartDailyBonusTimer(i));
                     }
                 }
             }
@@ -2990,11 +2988,11 @@ public class CitySelectionState : MenuState
                 if (Global.isChallangeUnlocked[i])
                 {
                     // A missing timer for an unlocked challenge is filled from the computed start
-                    // date and written under the challenge street's ID.
+                    // date.
                     if (string.IsNullOrEmpty(Global.challangeTimer[i]))
                     {
-                        Global.challangeTimer[Global.cityIDForEnableChallenge] = (Global.challangeStartMonth + "/" + Global.challangeStartDate + "/" + Global.challangeStartYear + " " + Global.challangeStartTime).ToString();
-                        Global.SaveChallangeTimer(Global.cityIDForEnableChallenge);
+                        Global.challangeTimer[i] = (Global.challangeStartMonth + "/" + Global.challangeStartDate + "/" + Global.challangeStartYear + " " + Global.challangeStartTime).ToString();
+                        Global.SaveChallangeTimer(i);
                     }
                     if (!isChallangedtimerstarted && !string.IsNullOrEmpty(Global.challangeTimer[i]))
                     {
@@ -3116,12 +3114,9 @@ public class CitySelectionState : MenuState
                         else
                         {
                             bool isLatestUnlockedCityChallengeImplemented = false;
-                            // This compares the loop index, not the array entry, so any
-                            // LatestUnlockedCityID below the rotation length (5) counts as a
-                            // match.
                             for (int i = 0; i < citiesEligibleForChallengeArray.Length; i++)
                             {
-                                if (i == Global.LatestUnlockedCityID)
+                                if (citiesEligibleForChallengeArray[i] == Global.LatestUnlockedCityID)
                                 {
                                     isLatestUnlockedCityChallengeImplemented = true;
                                     break;

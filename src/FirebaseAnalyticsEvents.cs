@@ -106,7 +106,7 @@ public class FirebaseAnalyticsEvents : MonoBehaviour
                                           Firebase.Analytics.FirebaseAnalytics.UserPropertySignUpMethod,
                                          "Google");
         // Set the user ID.
-        Firebase.Analytics.FirebaseAnalytics.SetUserId("uber_user_510");
+        Firebase.Analytics.FirebaseAnalytics.SetUserId(SystemInfo.deviceUniqueIdentifier);
         // Both values are pipe-joined pairs, device model then network type, and source then
         // medium.
         playerStatus = SystemInfo.deviceModel + "|" + Global.NetworkType;

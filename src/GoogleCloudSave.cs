@@ -90,10 +90,9 @@ public class GoogleCloudSave : MonoBehaviour
 	{
 		if (!isSaveCalled)
 		{
-			isSaveCalled = true;
-
 			if (Social.Active.localUser.authenticated && !GooglePlayServices.isiCloudLoadingFail)
 			{
+				isSaveCalled = true;
 				GooglePlayServices.cloudStatus = "Saving progress to the cloud = ";
 
 				((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution(
@@ -150,6 +149,10 @@ public class GoogleCloudSave : MonoBehaviour
 					DataSource.ReadCacheOrNetwork,
 					ConflictResolutionStrategy.UseLongestPlaytime,
 					SaveGameStateToCloudCallback);
+			}
+			else
+			{
+				isSaveCalled = false;
 			}
 		}
 	}
@@ -279,6 +282,8 @@ public class GoogleCloudSave : MonoBehaviour
 			{
 				isOldDataFound = true;
 				DecodeCloudData(data);
+				if (gameData.allGameData == null)
+					return;
 
 				bool isCompareSuccess = false;
 				Global.LoadStarsAchievedPerLevel();  //To compare with cloud
@@ -585,12 +590,13 @@ public class GoogleCloudSave : MonoBehaviour
 
 		try
 		{
-			gameData.allGameData = bf.Deserialize(mem) as AllGameData;
+			gameData.allGameData = (AllGameData)bf.Deserialize(mem);
 			string allGameDataJSON = JsonUtility.ToJson(gameData.allGameData);
 		}
 		catch (Exception e)
 		{
 			Debug.Log("Decode CLoud Data Exception = " + e.Message);
+			gameData.allGameData = null;
 			ServerDataHandler.instance.LoadNextScene();
 		}
 	}
@@ -1889,8 +1895,6 @@ public class GoogleCloudSave : MonoBehaviour
 			{
 				Debug.Log("Achievements Exception" + e.Message);
 			}
-
-			gameData.allGameData.starsAchievedPerChallangeLevel = new int[Global.starsAchievedPerChallangeLevel.Length];
 
 			//Challenge Data
 			if (gameData.allGameData.starsAchievedPerChallangeLevel != null)

@@ -213,6 +213,7 @@ public class MenuSystem : MonoBehaviour {
             cloudObject.SetActive (true);
             closedCloudObject.SetActive (true);
 
+            changeState (StateID.CitySelectionState);
             Invoke ("OpenCloud", 0.5f);
         }
         else {

@@ -187,7 +187,7 @@ public class SessionHandler: MonoBehaviour {
 						}
 					}
 				}
-				catch(WebException webExcp)
+				catch(Exception webExcp)
 				{
 					Global.ServerTime="";
 					Debug.Log("Error ="+webExcp.Message);
@@ -241,7 +241,7 @@ public class SessionHandler: MonoBehaviour {
 						}
 					}
 				}
-				catch(WebException webExcp)
+				catch(Exception webExcp)
 				{
 					Global.ServerTime="";
 					Debug.Log("Error ="+webExcp.Message);

@@ -109,5 +109,51 @@ public class CarnivalTests : IDisposable
 			CitySelectionState.instance.CalculateChallengeEnableDate ();
 			Assert.Equal (day[1] + " 2:0:0 PM", Global.ChallengeTriggerTime);
 		}
+		Global.ChallengeTriggerTime = "12/17/2026 2:0:0 PM";
+		CitySelectionState.instance.CalculateChallengeEnableDate ();
+		Assert.Equal ("1/7/2027 2:0:0 PM", Global.ChallengeTriggerTime);
+	}
+
+	// Job 13 rules: the first carnival goes to the newest street only if it is in the rotation; the timers belong to their own streets.
+	[Fact]
+	public void TheChallengeAndItsTimersStayOnTheirOwnStreets ()
+	{
+		Eligible (600, 5);
+		CitySelectionState map = CitySelectionState.instance;
+		Global.cityIDForEnableChallenge = -1;
+		Global.ChallengeFirstTime = true;
+		for (int i = 1; i <= 4; i++)
+			Global.citiesUnlocked[i] = true;
+		map.GetCityIDForEnableChallenge ();
+		Assert.Equal (0, Global.cityIDForEnableChallenge);
+
+		Global.cityID = 1;
+		Global.latestLevelUnlocked[1] = 2;
+		Global.dailyBonusTimer[1] = DateTime.Now.ToString ();
+		Global.isChallangeUnlocked[1] = true;
+		Global.challangeTimer[1] = "";
+		map.settingChallengeUI ();
+		GameSession.Run ("wait 1");
+		Assert.True (map.isDailyBonustimerstarted[1]);
+		Assert.NotEmpty (Global.challangeTimer[1]);
+		Global.isChallangeUnlocked[1] = false;
+
+		Global.isChallangeUnlocked[0] = true;
+		for (int i = 0; i < 15; i++)
+			Global.starsAchievedPerChallangeLevel[i] = 1;
+		map.StartCoroutine (map.StartChallangeTimer (0));
+		GameSession.Run ("wait 1");
+		Assert.True (Global.isChallangeCompleted[0]);
+		Assert.False (Global.isChallangeCompleted[1]);
+
+		Global.isChallangeCompleted[0] = false;
+		map.cities[0].challangeButton.SetActive (true);
+		map.ChallengeTimerEnd ();
+		Assert.False (map.cities[0].challangeButton.activeSelf);
+		Global.challangeTimer[0] = "12/3/2026 2:0:0 PM";
+		Global.SettingChallengeFnshPopup = true;
+		map.CheckChallengeTrigger ();
+		Assert.Empty (Global.challangeTimer[0]);
+		Assert.Empty (EngineHost.exceptions);
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using OnePF;
 using UnityEngine;
 using Xunit;
@@ -70,6 +71,12 @@ public class OfferTests : IDisposable
 		Assert.False (PitchSystem.IsOfferAvailable);
 		Assert.Contains (Localization.Get ("limitedOfferExpired"), MainMenuState.instance.popupText.text);
 		StoreTests.StartOnline (folder);
+		string page = Path.Combine (folder, "unavailable.html");
+		File.WriteAllText (page, "<html>Service unavailable</html>");
+		SessionHandler.timeServerURL = new Uri (page).AbsoluteUri;
+		GameSession.Run ("tap SessionHandler.GetServerTime");
+		Assert.Equal ("", Global.ServerTime);
+		Assert.Empty (EngineHost.exceptions);
 		DateTime next = DateTime.Now.AddMonths (1);
 		DateTime thursday = new DateTime (next.Year, next.Month, 1, 15, 0, 0);
 		while (thursday.DayOfWeek != DayOfWeek.Thursday)

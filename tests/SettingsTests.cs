@@ -72,8 +72,10 @@ public class SettingsTests
 		Assert.False (MenuSystem.instance.GetComponent<SettingScript> ().resetConfirmScreen.activeSelf);
 		Assert.Equal (5, PlayerExperience.PL);
 		Assert.Equal (700, GameManager.TC);
-		GameSession.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 0\nwait 6");
+		GameSession.Run ("tap SettingScript.OnClickSettingEvents 0\ntap SettingScript.OnClickResetConfirmEvent 0\nwait 1.1");
 		Assert.Equal ("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name);
+		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
+		GameSession.Run ("wait 5");
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.True (OnBoarding.instance.onBoardingPlaying);
 		GameSession.Start (folder);

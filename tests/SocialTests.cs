@@ -63,11 +63,17 @@ public class SocialTests : IDisposable
 		StartOnline (NewFolder ());
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (new[] { 200, 2 }, new[] { GameManager.TC, GameManager.TG });
+		PlayGamesPlatform.Instance.SignOut ();
+		GameSession.Run ("tap GoogleCloudSave.OnClickSaveDataButton\ntap SettingScript.SocialButtonClick 0\nwait 1");
+		Assert.True (Social.localUser.authenticated);
+		Global.starsAchievedPerChallangeLevel[0] = 3;
+		Global.SaveChallangeStarsAchievedPerLevel ();
 		Progress (1234, 56, 40, 4);
 		GameSession.Run ("tap GoogleCloudSave.OnClickSaveDataButton");
 		AllGameData copy = CloudCopy ();
 		Assert.Equal (new[] { 1234, 56, 40, 4 }, new[] { copy.coins, copy.gems, copy.playerExperience, copy.city[0].unlockedLevels });
 		Assert.True (copy.isGoogleplayLoggedinOnce);
+		Assert.Equal (3, copy.starsAchievedPerChallangeLevel[0]);
 
 		string phone = NewFolder ();
 		StartOnline (phone);
@@ -76,6 +82,15 @@ public class SocialTests : IDisposable
 		StartOnline (phone);
 		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
 		Assert.Equal (new[] { 1234, 56, 40, 4 }, new[] { GameManager.TC, GameManager.TG, PlayerExperience.PX, Global.latestLevelUnlocked[0] });
+		Global.LoadChallangeStarsAchievedPerLevel ();
+		Assert.Equal (3, Global.starsAchievedPerChallangeLevel[0]);
+
+		ISavedGameClient client = PlayGamesPlatform.Instance.SavedGame;
+		client.FetchAllSavedGames (DataSource.ReadCacheOrNetwork, (status, games) => client.CommitUpdate (games[0], default, new byte[] { 1, 2, 3 }, (s, g) => { }));
+		StartOnline (NewFolder ());
+		Assert.Equal (StateID.CitySelectionState, MenuSystem.instance.CurrentStateID);
+		Assert.Equal (new[] { 200, 2 }, new[] { GameManager.TC, GameManager.TG });
+		Assert.Empty (EngineHost.exceptions);
 	}
 
 	// Job 15 rule: a phone whose progress differs asks; keeping the phone's (past a warning) replaces the cloud copy; its own first sign-in still pays the pack.
